@@ -66,7 +66,7 @@ namespace PS_Costos
                 {
                     if (Convert.ToDecimal(drwEntCaps["EXI_ART"].ToString()) > 0)
                     {
-                        cExistenciaSalidas = Convert.ToDecimal(drwEntCaps["EXI_ART"].ToString());
+                        cExistenciaSalidas = Convert.ToDecimal(drwSalCaps["EXI_ART"].ToString());
                         if (cExistenciaSalidas >= cExistenciaArticuloComprado)
                         {
                             cAmortizacion = cExistenciaArticuloComprado;
@@ -258,7 +258,7 @@ namespace PS_Costos
                 }
                 sReferenciaSalida = drwMov["REF_MOV"].ToString();
                 lCodMovSalida = Convert.ToInt64(drwMov["NUM_MOV"].ToString());
-                cCantidadAAplicar = Convert.ToInt64(drwMov["EXI_ART"].ToString());
+                cCantidadAAplicar = Convert.ToDecimal(drwMov["EXI_ART"].ToString());
                 cCantidadSalida = cCantidadAAplicar;
 
                 Decimal cExistenciaArticuloComprado = 0;
