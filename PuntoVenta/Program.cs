@@ -1,6 +1,10 @@
 using System;
 using System.Configuration;
+using System.Data.Common;
 using System.Globalization;
+using System.Windows.Forms;
+using PS_CargoClientes;
+using PS_Conexiones;
 using PS_Costos;
 using PS_Foliaciones;
 using PS_VariablesGlobales;
@@ -23,6 +27,8 @@ namespace PuntoVenta
             "costo-promedio <articulo> <fecha aaaa-mm-dd>    Costo promedio del artículo.",
             "aplicar-salidas <articulo> <almacen> [caduca]   Aplica las salidas pendientes.",
             "costos-unidades <articulo> <unidad> <costo>     Costo de las otras unidades del artículo.",
+            "cargo-cliente <cliente> <concepto> <importe> <iva %> <fecha aaaa-mm-dd>  Graba un cargo al cliente.",
+            "arbol-grupos <sentencia grupos> <sentencia subgrupos>  Árbol de grupos y subgrupos.",
         };
 
         #endregion
@@ -51,6 +57,10 @@ namespace PuntoVenta
                         return AplicarSalidas(args);
                     case "costos-unidades":
                         return CostosUnidades(args);
+                    case "cargo-cliente":
+                        return CargoCliente(args);
+                    case "arbol-grupos":
+                        return ArbolGrupos(args);
                     default:
                         MuestraComandos();
                         return sComando.Length == 0 ? 0 : 1;
@@ -71,6 +81,9 @@ namespace PuntoVenta
         {
             Globales.sCadenaDeConexionBD = ConfigurationManager.AppSettings["CadenaDeConexion"];
             Globales.bytManejadorBD = Convert.ToByte(ConfigurationManager.AppSettings["ManejadorBD"]);
+            clsCargoClientes.sUsuReg = ConfigurationManager.AppSettings["Usuario"];
+            clsCargoClientes.iCajaCXC = Convert.ToInt32(ConfigurationManager.AppSettings["Caja"]);
+            clsCargoClientes.sCodSucu = ConfigurationManager.AppSettings["Sucursal"];
         }
 
 
@@ -136,6 +149,64 @@ namespace PuntoVenta
         }
 
         #endregion
+
+
+        #region " 004 Cargo a Clientes "
+
+        private static int CargoCliente(string[] args)
+        {
+            clsOperacion operacion = new clsOperacion();
+            decimal cImporte = decimal.Parse(args[3], CultureInfo.InvariantCulture);
+            decimal cIva = decimal.Parse(args[4], CultureInfo.InvariantCulture);
+            DateTimePicker dtpFecha = new DateTimePicker();
+            dtpFecha.Value = DateTime.ParseExact(args[5], "yyyy-MM-dd", CultureInfo.InvariantCulture);
+
+            operacion.GrabarCargo(1, cImporte, args[1], args[2], dtpFecha, operacion.SumaIva(cImporte, cIva), cIva);
+
+            Console.WriteLine("Folio: " + DevuelveValor("SELECT FOL_DOC FROM tblEncCargosAbonos WHERE COD_CLI=? ORDER BY FOL_GRL DESC", args[1]));
+            Console.WriteLine("Saldo del cliente: " + DevuelveValor("SELECT SAL_CLI FROM tblCatClientes WHERE COD_CLI=?", args[1]));
+            return 0;
+        }
+
+
+        private static int ArbolGrupos(string[] args)
+        {
+            TreeView arbol = new TreeView();
+
+            new clsOperacion().ArbolActualizacion(arbol, args[1], args[2]);
+            foreach (TreeNode nodoGrupo in arbol.Nodes)
+            {
+                Console.WriteLine(nodoGrupo.Name + " " + nodoGrupo.Text);
+                foreach (TreeNode nodoSubgrupo in nodoGrupo.Nodes)
+                {
+                    Console.WriteLine("    " + nodoSubgrupo.Name + " " + nodoSubgrupo.Text);
+                }
+            }
+            return 0;
+        }
+
+        #endregion
+
+
+        /// <summary>
+        /// Devuelve la primera columna del primer renglón de la consulta, con sus valores como
+        /// parámetros (?), o vacío si no hay renglones.
+        /// </summary>
+        private static string DevuelveValor(string sSentencia, params object[] arrValores)
+        {
+            DbConnection cnxBD = Conexiones.Conexion(Globales.sCadenaDeConexionBD, Globales.bytManejadorBD);
+            DbCommand cmdConsulta = cnxBD.CreateCommand();
+            cmdConsulta.CommandText = sSentencia;
+            foreach (object valor in arrValores)
+            {
+                DbParameter parametro = cmdConsulta.CreateParameter();
+                parametro.Value = valor;
+                cmdConsulta.Parameters.Add(parametro);
+            }
+            object resultado = cmdConsulta.ExecuteScalar();
+            cnxBD.Close();
+            return resultado == null ? "" : resultado.ToString();
+        }
 
 
         /// <summary>
