@@ -17,6 +17,11 @@ namespace PuntoVenta
     /// </summary>
     static class Program
     {
+        /// <summary>
+        /// Carpeta de la aplicación (RutaAplicacion del App.config; vacía: la carpeta del programa).
+        /// </summary>
+        internal static string sRutaAplicacion = "";
+
         #region " Comandos "
 
         private static readonly string[] arrComandos =
@@ -84,6 +89,11 @@ namespace PuntoVenta
             clsCargoClientes.sUsuReg = ConfigurationManager.AppSettings["Usuario"];
             clsCargoClientes.iCajaCXC = Convert.ToInt32(ConfigurationManager.AppSettings["Caja"]);
             clsCargoClientes.sCodSucu = ConfigurationManager.AppSettings["Sucursal"];
+            sRutaAplicacion = ConfigurationManager.AppSettings["RutaAplicacion"];
+            if (string.IsNullOrEmpty(sRutaAplicacion))
+            {
+                sRutaAplicacion = AppDomain.CurrentDomain.BaseDirectory;
+            }
         }
 
 

@@ -3,7 +3,9 @@
 
 -- 007 Foliaciones
 CREATE TABLE tblParametrosGenerales (
-    COD_SUCU VARCHAR(10)
+    COD_SUCU VARCHAR(10),
+    TA_ACT INT DEFAULT 0,
+    TA_AGR INT DEFAULT 0
 );
 CREATE TABLE tblTipoConcepto (
     COD_TIP VARCHAR(10) PRIMARY KEY,
@@ -109,4 +111,14 @@ CREATE TABLE tblAgrupaciones (
     COD_AGR INT PRIMARY KEY,
     COD_GPO INT,
     DES_AGR VARCHAR(100)
+);
+
+-- Catálogo de artículos (búsquedas de artículos)
+CREATE TABLE tblCatArticulos (
+    COD1_ART VARCHAR(20) PRIMARY KEY,
+    DES1_ART VARCHAR(100)
+);
+CREATE TABLE tblGpoArticulos (
+    COD1_ART VARCHAR(20),
+    COD_AGR INT
 );

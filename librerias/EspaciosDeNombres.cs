@@ -1,0 +1,2 @@
+// Espacios de nombres que los archivos importan sin usar nada de ellos.
+namespace PS_Registros { }
