@@ -1,9 +1,13 @@
 using System;
 using System.Configuration;
+using System.Data;
 using System.Data.Common;
 using System.Globalization;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using PS_CargoClientes;
+using PS_Comunicacion.PS;
 using PS_Conexiones;
 using PS_Costos;
 using PS_Foliaciones;
@@ -34,6 +38,7 @@ namespace PuntoVenta
             "costos-unidades <articulo> <unidad> <costo>     Costo de las otras unidades del artículo.",
             "cargo-cliente <cliente> <concepto> <importe> <iva %> <fecha aaaa-mm-dd>  Graba un cargo al cliente.",
             "arbol-grupos <sentencia grupos> <sentencia subgrupos>  Árbol de grupos y subgrupos.",
+            "servicio <operacion> [argumentos]               Llama una operación del servicio remoto (PSServiciosClient).",
         };
 
         #endregion
@@ -66,6 +71,8 @@ namespace PuntoVenta
                         return CargoCliente(args);
                     case "arbol-grupos":
                         return ArbolGrupos(args);
+                    case "servicio":
+                        return LlamaServicio(args);
                     default:
                         MuestraComandos();
                         return sComando.Length == 0 ? 0 : 1;
@@ -191,6 +198,56 @@ namespace PuntoVenta
                 {
                     Console.WriteLine("    " + nodoSubgrupo.Name + " " + nodoSubgrupo.Text);
                 }
+            }
+            return 0;
+        }
+
+        #endregion
+
+
+        #region " 002 Comunicación con el servicio remoto "
+
+        /// <summary>
+        /// Llama por su nombre una operación del servicio con los argumentos convertidos a los tipos
+        /// de sus parámetros (las enumeraciones por nombre) e imprime la respuesta.
+        /// </summary>
+        private static int LlamaServicio(string[] args)
+        {
+            MethodInfo operacion = typeof(PSServiciosClient).GetMethod(args[1]);
+            if (operacion == null)
+            {
+                Console.WriteLine("Operación desconocida: " + args[1]);
+                return 1;
+            }
+            ParameterInfo[] arrParametros = operacion.GetParameters();
+            object[] arrArgumentos = new object[arrParametros.Length];
+            for (int i = 0; i < arrParametros.Length; i++)
+            {
+                Type tipo = arrParametros[i].ParameterType;
+                arrArgumentos[i] = tipo.IsEnum ? Enum.Parse(tipo, args[i + 2]) : Convert.ChangeType(args[i + 2], tipo, CultureInfo.InvariantCulture);
+            }
+
+            PSServiciosClient cliente = new PSServiciosClient();
+            object respuesta = operacion.Invoke(cliente, arrArgumentos);
+            cliente.Close();
+
+            if (respuesta is byte[] arrBytes)
+            {
+                // Los bytes que no son texto ASCII se ven como punto.
+                Console.WriteLine(arrBytes.Length + " bytes: " + new string(Array.ConvertAll(arrBytes, bytCaracter => bytCaracter >= 32 && bytCaracter < 127 ? (char)bytCaracter : '.')));
+            }
+            else if (respuesta is DataTable dtbRespuesta)
+            {
+                Console.WriteLine(dtbRespuesta.TableName);
+                Console.WriteLine(string.Join(" | ", dtbRespuesta.Columns.Cast<DataColumn>().Select(columna => columna.ColumnName)));
+                foreach (DataRow renglon in dtbRespuesta.Rows)
+                {
+                    Console.WriteLine(string.Join(" | ", renglon.ItemArray));
+                }
+            }
+            else
+            {
+                Console.WriteLine(respuesta);
             }
             return 0;
         }
