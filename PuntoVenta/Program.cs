@@ -1,13 +1,16 @@
 using System;
 using System.Configuration;
 using System.Data.Common;
+using System.Drawing;
 using System.Globalization;
+using System.IO;
 using System.Windows.Forms;
 using PS_CargoClientes;
 using PS_Conexiones;
 using PS_Costos;
 using PS_Foliaciones;
 using PS_VariablesGlobales;
+using PSImprime6;
 
 namespace PuntoVenta
 {
@@ -22,6 +25,13 @@ namespace PuntoVenta
         /// </summary>
         internal static string sRutaAplicacion = "";
 
+        /// <summary>
+        /// Datos de la impresora de tickets y la cadena de MySQL de CreaTicket (App.config).
+        /// </summary>
+        private static string sImpresora = "";
+        private static string sPuertoImpresora = "";
+        private static string sCadenaMySQL = "";
+
         #region " Comandos "
 
         private static readonly string[] arrComandos =
@@ -34,6 +44,13 @@ namespace PuntoVenta
             "costos-unidades <articulo> <unidad> <costo>     Costo de las otras unidades del artículo.",
             "cargo-cliente <cliente> <concepto> <importe> <iva %> <fecha aaaa-mm-dd>  Graba un cargo al cliente.",
             "arbol-grupos <sentencia grupos> <sentencia subgrupos>  Árbol de grupos y subgrupos.",
+            "ticket-venta <tipo 0|1> <código de barras> <artículo> <cantidad> <precio> [<artículo> <cantidad> <precio>...]  Ticket de venta.",
+            "ticket-recarga <tipo 0|1> <empresa> <folio> <importe> <mensaje> <id empresa>  Ticket de recarga de tiempo aire.",
+            "ticket-devolucion <tipo 0|1> <empresa> <importe>  Ticket de recarga no realizada.",
+            "logo-ticket <tipo 0|1> <tabla> <campo logo> <campo filtro> <código> [impresora local]  Logo guardado en la base.",
+            "toma-impresora <impresora>                      Toma el bloqueo de la impresora (tblareasimpresion).",
+            "libera-impresora <impresora>                    Libera el bloqueo de la impresora.",
+            "qr-imagen <archivo de imagen> [impresora]       Imprime la imagen por el spooler.",
         };
 
         #endregion
@@ -66,6 +83,20 @@ namespace PuntoVenta
                         return CargoCliente(args);
                     case "arbol-grupos":
                         return ArbolGrupos(args);
+                    case "ticket-venta":
+                        return TicketVenta(args);
+                    case "ticket-recarga":
+                        return TicketRecarga(args);
+                    case "ticket-devolucion":
+                        return TicketDevolucion(args);
+                    case "logo-ticket":
+                        return LogoTicket(args);
+                    case "toma-impresora":
+                        return BloqueoImpresora(args, true);
+                    case "libera-impresora":
+                        return BloqueoImpresora(args, false);
+                    case "qr-imagen":
+                        return QRImagen(args);
                     default:
                         MuestraComandos();
                         return sComando.Length == 0 ? 0 : 1;
@@ -94,6 +125,11 @@ namespace PuntoVenta
             {
                 sRutaAplicacion = AppDomain.CurrentDomain.BaseDirectory;
             }
+            sImpresora = ConfigurationManager.AppSettings["Impresora"];
+            sPuertoImpresora = ConfigurationManager.AppSettings["PuertoImpresora"];
+            sCadenaMySQL = ConfigurationManager.AppSettings["CadenaMySQL"];
+            RawPrinterHelper.sCarpetaImpresion = Path.Combine(sRutaAplicacion, ConfigurationManager.AppSettings["CarpetaImpresion"]);
+            StarMicronics.StarIO.Factory.sCarpetaImpresion = RawPrinterHelper.sCarpetaImpresion;
         }
 
 
@@ -192,6 +228,113 @@ namespace PuntoVenta
                     Console.WriteLine("    " + nodoSubgrupo.Name + " " + nodoSubgrupo.Text);
                 }
             }
+            return 0;
+        }
+
+        #endregion
+
+
+        #region " 001 Impresión de Tickets "
+
+        /// <summary>
+        /// Ticket de la impresora del App.config: tipo 0 a la impresora (Impresora), tipo 1 al
+        /// puerto Star (PuertoImpresora).
+        /// </summary>
+        private static CreaTicket NuevoTicket(string sTipo)
+        {
+            CreaTicket ticket = new CreaTicket();
+            ticket.PortablePrinter = Convert.ToInt32(sTipo);
+            ticket.impresora = sImpresora;
+            ticket.PortName = sPuertoImpresora;
+            return ticket;
+        }
+
+
+        private static int TicketVenta(string[] args)
+        {
+            CreaTicket ticket = NuevoTicket(args[1]);
+            double dTotal = 0;
+            int iArticulos = 0;
+
+            // Logo guardado en la memoria de la impresora (FS p 1 0).
+            ticket.Logo("1C+70+01+00");
+            ticket.LineasAsterisco();
+            ticket.TextoCentro("Sucursal " + clsCargoClientes.sCodSucu);
+            ticket.TextoExtremos("Caja " + clsCargoClientes.iCajaCXC, DateTime.Now.ToString("dd/MM/yyyy"));
+            ticket.TextoIzquierda("Atendio: " + clsCargoClientes.sUsuReg);
+            ticket.LineasIgual();
+            ticket.EncabezadoVenta();
+            ticket.LineasGuion();
+            for (int i = 3; i + 2 < args.Length; i += 3)
+            {
+                int iCantidad = Convert.ToInt32(args[i + 1]);
+                double dPrecio = double.Parse(args[i + 2], CultureInfo.InvariantCulture);
+                ticket.AgregaArticulo(args[i], iCantidad, dPrecio, iCantidad * dPrecio);
+                dTotal += iCantidad * dPrecio;
+                iArticulos += iCantidad;
+            }
+            ticket.LineasTotales();
+            ticket.AgregaTotales("Total", dTotal);
+            ticket.TextoDerecha(iArticulos + " articulos");
+            ticket.CodigoBarras(args[2]);
+            ticket.CortaTicket();
+            ticket.AbreCajon();
+            return 0;
+        }
+
+
+        private static int TicketRecarga(string[] args)
+        {
+            NuevoTicket(args[1]).ticketRecarga(args[2], args[3], args[4], args[5], Convert.ToInt32(args[6]));
+            return 0;
+        }
+
+
+        private static int TicketDevolucion(string[] args)
+        {
+            NuevoTicket(args[1]).ticketDevolucion(args[2], args[3]);
+            return 0;
+        }
+
+
+        private static int LogoTicket(string[] args)
+        {
+            CreaTicket ticket = NuevoTicket(args[1]);
+            if (args.Length > 6)
+            {
+                ticket.LogoTicketLocal(args[5], args[3], args[2], args[4], false, sCadenaMySQL, args[6]);
+            }
+            else
+            {
+                ticket.LogoTicket(args[5], args[3], args[2], args[4], false, sCadenaMySQL);
+            }
+            return 0;
+        }
+
+
+        private static int BloqueoImpresora(string[] args, bool bToma)
+        {
+            CreaTicket ticket = new CreaTicket();
+            ticket.impresora = args[1];
+            if (bToma)
+            {
+                ticket.ValidaImpresora(sCadenaMySQL);
+            }
+            else
+            {
+                ticket.LiberarImpresora(sCadenaMySQL);
+            }
+            Console.WriteLine("STS_AIM: " + DevuelveValor("SELECT STS_AIM FROM tblareasimpresion WHERE RUT_IMP=?", args[1]));
+            return 0;
+        }
+
+
+        private static int QRImagen(string[] args)
+        {
+            CreaTicket ticket = new CreaTicket();
+            ticket.impresora = args.Length > 2 ? args[2] : sImpresora;
+            ticket.imagenLo = Image.FromFile(args[1]);
+            ticket.Imprimir_QRCodeImagen();
             return 0;
         }
 

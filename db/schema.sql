@@ -122,3 +122,15 @@ CREATE TABLE tblGpoArticulos (
     COD1_ART VARCHAR(20),
     COD_AGR INT
 );
+
+-- 001 Impresión de tickets
+-- Bloqueo de cada impresora entre las estaciones (RUT_IMP: nombre o ruta de la impresora).
+CREATE TABLE tblareasimpresion (
+    RUT_IMP VARCHAR(255) PRIMARY KEY,
+    STS_AIM INT DEFAULT 0
+);
+-- Logos de los tickets: la imagen en Base64.
+CREATE TABLE tblLogosTicket (
+    COD_LOG VARCHAR(10) PRIMARY KEY,
+    IMG_LOG MEDIUMTEXT
+);

@@ -66,7 +66,7 @@ namespace PSImprime6
         public byte m_byLocalPrinter;
         public byte m_byBcdDisplay;
 
-        private Image imagenLo;
+        public Image imagenLo;
 
         private string Aclaraciones = "";
         private string TiempoVigente = "";
@@ -1060,9 +1060,9 @@ namespace PSImprime6
             Image_Of_LOGO_File.Write((byte)30);
             Image_Of_LOGO_File.Flush();
             byte[] bytes = stream.ToArray();
-            // The bytes are turned back into a string with the system ANSI code page before they
-            // are sent as text.
-            return ret + Encoding.Default.GetString(bytes);
+            // The bytes are turned back into a string one char per byte (Latin-1) before they are
+            // sent as text.
+            return ret + Encoding.GetEncoding(28591).GetString(bytes);
         }
 
 
