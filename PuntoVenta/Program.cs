@@ -2,12 +2,14 @@ using System;
 using System.Configuration;
 using System.Data.Common;
 using System.Globalization;
+using System.IO;
 using System.Windows.Forms;
 using PS_CargoClientes;
 using PS_Conexiones;
 using PS_Costos;
 using PS_Foliaciones;
 using PS_VariablesGlobales;
+using PSDefinicionImpuestos;
 
 namespace PuntoVenta
 {
@@ -34,6 +36,7 @@ namespace PuntoVenta
             "costos-unidades <articulo> <unidad> <costo>     Costo de las otras unidades del artículo.",
             "cargo-cliente <cliente> <concepto> <importe> <iva %> <fecha aaaa-mm-dd>  Graba un cargo al cliente.",
             "arbol-grupos <sentencia grupos> <sentencia subgrupos>  Árbol de grupos y subgrupos.",
+            "definicion-impuestos                            Consulta de definición de impuestos y su reporte.",
         };
 
         #endregion
@@ -66,6 +69,8 @@ namespace PuntoVenta
                         return CargoCliente(args);
                     case "arbol-grupos":
                         return ArbolGrupos(args);
+                    case "definicion-impuestos":
+                        return DefinicionImpuestos();
                     default:
                         MuestraComandos();
                         return sComando.Length == 0 ? 0 : 1;
@@ -192,6 +197,22 @@ namespace PuntoVenta
                     Console.WriteLine("    " + nodoSubgrupo.Name + " " + nodoSubgrupo.Text);
                 }
             }
+            return 0;
+        }
+
+        #endregion
+
+
+        #region " 008 Definición de Impuestos "
+
+        /// <summary>
+        /// Abre la consulta de definición de impuestos; su reporte graba páginas en la carpeta
+        /// TEMP de la carpeta de la aplicación.
+        /// </summary>
+        private static int DefinicionImpuestos()
+        {
+            Directory.CreateDirectory(Path.Combine(sRutaAplicacion, "TEMP"));
+            Application.Run(new FrmConsultas());
             return 0;
         }
 

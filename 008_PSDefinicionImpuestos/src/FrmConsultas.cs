@@ -53,8 +53,8 @@ namespace PSDefinicionImpuestos
         Int32 ContadorImpuestos, x1, x2, seleccion;
         String sentenciaSQL;
         /// <summary>
-        /// Static, and read right after the search dialog closes. It keeps whatever value it last
-        /// held, so a closed dialog can refill a box with an earlier code.
+        /// Static, set from the search dialog's pick and read right after it closes; a dialog
+        /// closed without a pick leaves it empty.
         /// </summary>
         public static String sCod;
         public FrmConsultas()
@@ -822,8 +822,9 @@ namespace PSDefinicionImpuestos
 
         private void button1_Click(object sender, EventArgs e)
         {
-            FrmBusqueda frm = new FrmBusqueda("SELECT COD1_ART AS Código, DES1_ART AS Nombre FROM tblCatArticulos WHERE (COD1_ART NOT IN ('VTADIA','DEPURADO','PSECOMISION','PS_CFDI33_GLOBAL_SAT')) ORDER BY COD1_ART");
+            EllaZo.FrmBusqueda frm = new EllaZo.FrmBusqueda("SELECT COD1_ART AS Código, DES1_ART AS Nombre FROM tblCatArticulos WHERE (COD1_ART NOT IN ('VTADIA','DEPURADO','PSECOMISION','PS_CFDI33_GLOBAL_SAT')) ORDER BY COD1_ART", Conexiones.Conexion(Globales.sCadenaDeConexionBD, Globales.bytManejadorBD));
             frm.ShowDialog();
+            sCod = frm.idSeleccionado;
             // The lookup list leaves out the listed special article codes, but a code typed by
             // hand is not checked against that list.
             txtDe.Text = sCod;
@@ -831,8 +832,9 @@ namespace PSDefinicionImpuestos
 
         private void button2_Click(object sender, EventArgs e)
         {
-            FrmBusqueda frm = new FrmBusqueda("SELECT COD1_ART AS Código, DES1_ART AS Nombre FROM tblCatArticulos WHERE (COD1_ART NOT IN ('VTADIA','DEPURADO','PSECOMISION','PS_CFDI33_GLOBAL_SAT')) ORDER BY COD1_ART");
+            EllaZo.FrmBusqueda frm = new EllaZo.FrmBusqueda("SELECT COD1_ART AS Código, DES1_ART AS Nombre FROM tblCatArticulos WHERE (COD1_ART NOT IN ('VTADIA','DEPURADO','PSECOMISION','PS_CFDI33_GLOBAL_SAT')) ORDER BY COD1_ART", Conexiones.Conexion(Globales.sCadenaDeConexionBD, Globales.bytManejadorBD));
             frm.ShowDialog();
+            sCod = frm.idSeleccionado;
             txtA.Text = sCod;
         }
     }

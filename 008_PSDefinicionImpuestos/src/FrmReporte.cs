@@ -245,11 +245,9 @@ namespace PSDefinicionImpuestos
             {
                 TotalPagina++;
             }
-            // Order matters here. Reportes builds the whole document and resets to page 1, and
-            // numerodepagina then reads the final page count.
+            // Reportes builds the whole document and shows page 1.
             Cursor.Current = Cursors.WaitCursor;
             Reportes();
-            numerodepagina();
             Cursor.Current = Cursors.Default;
         }
 
@@ -307,8 +305,8 @@ namespace PSDefinicionImpuestos
             {
                 // Only the page currently shown is written, as an .emf file in the TEMP folder
                 // under the application folder.
-                axViewPro1.ExportPage( Application.StartupPath + @"\TEMP\" + cadena + ".emf", axViewPro1.CurrentPage );
-                MessageBox.Show( "Se grabó la página: " + axViewPro1.CurrentPage + Environment.NewLine + "En " + Application.StartupPath + @"\TEMP\" + cadena + ".emf", "Información", MessageBoxButtons.OK, MessageBoxIcon.Information );
+                axViewPro1.ExportPage( PuntoVenta.Program.sRutaAplicacion + @"\TEMP\" + cadena + ".emf", axViewPro1.CurrentPage );
+                MessageBox.Show( "Se grabó la página: " + axViewPro1.CurrentPage + Environment.NewLine + "En " + PuntoVenta.Program.sRutaAplicacion + @"\TEMP\" + cadena + ".emf", "Información", MessageBoxButtons.OK, MessageBoxIcon.Information );
             }
         }
 
