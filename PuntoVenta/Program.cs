@@ -15,6 +15,7 @@ using PS_Costos;
 using PS_Foliaciones;
 using PS_VariablesGlobales;
 using PSImprime6;
+using PSDefinicionImpuestos;
 
 namespace PuntoVenta
 {
@@ -56,6 +57,7 @@ namespace PuntoVenta
             "libera-impresora <impresora>                    Libera el bloqueo de la impresora.",
             "qr-imagen <archivo de imagen> [impresora]       Imprime la imagen por el spooler.",
             "servicio <operacion> [argumentos]               Llama una operación del servicio remoto (PSServiciosClient).",
+            "definicion-impuestos                            Consulta de definición de impuestos y su reporte.",
         };
 
         #endregion
@@ -104,6 +106,8 @@ namespace PuntoVenta
                         return QRImagen(args);
                     case "servicio":
                         return LlamaServicio(args);
+                    case "definicion-impuestos":
+                        return DefinicionImpuestos();
                     default:
                         MuestraComandos();
                         return sComando.Length == 0 ? 0 : 1;
@@ -392,6 +396,22 @@ namespace PuntoVenta
             ticket.impresora = args.Length > 2 ? args[2] : sImpresora;
             ticket.imagenLo = Image.FromFile(args[1]);
             ticket.Imprimir_QRCodeImagen();
+            return 0;
+        }
+
+        #endregion
+
+
+        #region " 008 Definición de Impuestos "
+
+        /// <summary>
+        /// Abre la consulta de definición de impuestos; su reporte graba páginas en la carpeta
+        /// TEMP de la carpeta del programa.
+        /// </summary>
+        private static int DefinicionImpuestos()
+        {
+            Directory.CreateDirectory(Path.Combine(Application.StartupPath, "TEMP"));
+            Application.Run(new FrmConsultas());
             return 0;
         }
 

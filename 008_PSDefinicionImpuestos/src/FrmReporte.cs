@@ -245,11 +245,9 @@ namespace PSDefinicionImpuestos
             {
                 TotalPagina++;
             }
-            // Order matters here. Reportes builds the whole document and resets to page 1, and
-            // numerodepagina then reads the final page count.
+            // Reportes builds the whole document and shows page 1.
             Cursor.Current = Cursors.WaitCursor;
             Reportes();
-            numerodepagina();
             Cursor.Current = Cursors.Default;
         }
 
