@@ -1,5 +1,6 @@
 using System;
 using System.Configuration;
+using System.Data;
 using System.Data.Common;
 using System.Globalization;
 using System.Windows.Forms;
@@ -8,6 +9,7 @@ using PS_Conexiones;
 using PS_Costos;
 using PS_Foliaciones;
 using PS_VariablesGlobales;
+using TordaVo;
 
 namespace PuntoVenta
 {
@@ -34,6 +36,12 @@ namespace PuntoVenta
             "costos-unidades <articulo> <unidad> <costo>     Costo de las otras unidades del artículo.",
             "cargo-cliente <cliente> <concepto> <importe> <iva %> <fecha aaaa-mm-dd>  Graba un cargo al cliente.",
             "arbol-grupos <sentencia grupos> <sentencia subgrupos>  Árbol de grupos y subgrupos.",
+            "modificadores                                   Pantalla de modificadores de recetas.",
+            "graba-modif-comanda <mesa> <comanda> <cuenta> <folio> <articulo> <mesa adj> <renglon> <ingrediente> <modificable> <cantidad> <unidad>  Graba un ingrediente modificado de la comanda.",
+            "borra-modif-comanda <mesa> <comanda> <cuenta> <folio> <modificable>  Borra los ingredientes modificados de la comanda.",
+            "modificadores-para-agregar <paquete> <articulo> <Opcional|Intercambiable|Seleccionable>  Modificadores de la receta.",
+            "intercambiables-para-agregar <paquete> <articulo>  Intercambiables del ingrediente.",
+            "seleccionables-para-agregar <lista>             Ingredientes de la lista seleccionable.",
         };
 
         #endregion
@@ -66,6 +74,19 @@ namespace PuntoVenta
                         return CargoCliente(args);
                     case "arbol-grupos":
                         return ArbolGrupos(args);
+                    case "modificadores":
+                        Application.Run(new FrmModificadores());
+                        return 0;
+                    case "graba-modif-comanda":
+                        return ImprimeResultado(clsDAL.GrabaModifComanda(args[1], args[2], args[3], args[4], args[5], args[6], args[7], args[8], args[9], args[10], args[11]));
+                    case "borra-modif-comanda":
+                        return ImprimeResultado(clsDAL.BorraDatosModifComanda(args[1], args[2], args[3], args[4], args[5]));
+                    case "modificadores-para-agregar":
+                        return ImprimeTabla(clsDAL.GetTblModificadoresParaAgregar(args[1], args[2], args[3]));
+                    case "intercambiables-para-agregar":
+                        return ImprimeTabla(clsDAL.GetTblModificadoresParaAgregarIntercambiables(args[1], args[2]));
+                    case "seleccionables-para-agregar":
+                        return ImprimeTabla(clsDAL.GetTblModificadoresParaAgregarSeleccionables(args[1]));
                     default:
                         MuestraComandos();
                         return sComando.Length == 0 ? 0 : 1;
@@ -89,6 +110,7 @@ namespace PuntoVenta
             clsCargoClientes.sUsuReg = ConfigurationManager.AppSettings["Usuario"];
             clsCargoClientes.iCajaCXC = Convert.ToInt32(ConfigurationManager.AppSettings["Caja"]);
             clsCargoClientes.sCodSucu = ConfigurationManager.AppSettings["Sucursal"];
+            clsDAL.EstableceCadenaConexion(Globales.sCadenaDeConexionBD);
             sRutaAplicacion = ConfigurationManager.AppSettings["RutaAplicacion"];
             if (string.IsNullOrEmpty(sRutaAplicacion))
             {
@@ -191,6 +213,39 @@ namespace PuntoVenta
                 {
                     Console.WriteLine("    " + nodoSubgrupo.Name + " " + nodoSubgrupo.Text);
                 }
+            }
+            return 0;
+        }
+
+        #endregion
+
+
+        #region " 009 Modificadores "
+
+        /// <summary>
+        /// Imprime True o False; False sale con 1.
+        /// </summary>
+        private static int ImprimeResultado(bool bResultado)
+        {
+            Console.WriteLine(bResultado);
+            return bResultado ? 0 : 1;
+        }
+
+
+        /// <summary>
+        /// Imprime los nombres de las columnas y un renglón por registro, separados por "|".
+        /// </summary>
+        private static int ImprimeTabla(DataTable dtbDatos)
+        {
+            string[] arrCampos = new string[dtbDatos.Columns.Count];
+            for (int iColumna = 0; iColumna < arrCampos.Length; iColumna++)
+            {
+                arrCampos[iColumna] = dtbDatos.Columns[iColumna].ColumnName;
+            }
+            Console.WriteLine(string.Join("|", arrCampos));
+            foreach (DataRow drwRenglon in dtbDatos.Rows)
+            {
+                Console.WriteLine(string.Join("|", drwRenglon.ItemArray));
             }
             return 0;
         }

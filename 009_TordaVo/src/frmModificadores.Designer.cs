@@ -41,7 +41,7 @@ namespace TordaVo
             this.txtCodigo = new System.Windows.Forms.TextBox();
             this.label1 = new System.Windows.Forms.Label();
             this.txtDescripcion = new System.Windows.Forms.TextBox();
-            this.dgvSelecciones = new System.Windows.Forms.DataGridView();
+            this.dgvSelecciones = new PS_ComponentesNET.clsDataGrid();
             this.COD_ING = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.dataGridViewTextBoxColumn1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.dataGridViewTextBoxColumn2 = new System.Windows.Forms.DataGridViewTextBoxColumn();

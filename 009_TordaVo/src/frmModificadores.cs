@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using PS_ComponentesNET;
+using EllaZo;
 
 namespace TordaVo
 {
@@ -285,17 +286,17 @@ namespace TordaVo
             if (!cmdProductos.Enabled) { return; }
 
             FrmBusqueda frmB = new FrmBusqueda("SELECT COD1_ART AS CODIGO, DES1_ART AS DESCRIPCIÓN "
-                 + "FROM tblCatArticulos");
+                 + "FROM tblCatArticulos", PS_Conexiones.Conexiones.Conexion(PS_VariablesGlobales.Globales.sCadenaDeConexionBD));
 
-            frmB.strPreBusqueda =
+            frmB.Controls.Find("txtFiltro", true)[0].Text =
                 this.dgvIngredientes.Rows[this.dgvIngredientes.CurrentRow.Index].Cells[4].EditedFormattedValue.ToString();
 
             frmB.ShowDialog();
-            if (frmB.strCODIGO != null && frmB.strCODIGO != "")
+            if (frmB.idSeleccionado != null && frmB.idSeleccionado != "")
             {
                 // Setting column 4 raises CellValueChanged, and that handler appends the "(+)"
                 // record for the chosen code.
-                dgvIngredientes.Rows[this.dgvIngredientes.CurrentRow.Index].Cells[4].Value = frmB.strCODIGO;
+                dgvIngredientes.Rows[this.dgvIngredientes.CurrentRow.Index].Cells[4].Value = frmB.idSeleccionado;
                 this.dgvIngredientes.CurrentCell =
                     this.dgvIngredientes.Rows[this.dgvIngredientes.CurrentRow.Index].Cells[4];
                 MuestraListaIntercambiables(txtCodigo.Text,
@@ -310,13 +311,13 @@ namespace TordaVo
         private void BuscaRecetas()
         {
             FrmBusqueda frmB = new FrmBusqueda("SELECT COD1_PAQ AS CODIGO, DES1_PAQ AS DESCRIPCIÓN "
-                 + "FROM tblEncPaquetes");
+                 + "FROM tblEncPaquetes", PS_Conexiones.Conexiones.Conexion(PS_VariablesGlobales.Globales.sCadenaDeConexionBD));
             frmB.ShowDialog();
-            if (frmB.strCODIGO != null && frmB.strCODIGO != "")
+            if (frmB.idSeleccionado != null && frmB.idSeleccionado != "")
             {
                 // A new package starts with an empty log.
                 cmdNuevo.Tag = "";
-                txtCodigo.Text = frmB.strCODIGO;
+                txtCodigo.Text = frmB.idSeleccionado;
                 MostrarPaqueteInformacion(txtCodigo.Text);
                 txtCodigo.Focus();
             }
