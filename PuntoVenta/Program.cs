@@ -5,7 +5,6 @@ using System.Data.Common;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
-using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using PS_CargoClientes;
@@ -16,6 +15,7 @@ using PS_Foliaciones;
 using PS_VariablesGlobales;
 using PSImprime6;
 using PSDefinicionImpuestos;
+using TordaVo;
 
 namespace PuntoVenta
 {
@@ -58,6 +58,12 @@ namespace PuntoVenta
             "qr-imagen <archivo de imagen> [impresora]       Imprime la imagen por el spooler.",
             "servicio <operacion> [argumentos]               Llama una operación del servicio remoto (PSServiciosClient).",
             "definicion-impuestos                            Consulta de definición de impuestos y su reporte.",
+            "modificadores                                   Pantalla de modificadores de recetas.",
+            "graba-modif-comanda <mesa> <comanda> <cuenta> <folio> <articulo> <mesa adj> <renglon> <ingrediente> <modificable> <cantidad> <unidad>  Graba un ingrediente modificado de la comanda.",
+            "borra-modif-comanda <mesa> <comanda> <cuenta> <folio> <modificable>  Borra los ingredientes modificados de la comanda.",
+            "modificadores-para-agregar <paquete> <articulo> <Opcional|Intercambiable|Seleccionable>  Modificadores de la receta.",
+            "intercambiables-para-agregar <paquete> <articulo>  Intercambiables del ingrediente.",
+            "seleccionables-para-agregar <lista>             Ingredientes de la lista seleccionable.",
         };
 
         #endregion
@@ -108,6 +114,19 @@ namespace PuntoVenta
                         return LlamaServicio(args);
                     case "definicion-impuestos":
                         return DefinicionImpuestos();
+                    case "modificadores":
+                        Application.Run(new FrmModificadores());
+                        return 0;
+                    case "graba-modif-comanda":
+                        return ImprimeResultado(clsDAL.GrabaModifComanda(args[1], args[2], args[3], args[4], args[5], args[6], args[7], args[8], args[9], args[10], args[11]));
+                    case "borra-modif-comanda":
+                        return ImprimeResultado(clsDAL.BorraDatosModifComanda(args[1], args[2], args[3], args[4], args[5]));
+                    case "modificadores-para-agregar":
+                        return ImprimeTabla(clsDAL.GetTblModificadoresParaAgregar(args[1], args[2], args[3]));
+                    case "intercambiables-para-agregar":
+                        return ImprimeTabla(clsDAL.GetTblModificadoresParaAgregarIntercambiables(args[1], args[2]));
+                    case "seleccionables-para-agregar":
+                        return ImprimeTabla(clsDAL.GetTblModificadoresParaAgregarSeleccionables(args[1]));
                     default:
                         MuestraComandos();
                         return sComando.Length == 0 ? 0 : 1;
@@ -131,6 +150,7 @@ namespace PuntoVenta
             clsCargoClientes.sUsuReg = ConfigurationManager.AppSettings["Usuario"];
             clsCargoClientes.iCajaCXC = Convert.ToInt32(ConfigurationManager.AppSettings["Caja"]);
             clsCargoClientes.sCodSucu = ConfigurationManager.AppSettings["Sucursal"];
+            clsDAL.EstableceCadenaConexion(Globales.sCadenaDeConexionBD);
             sRutaAplicacion = ConfigurationManager.AppSettings["RutaAplicacion"];
             if (string.IsNullOrEmpty(sRutaAplicacion))
             {
@@ -279,11 +299,7 @@ namespace PuntoVenta
             else if (respuesta is DataTable dtbRespuesta)
             {
                 Console.WriteLine(dtbRespuesta.TableName);
-                Console.WriteLine(string.Join(" | ", dtbRespuesta.Columns.Cast<DataColumn>().Select(columna => columna.ColumnName)));
-                foreach (DataRow renglon in dtbRespuesta.Rows)
-                {
-                    Console.WriteLine(string.Join(" | ", renglon.ItemArray));
-                }
+                ImprimeTabla(dtbRespuesta);
             }
             else
             {
@@ -412,6 +428,39 @@ namespace PuntoVenta
         {
             Directory.CreateDirectory(Path.Combine(Application.StartupPath, "TEMP"));
             Application.Run(new FrmConsultas());
+            return 0;
+        }
+
+        #endregion
+
+
+        #region " 009 Modificadores "
+
+        /// <summary>
+        /// Imprime True o False; False sale con 1.
+        /// </summary>
+        private static int ImprimeResultado(bool bResultado)
+        {
+            Console.WriteLine(bResultado);
+            return bResultado ? 0 : 1;
+        }
+
+
+        /// <summary>
+        /// Imprime los nombres de las columnas y un renglón por registro, separados por "|".
+        /// </summary>
+        private static int ImprimeTabla(DataTable dtbDatos)
+        {
+            string[] arrCampos = new string[dtbDatos.Columns.Count];
+            for (int iColumna = 0; iColumna < arrCampos.Length; iColumna++)
+            {
+                arrCampos[iColumna] = dtbDatos.Columns[iColumna].ColumnName;
+            }
+            Console.WriteLine(string.Join("|", arrCampos));
+            foreach (DataRow drwRenglon in dtbDatos.Rows)
+            {
+                Console.WriteLine(string.Join("|", drwRenglon.ItemArray));
+            }
             return 0;
         }
 
