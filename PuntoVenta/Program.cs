@@ -3,6 +3,7 @@ using System.Configuration;
 using System.Data.Common;
 using System.Globalization;
 using System.Windows.Forms;
+using EllaZo;
 using PS_CargoClientes;
 using PS_Conexiones;
 using PS_Costos;
@@ -22,6 +23,11 @@ namespace PuntoVenta
         /// </summary>
         internal static string sRutaAplicacion = "";
 
+        /// <summary>
+        /// Vender sin revisar la existencia en la pantalla de apartados (VentaSinExistencia = 1).
+        /// </summary>
+        private static bool bVentaSinExistencia = false;
+
         #region " Comandos "
 
         private static readonly string[] arrComandos =
@@ -34,6 +40,7 @@ namespace PuntoVenta
             "costos-unidades <articulo> <unidad> <costo>     Costo de las otras unidades del artículo.",
             "cargo-cliente <cliente> <concepto> <importe> <iva %> <fecha aaaa-mm-dd>  Graba un cargo al cliente.",
             "arbol-grupos <sentencia grupos> <sentencia subgrupos>  Árbol de grupos y subgrupos.",
+            "apartados                                       Pantalla de apartados (frmApartados).",
         };
 
         #endregion
@@ -66,6 +73,8 @@ namespace PuntoVenta
                         return CargoCliente(args);
                     case "arbol-grupos":
                         return ArbolGrupos(args);
+                    case "apartados":
+                        return Apartados();
                     default:
                         MuestraComandos();
                         return sComando.Length == 0 ? 0 : 1;
@@ -94,6 +103,12 @@ namespace PuntoVenta
             {
                 sRutaAplicacion = AppDomain.CurrentDomain.BaseDirectory;
             }
+            Apartado.sCadenaConexion = Globales.sCadenaDeConexionBD;
+            Apartado.bytManejadorBD = Globales.bytManejadorBD;
+            Apartado.sCodUsuario = clsCargoClientes.sUsuReg;
+            Apartado.sRutaApp = sRutaAplicacion.TrimEnd('\\', '/');
+            Apartado.sAlmacenMercancia = ConfigurationManager.AppSettings["Almacen"];
+            bVentaSinExistencia = ConfigurationManager.AppSettings["VentaSinExistencia"] == "1";
         }
 
 
@@ -192,6 +207,17 @@ namespace PuntoVenta
                     Console.WriteLine("    " + nodoSubgrupo.Name + " " + nodoSubgrupo.Text);
                 }
             }
+            return 0;
+        }
+
+        #endregion
+
+
+        #region " 003 Apartados "
+
+        private static int Apartados()
+        {
+            Application.Run(new frmApartados { VentaSinExistencia = bVentaSinExistencia });
             return 0;
         }
 

@@ -204,6 +204,17 @@ namespace EllaZo
         }
 
         /// <summary>
+        /// El cambio de precio se abre, como el descuento, solo cuando el grid tiene renglones.
+        /// </summary>
+        private void btnCambiarPrecio_Click(object sender, EventArgs e)
+        {
+            if (dgvArticulos.Rows.Count > 0 && dgvArticulos.Rows[0].Cells["C1"].Value.ToString() != "")
+            {
+                CambiarPrecio();
+            }
+        }
+
+        /// <summary>
         /// The discount only opens when the grid has rows and the first row has a value in C1, so
         /// an empty sale is ignored.
         /// </summary>

@@ -116,8 +116,8 @@ namespace EllaZo
                                 }
 
 
-                                dgvArticulos.Rows[i].Cells["c3"].Value = (Convert.ToDecimal(dgvArticulos.Rows[i].Cells["c2"].Value.ToString()) * DevuelvePrecios.PrecioConImpuestos()).ToString("#,##0.0000");
-                                dgvArticulos.Rows[i].Cells["c5"].Value = DevuelvePrecios.PrecioConImpuestos().ToString("#,##0.0000");
+                                dgvArticulos.Rows[i].Cells["c5"].Value = (Convert.ToDecimal(dgvArticulos.Rows[i].Cells["c2"].Value.ToString()) * DevuelvePrecios.PrecioConImpuestos()).ToString("#,##0.0000");
+                                dgvArticulos.Rows[i].Cells["c3"].Value = DevuelvePrecios.PrecioConImpuestos().ToString("#,##0.0000");
                                 dgvArticulos.Rows[i].Cells["c7"].Value = DevuelvePrecios.ImpuestoEnImporte().ToString();
                                 dgvArticulos.Rows[i].Cells["PCIO_VEN"].Value = DevuelvePrecios.PrecioSinImpuestos().ToString();
                                 dgvArticulos.Rows[i].Cells["EQV_UND"].Value = Conexiones.DevuelveValorConSentencia(Conexion, "SELECT EQV_UND FROM tblUndCosPreart WHERE (COD_UND='" + unidadValidar.Replace("'", "''") + "') AND (COD1_ART='"

@@ -54,6 +54,11 @@ namespace EllaZo
         internal int CantidadRen;
         internal int COD_Empresa;
 
+        /// <summary>
+        /// Verdadero: se vende sin revisar la existencia (el cambio de unidad no la valida).
+        /// </summary>
+        internal bool VentaSinExistencia;
+
         string ctxtSubT;
         string ctxtImp;
         string ctxtTotal;
@@ -66,7 +71,56 @@ namespace EllaZo
             return valor == null ? null : valor.Replace("'", "''");
         }
 
-        private void ArticuloCancelacion(string Codigo, string Cantidad)
+        /// <summary>
+        /// Enter en el código agrega el artículo al apartado con la cantidad escrita; con el código
+        /// vacío abre la búsqueda de artículos.
+        /// </summary>
+        private void txtCodigo_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Enter)
+            {
+                if (txtCodigo.Text == "")
+                {
+                    DbConnection cnxBusqueda = Conexiones.Conexion(Apartado.sCadenaConexion, Apartado.bytManejadorBD);
+                    FrmBusqueda frmBusca = new FrmBusqueda("SELECT COD1_ART AS Código, DES1_ART AS Nombre FROM tblCatArticulos ORDER BY COD1_ART", cnxBusqueda);
+                    frmBusca.ShowDialog();
+                    cnxBusqueda.Close();
+                    txtCodigo.Text = frmBusca.idSeleccionado;
+                }
+                if (txtCodigo.Text != "")
+                {
+                    ArticuloCancelacion(txtCodigo.Text, txtCantidad.Text, dgvArticulos);
+                    txtSubT.Text = Subtotal.ToString("#,##0.00");
+                    txtImp.Text = Impuesto.ToString("#,##0.00");
+                    txtTotal.Text = TOTAL.ToString("#,##0.00");
+                    txtCodigo.Text = "";
+                    txtCantidad.Text = "1.0000";
+                }
+                e.SuppressKeyPress = true;
+            }
+        }
+
+        /// <summary>
+        /// Renglones del apartado para el motor de precios: clave (c6), unidad (c4) y cantidad (c2).
+        /// </summary>
+        private Array LlenaArregloPartidas()
+        {
+            object[,] arrPartidas = new object[dgvArticulos.Rows.Count, 3];
+
+            for (int i = 0; i < dgvArticulos.Rows.Count; i++)
+            {
+                arrPartidas[i, 0] = dgvArticulos.Rows[i].Cells["c6"].Value;
+                arrPartidas[i, 1] = dgvArticulos.Rows[i].Cells["c4"].Value;
+                arrPartidas[i, 2] = dgvArticulos.Rows[i].Cells["c2"].Value;
+            }
+            return arrPartidas;
+        }
+
+        /// <summary>
+        /// Tasa el artículo y lo agrega como renglón del grid dado (dgvArticulos o dgvAbonoCancelar,
+        /// que llevan las mismas 25 columnas en el mismo orden).
+        /// </summary>
+        private void ArticuloCancelacion(string Codigo, string Cantidad, DataGridView dgvRenglones)
         {
             DbConnection DbConnection;
 
@@ -272,7 +326,7 @@ namespace EllaZo
                                 // Index 22 is never set, so that cell stays null.
                                 Arreglo1[23] = 0;
                                 Arreglo1[24] = DevuelvePrecios.PrecioConImpuestos().ToString("#,##0.0000");
-                                dgvAbonoCancelar.Rows.Add(Arreglo1);
+                                dgvRenglones.Rows.Add(Arreglo1);
 
                                 dcImpUnitario = DevuelvePrecios.ImpuestoEnImporte();
                                 TOTAL = TOTAL + (Convert.ToDecimal(Cantidad) * DevuelvePrecios.PrecioConImpuestos());
@@ -290,8 +344,8 @@ namespace EllaZo
                             }
                             // This runs whether or not the item was priced, so it needs at least
                             // one row in the grid.
-                            dgvAbonoCancelar.Rows[dgvAbonoCancelar.Rows.Count - 1].Selected = true;
-                            dgvAbonoCancelar.CurrentCell = dgvAbonoCancelar.Rows[dgvAbonoCancelar.Rows.Count - 1].Cells[0];
+                            dgvRenglones.Rows[dgvRenglones.Rows.Count - 1].Selected = true;
+                            dgvRenglones.CurrentCell = dgvRenglones.Rows[dgvRenglones.Rows.Count - 1].Cells[0];
                         } //ART_CAD
                     }
                     else
@@ -304,7 +358,7 @@ namespace EllaZo
                 DbConnection.Close();
             }
             // This runs even when the code is empty. It uses the current cell's row.
-            dgvAbonoCancelar.Rows[dgvAbonoCancelar.CurrentCellAddress.Y].HeaderCell.Value = " ";
+            dgvRenglones.Rows[dgvRenglones.CurrentCellAddress.Y].HeaderCell.Value = " ";
         }
 
         /// <summary>
