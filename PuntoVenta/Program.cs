@@ -7,6 +7,7 @@ using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
+using EllaZo;
 using PS_CargoClientes;
 using PS_Comunicacion.PS;
 using PS_Conexiones;
@@ -37,6 +38,11 @@ namespace PuntoVenta
         private static string sPuertoImpresora = "";
         private static string sCadenaMySQL = "";
 
+        /// <summary>
+        /// Vender sin revisar la existencia en la pantalla de apartados (VentaSinExistencia = 1).
+        /// </summary>
+        private static bool bVentaSinExistencia = false;
+
         #region " Comandos "
 
         private static readonly string[] arrComandos =
@@ -64,6 +70,7 @@ namespace PuntoVenta
             "modificadores-para-agregar <paquete> <articulo> <Opcional|Intercambiable|Seleccionable>  Modificadores de la receta.",
             "intercambiables-para-agregar <paquete> <articulo>  Intercambiables del ingrediente.",
             "seleccionables-para-agregar <lista>             Ingredientes de la lista seleccionable.",
+            "apartados                                       Pantalla de apartados (frmApartados).",
         };
 
         #endregion
@@ -127,6 +134,8 @@ namespace PuntoVenta
                         return ImprimeTabla(clsDAL.GetTblModificadoresParaAgregarIntercambiables(args[1], args[2]));
                     case "seleccionables-para-agregar":
                         return ImprimeTabla(clsDAL.GetTblModificadoresParaAgregarSeleccionables(args[1]));
+                    case "apartados":
+                        return Apartados();
                     default:
                         MuestraComandos();
                         return sComando.Length == 0 ? 0 : 1;
@@ -161,6 +170,12 @@ namespace PuntoVenta
             sCadenaMySQL = ConfigurationManager.AppSettings["CadenaMySQL"];
             RawPrinterHelper.sCarpetaImpresion = Path.Combine(sRutaAplicacion, ConfigurationManager.AppSettings["CarpetaImpresion"]);
             StarMicronics.StarIO.Factory.sCarpetaImpresion = RawPrinterHelper.sCarpetaImpresion;
+            Apartado.sCadenaConexion = Globales.sCadenaDeConexionBD;
+            Apartado.bytManejadorBD = Globales.bytManejadorBD;
+            Apartado.sCodUsuario = clsCargoClientes.sUsuReg;
+            Apartado.sRutaApp = sRutaAplicacion.TrimEnd('\\', '/');
+            Apartado.sAlmacenMercancia = ConfigurationManager.AppSettings["Almacen"];
+            bVentaSinExistencia = ConfigurationManager.AppSettings["VentaSinExistencia"] == "1";
         }
 
 
@@ -461,6 +476,17 @@ namespace PuntoVenta
             {
                 Console.WriteLine(string.Join("|", drwRenglon.ItemArray));
             }
+            return 0;
+        }
+
+        #endregion
+
+
+        #region " 003 Apartados "
+
+        private static int Apartados()
+        {
+            Application.Run(new frmApartados { VentaSinExistencia = bVentaSinExistencia });
             return 0;
         }
 
