@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using PS_CargoClientes;
 using PS_Conexiones;
 using PS_Costos;
+using PS_FacturarServicios.Ventanas;
 using PS_Foliaciones;
 using PS_VariablesGlobales;
 
@@ -34,6 +35,7 @@ namespace PuntoVenta
             "costos-unidades <articulo> <unidad> <costo>     Costo de las otras unidades del artículo.",
             "cargo-cliente <cliente> <concepto> <importe> <iva %> <fecha aaaa-mm-dd>  Graba un cargo al cliente.",
             "arbol-grupos <sentencia grupos> <sentencia subgrupos>  Árbol de grupos y subgrupos.",
+            "factura-servicio                                Pantalla de factura de servicios.",
         };
 
         #endregion
@@ -66,6 +68,8 @@ namespace PuntoVenta
                         return CargoCliente(args);
                     case "arbol-grupos":
                         return ArbolGrupos(args);
+                    case "factura-servicio":
+                        return FacturaServicio();
                     default:
                         MuestraComandos();
                         return sComando.Length == 0 ? 0 : 1;
@@ -89,6 +93,11 @@ namespace PuntoVenta
             clsCargoClientes.sUsuReg = ConfigurationManager.AppSettings["Usuario"];
             clsCargoClientes.iCajaCXC = Convert.ToInt32(ConfigurationManager.AppSettings["Caja"]);
             clsCargoClientes.sCodSucu = ConfigurationManager.AppSettings["Sucursal"];
+            frmFacturaServicio.sCodigoUsuario = ConfigurationManager.AppSettings["Usuario"];
+            frmFacturaServicio.sCodigoEmpresa = ConfigurationManager.AppSettings["Empresa"];
+            frmFacturaServicio.sSerieFactura = ConfigurationManager.AppSettings["SerieFactura"];
+            frmFacturaServicio.iEsCredito = Convert.ToInt32(ConfigurationManager.AppSettings["FacturaCredito"]);
+            frmFacturaServicio.bFactPorEmp = ConfigurationManager.AppSettings["FacturaPorEmpresa"] == "1";
             sRutaAplicacion = ConfigurationManager.AppSettings["RutaAplicacion"];
             if (string.IsNullOrEmpty(sRutaAplicacion))
             {
@@ -192,6 +201,17 @@ namespace PuntoVenta
                     Console.WriteLine("    " + nodoSubgrupo.Name + " " + nodoSubgrupo.Text);
                 }
             }
+            return 0;
+        }
+
+        #endregion
+
+
+        #region " 006 Facturar Servicios "
+
+        private static int FacturaServicio()
+        {
+            Application.Run(new frmFacturaServicio());
             return 0;
         }
 

@@ -101,6 +101,7 @@ namespace PS_FacturarServicios.Clases
             internal static string sNumeroReferencia;
             internal static string sTipoReferencia;
             internal static string sNombre;
+            internal static double dLimiteCFDI;
 
             public void TablaImuestos()
             {

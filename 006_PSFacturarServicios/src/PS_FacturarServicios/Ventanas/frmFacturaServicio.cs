@@ -201,7 +201,7 @@ namespace PS_FacturarServicios.Ventanas
                 this.txtNotas.Focus();
             }
             // Column 6 opens the reference picker. Its result arrives through static fields of
-            // clsFunciones and fills columns 6 to 8. This handler is also wired to CellClick.
+            // clsFunciones and fills columns 6 to 8.
             if (e.ColumnIndex == 6 && e.RowIndex >= 0)
             {
                 frmCFDiTipoReferencia referencia = new frmCFDiTipoReferencia();
@@ -221,6 +221,8 @@ namespace PS_FacturarServicios.Ventanas
             decimal num2;
             decimal num;
 
+            // The new-row placeholder has no values yet (Mono commits it only after this event).
+            if (this.dgvArticulos.Rows[this.dgvArticulos.CurrentCellAddress.Y].IsNewRow) return;
             if (this.dgvArticulos.Rows[this.dgvArticulos.CurrentCellAddress.Y].Cells["c1"].Value.ToString() != "")
             {
                 num2 = System.Convert.ToDecimal(this.dgvArticulos.Rows[this.dgvArticulos.CurrentCellAddress.Y].Cells["c1"].Value);
@@ -1032,7 +1034,6 @@ namespace PS_FacturarServicios.Ventanas
             dgvArticulos.Size = new System.Drawing.Size(929, 194);
             dgvArticulos.TabIndex = 2;
             dgvArticulos.CellBeginEdit += new DataGridViewCellCancelEventHandler(this.dgvArticulos_CellBeginEdit);
-            dgvArticulos.CellClick += new DataGridViewCellEventHandler(this.dgvArticulos_CellEnter);
             dgvArticulos.CellEndEdit += new DataGridViewCellEventHandler(this.dgvArticulos_CellEndEdit);
             dgvArticulos.CellEnter += new DataGridViewCellEventHandler(this.dgvArticulos_CellEnter);
             dgvArticulos.CellLeave += new DataGridViewCellEventHandler(this.dgvArticulos_CellLeave);

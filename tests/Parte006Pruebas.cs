@@ -1,0 +1,235 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using PS_FacturarServicios.Ventanas;
+using PS_VariablesGlobales;
+using Xunit;
+
+namespace Pruebas
+{
+    /// <summary>
+    /// Factura de servicios (parte 006): la pantalla abierta como la abre el programa, con sus
+    /// diálogos contestados por un Timer mientras están abiertos.
+    /// </summary>
+    public class Parte006Pruebas : IDisposable
+    {
+        private const BindingFlags Privado = BindingFlags.NonPublic | BindingFlags.Instance;
+        private readonly frmFacturaServicio frmFactura;
+        private readonly List<string> lstDialogos = new List<string>();
+
+        public Parte006Pruebas()
+        {
+            Globales.sCadenaDeConexionBD = BaseDatos.sCadena;
+            Globales.bytManejadorBD = 4;
+            frmFacturaServicio.sCodigoUsuario = "CAJERO";
+            frmFacturaServicio.sCodigoEmpresa = "1";
+            frmFacturaServicio.sSerieFactura = "FACT";
+            BaseDatos.Ejecuta("DELETE FROM tblParametrosGenerales", "INSERT INTO tblParametrosGenerales (COD_SUCU, TA_ACT, FE_Version) VALUES ('SUC1', 0, 32)",
+                "DELETE FROM tblTipoConcepto", "INSERT INTO tblTipoConcepto (COD_TIP, FOL_TIP, FOL_EXTRA, AGOTADO) VALUES ('FACT', '000100', '', 0)",
+                "DELETE FROM tblConceptos", "INSERT INTO tblConceptos (COD_CON, FOL_CON, FOL_EXTRA, AGOTADO) VALUES ('FACT', 'A0007', '', 0)",
+                "DELETE FROM tblImpuestos", "INSERT INTO tblImpuestos (COD_IMP, DES_IMP, POR_IMP) VALUES (1, 'SIN IMPUESTO', 0), (2, 'IVA 16%', 16), (3, 'IEPS 8%', 8)",
+                "DELETE FROM tblMonedas", "INSERT INTO tblMonedas (COD_MON, TIP_CAM) VALUES (1, 1), (2, 20)",
+                "DELETE FROM tblCatClientes", "INSERT INTO tblCatClientes (COD_CLI, NOM_CLI, POR_DES, COD_LISTA) VALUES ('C1', 'Servicios del Norte', 10, 2), ('C2', 'Ana López', 0, 1)",
+                "DELETE FROM tblCatArticulos", "INSERT INTO tblCatArticulos (COD1_ART, DES1_ART, ES_SERVICIO, COD_MON) VALUES ('MANT', 'Mantenimiento', 1, 1), ('ASES', 'Asesoría', 1, 2), ('TORN', 'Tornillo', 0, 1)",
+                "DELETE FROM tblCodArticuloExtra", "INSERT INTO tblCodArticuloExtra (CODART_EXTRA, COD_ART) VALUES ('M-01', 'MANT')",
+                "DELETE FROM tblUndCosPreArt", "INSERT INTO tblUndCosPreArt (COD1_ART, COD_UND, EQV_UND, PRE_UND) VALUES ('MANT', 'SERV', 1, 500), ('MANT', 'HORA', 0.125, 80), ('ASES', 'HORA', 1, 50)",
+                "DELETE FROM tblPrecios", "INSERT INTO tblPrecios (COD_LISTA, COD1_ART, COD_UND, PRE_ART) VALUES (1, 'MANT', 'SERV', 500), (2, 'MANT', 'SERV', 450), (1, 'ASES', 'HORA', 50)",
+                "DELETE FROM tblTiposReferencia", "INSERT INTO tblTiposReferencia (COD_REF, DES_REF) VALUES (1, 'Orden de compra'), (2, 'Contrato')");
+            frmFactura = new frmFacturaServicio();
+            frmFactura.Show();
+        }
+
+        public void Dispose()
+        {
+            frmFactura.Dispose();
+        }
+
+        private static T Campo<T>(object objeto, string sNombre)
+        {
+            return (T)objeto.GetType().GetField(sNombre, Privado).GetValue(objeto);
+        }
+
+        private static void Invoca(object objeto, string sMetodo, params object[] arrArgumentos)
+        {
+            objeto.GetType().GetMethod(sMetodo, Privado).Invoke(objeto, arrArgumentos);
+        }
+
+        private DataGridView Grid
+        {
+            get { return Campo<DataGridView>(frmFactura, "dgvArticulos"); }
+        }
+
+        private string Texto(string sControl)
+        {
+            return Campo<Control>(frmFactura, sControl).Text;
+        }
+
+        /// <summary>
+        /// Ejecuta la acción y contesta en orden los diálogos modales que abra; anota en
+        /// lstDialogos el título (y el texto de un MessageBox) de cada uno. Los que sobran se cierran.
+        /// </summary>
+        private void ConDialogos(Action accion, params Action<Form>[] arrRespuestas)
+        {
+            int iRespuesta = 0;
+            Form frmContestado = null;
+            Timer tmrDialogos = new Timer { Interval = 100 };
+            tmrDialogos.Tick += (s, e) =>
+            {
+                Form frmDialogo = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+                if (frmDialogo == null || frmDialogo == frmContestado)
+                    return;
+                frmContestado = frmDialogo;
+                FieldInfo fldTexto = frmDialogo.GetType().GetField("msgbox_text", Privado);
+                lstDialogos.Add(frmDialogo.Text + (fldTexto == null ? "" : ": " + fldTexto.GetValue(frmDialogo)));
+                if (iRespuesta < arrRespuestas.Length)
+                    arrRespuestas[iRespuesta++](frmDialogo);
+                else
+                    frmDialogo.Close();
+            };
+            tmrDialogos.Start();
+            try { accion(); }
+            finally { tmrDialogos.Dispose(); }
+        }
+
+        private void Tecla(string sManejador, Keys tecla, object remitente = null)
+        {
+            Invoca(frmFactura, sManejador, remitente ?? Grid, new KeyEventArgs(tecla));
+        }
+
+        /// <summary>
+        /// Pone un renglón con cantidad y código y da Enter en el código, como el capturista.
+        /// </summary>
+        private void CapturaRenglon(string sCantidad, string sCodigo)
+        {
+            int iRenglon = Grid.Rows.Add(sCantidad, sCodigo);
+            Grid.CurrentCell = Grid[1, iRenglon];
+            Tecla("dgvArticulos_KeyDown", Keys.Return);
+        }
+
+        [Fact]
+        public void AlAbrirLlenaLosImpuestosMuestraElFolioYOcultaLasReferencias()
+        {
+            ComboBox cmbImpuesto2 = Campo<ComboBox>(frmFactura, "cmbImpuesto2");
+
+            Assert.Equal(new[] { "SIN IMPUESTO", "IVA 16%", "IEPS 8%" }, cmbImpuesto2.Items.Cast<string>());
+            Assert.Equal(0, cmbImpuesto2.SelectedIndex);
+            Assert.Equal("SUC1FACTA0007", Texto("lblFolio"));
+            Assert.False(Grid.Columns["c7"].Visible || Grid.Columns["c8"].Visible);
+
+            BaseDatos.Ejecuta("UPDATE tblParametrosGenerales SET FE_Version=33");
+            using (frmFacturaServicio frmConReferencias = new frmFacturaServicio())
+            {
+                frmConReferencias.Show();
+                Assert.True(Campo<DataGridView>(frmConReferencias, "dgvArticulos").Columns["c7"].Visible);
+            }
+        }
+
+        [Fact]
+        public void F6BuscaElClienteYUnCodigoDesconocidoSeRechaza()
+        {
+            ConDialogos(() => Tecla("frmfacturaServicio_KeyDown", Keys.F6, frmFactura), frmBusqueda =>
+            {
+                DataGridView dgvBusqueda = Campo<DataGridView>(frmBusqueda, "dgvBusqueda");
+                dgvBusqueda.CurrentCell = dgvBusqueda[0, 1];
+                Invoca(frmBusqueda, "dgvBusqueda_KeyDown", dgvBusqueda, new KeyEventArgs(Keys.Return));
+            });
+            Assert.Equal("C2 Ana López", Texto("txtCliente") + " " + Texto("lblNombre"));
+
+            Campo<TextBox>(frmFactura, "txtCliente").Text = "NOEXISTE";
+            ConDialogos(() => Tecla("txtCliente_KeyDown", Keys.Return));
+
+            Assert.Equal("BÚSQUEDA|Cliente: No existe el cliente", string.Join("|", lstDialogos));
+            Assert.Equal("", Texto("txtCliente") + Texto("lblNombre"));
+        }
+
+        [Fact]
+        public void EnterEnElCodigoLlenaElRenglonConElPrecioDeLaListaDelCliente()
+        {
+            Campo<TextBox>(frmFactura, "txtCliente").Text = "C1";
+
+            // M-01 es código extra de MANT: lista 2 del cliente (450) menos 10 %.
+            CapturaRenglon("2", "M-01");
+            // ASES no está en la lista 2: lista 1 (50 dólares) por 20 de tipo de cambio, menos 10 %.
+            CapturaRenglon("3", "ASES");
+            ConDialogos(() => CapturaRenglon("1", "TORN"));
+
+            DataGridViewRow[] arrRenglones = Grid.Rows.Cast<DataGridViewRow>().ToArray();
+            Assert.Equal("MANT|Mantenimiento|SERV|405.00|810.00", string.Join("|", arrRenglones[0].Cells.Cast<DataGridViewCell>().Skip(1).Take(5).Select(c => c.Value)));
+            Assert.Equal("ASES|Asesoría|HORA|900.00|2,700.00", string.Join("|", arrRenglones[1].Cells.Cast<DataGridViewCell>().Skip(1).Take(5).Select(c => c.Value)));
+            Assert.Equal("", arrRenglones[2].Cells["c2"].Value);
+            Assert.Equal("Artículo: El artículo no existe o no es un servicio", string.Join("|", lstDialogos));
+            Assert.Equal("$ 3,510.00", Texto("lblTotal"));
+        }
+
+        [Fact]
+        public void TotalesSumanLosDosImpuestosRestanLasRetencionesYSeRehacenAlBorrar()
+        {
+            Grid.Rows.Add("1", "MANT", "Mantenimiento", null, "1,000.00", "1,000.00");
+            Campo<ComboBox>(frmFactura, "cmbImpuesto").SelectedIndex = 1;
+            Campo<ComboBox>(frmFactura, "cmbImpuesto2").SelectedIndex = 2;
+            Campo<TextBox>(frmFactura, "txtIVA").Text = "4";
+            Campo<TextBox>(frmFactura, "txtISR").Text = "10";
+            Tecla("txtISR_KeyDown", Keys.Return);
+
+            Assert.Equal("$ 1,000.00|$ 160.00|$ 80.00|$ 40.00|$ 100.00|$ 1,100.00",
+                string.Join("|", new[] { "lblSubTotal", "lblImpuesto", "lblImpuesto2", "lblIVA", "lblISR", "lblTotal" }.Select(Texto)));
+
+            Grid.Rows.Add("1", "MANT", "Mantenimiento", null, "500.00", "500.00");
+            Grid.Rows.RemoveAt(0);
+            Assert.Equal("$ 500.00", Texto("lblSubTotal"));
+        }
+
+        [Fact]
+        public void LaReferenciaYLaDescripcionLargaLlenanElRenglonYF2LimpiaLaPantalla()
+        {
+            Grid.Rows.Add("1", "MANT", "Mantenimiento");
+            Action<Form> eligeContrato = frmReferencia =>
+            {
+                Campo<ComboBox>(frmReferencia, "cmbTipoReferencia").SelectedIndex = 1;
+                Campo<TextBox>(frmReferencia, "txtNumeroReferencia").Text = "CT-9";
+                Campo<Button>(frmReferencia, "cmdAceptar").PerformClick();
+            };
+            ConDialogos(() => Invoca(frmFactura, "dgvArticulos_CellEnter", Grid, new DataGridViewCellEventArgs(6, 0)), eligeContrato);
+            Assert.Equal("Contrato|CT-9|2", string.Join("|", Grid.Rows[0].Cells.Cast<DataGridViewCell>().Skip(6).Select(c => c.Value)));
+
+            ConDialogos(() => Invoca(frmFactura, "dgvArticulos_CellEnter", Grid, new DataGridViewCellEventArgs(6, 0)), frmReferencia => frmReferencia.Close());
+            Assert.Equal("||", string.Join("|", Grid.Rows[0].Cells.Cast<DataGridViewCell>().Skip(6).Select(c => c.Value)));
+
+            Grid.CurrentCell = Grid[0, 0];
+            Campo<TextBox>(frmFactura, "txtNotas").Text = "Mantenimiento de los equipos del piso 2";
+            Tecla("txtNotas_KeyDown", Keys.Alt | Keys.D);
+            Assert.Equal("Mantenimiento de los equipos del piso 2", Grid.Rows[0].Cells["c3"].Value);
+
+            Campo<TextBox>(frmFactura, "txtCliente").Text = "C1";
+            Tecla("frmfacturaServicio_KeyDown", Keys.F2, frmFactura);
+            Assert.Equal(1, Grid.Rows.Count);
+            Assert.Equal("", Texto("txtCliente"));
+        }
+
+        [Fact]
+        public void ElComplementoIneSeCapturaConSuBotonYSeBorraAlQuitarlo()
+        {
+            CheckBox ckbINE = Campo<CheckBox>(frmFactura, "ckbINE");
+            Button btnINE = Campo<Button>(frmFactura, "btnINE");
+            ckbINE.Checked = true;
+
+            ConDialogos(() => btnINE.PerformClick(), frmIne =>
+            {
+                Campo<ComboBox>(frmIne, "cmbTipoProceso").SelectedIndex = 0;
+                Campo<ComboBox>(frmIne, "cmbTipoComite").SelectedIndex = 1;
+                Campo<ComboBox>(frmIne, "cmbAmbito").SelectedIndex = 1;
+                Campo<TextBox>(frmIne, "txtClaveEntidad").Text = "jal";
+                Campo<TextBox>(frmIne, "txtContabilidad").Text = "123";
+                Campo<Button>(frmIne, "cmdAceptar").PerformClick();
+            });
+            Assert.Equal("Ordinario|Ejecutivo Nacional|Local|JAL|123",
+                string.Join("|", Globales.TipoProceso, Globales.TipoComite, Globales.Ambito, Globales.ClaveEntidad, Globales.ClaveContabilidad));
+
+            ckbINE.Checked = false;
+            Assert.False(btnINE.Enabled);
+            Assert.Equal("", Globales.TipoProceso + Globales.TipoComite + Globales.Ambito + Globales.ClaveEntidad + Globales.ClaveContabilidad);
+        }
+    }
+}
