@@ -2,8 +2,10 @@ using System;
 using System.Configuration;
 using System.Data.Common;
 using System.Globalization;
+using System.IO;
 using System.Windows.Forms;
 using PS_CargoClientes;
+using PS_FacturaElectronica;
 using PS_Conexiones;
 using PS_Costos;
 using PS_FacturarServicios.Ventanas;
@@ -103,6 +105,8 @@ namespace PuntoVenta
             {
                 sRutaAplicacion = AppDomain.CurrentDomain.BaseDirectory;
             }
+            FacturaElectronica8.sRutaXML = Path.Combine(sRutaAplicacion, ConfigurationManager.AppSettings["RutaXMLTimbrados"]);
+            FacturaElectronica8.sRutaCorreo = Path.Combine(sRutaAplicacion, ConfigurationManager.AppSettings["RutaCorreo"]);
         }
 
 

@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using PS_FacturaElectronica;
 using PS_FacturarServicios.Ventanas;
 using PS_VariablesGlobales;
 using Xunit;
@@ -18,6 +20,7 @@ namespace Pruebas
         private const BindingFlags Privado = BindingFlags.NonPublic | BindingFlags.Instance;
         private readonly frmFacturaServicio frmFactura;
         private readonly List<string> lstDialogos = new List<string>();
+        private readonly string sCarpeta = Path.Combine(Path.GetTempPath(), "Parte006", Guid.NewGuid().ToString());
 
         public Parte006Pruebas()
         {
@@ -36,7 +39,17 @@ namespace Pruebas
                 "DELETE FROM tblCodArticuloExtra", "INSERT INTO tblCodArticuloExtra (CODART_EXTRA, COD_ART) VALUES ('M-01', 'MANT')",
                 "DELETE FROM tblUndCosPreArt", "INSERT INTO tblUndCosPreArt (COD1_ART, COD_UND, EQV_UND, PRE_UND) VALUES ('MANT', 'SERV', 1, 500), ('MANT', 'HORA', 0.125, 80), ('ASES', 'HORA', 1, 50)",
                 "DELETE FROM tblPrecios", "INSERT INTO tblPrecios (COD_LISTA, COD1_ART, COD_UND, PRE_ART) VALUES (1, 'MANT', 'SERV', 500), (2, 'MANT', 'SERV', 450), (1, 'ASES', 'HORA', 50)",
-                "DELETE FROM tblTiposReferencia", "INSERT INTO tblTiposReferencia (COD_REF, DES_REF) VALUES (1, 'Orden de compra'), (2, 'Contrato')");
+                "DELETE FROM tblTiposReferencia", "INSERT INTO tblTiposReferencia (COD_REF, DES_REF) VALUES (1, 'Orden de compra'), (2, 'Contrato')",
+                "UPDATE tblCatClientes SET RFC_CLI='SNO0101019A1', MAIL_CFD='facturas@norte.example' WHERE COD_CLI='C1'",
+                "UPDATE tblCatArticulos SET CVE_CFDI='72101500'", "UPDATE tblImpuestos SET CVE_CFDI='002' WHERE COD_IMP=2",
+                "DELETE FROM tblEmpresa", "INSERT INTO tblEmpresa (COD_EMPRESA, NOM_EMP, RFC1_EMP, REG_EMP, CP_EMP, MAIL_EMP) VALUES (1, 'Servicios del Bajío', 'STB990101AB1', '601', '37000', 'facturacion@stb.example')",
+                "DELETE FROM tblCatUnidades", "INSERT INTO tblCatUnidades (COD_UND, CVE_CFDI) VALUES ('SERV', 'E48'), ('HORA', 'HUR')",
+                "DELETE FROM tblTiposPago", "INSERT INTO tblTiposPago (COD_PAG, CAR_HOT) VALUES (1, 0), (4, 0)",
+                "DELETE FROM tblFormasPago", "INSERT INTO tblFormasPago (COD_FRP, DES_FRP, COD_PAG, REF_FRP, CLAVE_SAT) VALUES (1, 'Efectivo', 1, 0, '01'), (3, 'Transferencia', 4, 1, '03')",
+                "DELETE FROM tblLimitesCFDI", "DELETE FROM tblFacturasEnc", "DELETE FROM tblFacturasRen", "DELETE FROM tblFacturasServ",
+                "DELETE FROM tblFEDescripciones", "DELETE FROM tblFEPendientes", "DELETE FROM tblBitacora");
+            FacturaElectronica8.sRutaXML = Path.Combine(sCarpeta, "Timbrados");
+            FacturaElectronica8.sRutaCorreo = Path.Combine(sCarpeta, "Correo");
             frmFactura = new frmFacturaServicio();
             frmFactura.Show();
         }
@@ -73,20 +86,30 @@ namespace Pruebas
         private void ConDialogos(Action accion, params Action<Form>[] arrRespuestas)
         {
             int iRespuesta = 0;
-            Form frmContestado = null;
+            Dictionary<Form, DateTime> dicContestados = new Dictionary<Form, DateTime>();
             Timer tmrDialogos = new Timer { Interval = 100 };
             tmrDialogos.Tick += (s, e) =>
             {
                 Form frmDialogo = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
-                if (frmDialogo == null || frmDialogo == frmContestado)
+                if (frmDialogo == null)
                     return;
-                frmContestado = frmDialogo;
+                // Uno que su respuesta no cerró se cierra a los 5 s, para que la prueba falle y no se quede esperando.
+                if (dicContestados.ContainsKey(frmDialogo))
+                {
+                    if (DateTime.Now - dicContestados[frmDialogo] > TimeSpan.FromSeconds(5))
+                        frmDialogo.Close();
+                    return;
+                }
+                dicContestados[frmDialogo] = DateTime.Now;
                 FieldInfo fldTexto = frmDialogo.GetType().GetField("msgbox_text", Privado);
                 lstDialogos.Add(frmDialogo.Text + (fldTexto == null ? "" : ": " + fldTexto.GetValue(frmDialogo)));
-                if (iRespuesta < arrRespuestas.Length)
-                    arrRespuestas[iRespuesta++](frmDialogo);
-                else
-                    frmDialogo.Close();
+                // Fuera del Tick, para que un diálogo que abra otro deje correr al Timer.
+                Action<Form> respuesta = iRespuesta < arrRespuestas.Length ? arrRespuestas[iRespuesta++] : f => f.Close();
+                frmDialogo.BeginInvoke(new Action(() =>
+                {
+                    try { respuesta(frmDialogo); }
+                    catch (Exception ex) { lstDialogos.Add(ex.GetType().Name); frmDialogo.Close(); }
+                }));
             };
             tmrDialogos.Start();
             try { accion(); }
@@ -106,6 +129,29 @@ namespace Pruebas
             int iRenglon = Grid.Rows.Add(sCantidad, sCodigo);
             Grid.CurrentCell = Grid[1, iRenglon];
             Tecla("dgvArticulos_KeyDown", Keys.Return);
+        }
+
+        /// <summary>
+        /// Captura la factura del cliente (dos renglones con IVA 16 %) y da F10 contestando los diálogos.
+        /// </summary>
+        private void GrabaFactura(string sCliente, params Action<Form>[] arrRespuestas)
+        {
+            Campo<TextBox>(frmFactura, "txtCliente").Text = sCliente;
+            CapturaRenglon("2", "MANT");
+            CapturaRenglon("3", "ASES");
+            Campo<ComboBox>(frmFactura, "cmbImpuesto").SelectedIndex = 1;
+            ConDialogos(() => Tecla("frmfacturaServicio_KeyDown", Keys.F10, frmFactura), arrRespuestas);
+        }
+
+        private static void Acepta(Form frmDialogo)
+        {
+            Campo<Button>(frmDialogo, "cmdAceptar").PerformClick();
+        }
+
+        private string XmlTimbrado(string sFolio)
+        {
+            string sArchivo = Path.Combine(FacturaElectronica8.sRutaXML, sFolio + ".xml");
+            return File.Exists(sArchivo) ? File.ReadAllText(sArchivo) : "";
         }
 
         [Fact]
@@ -230,6 +276,84 @@ namespace Pruebas
             ckbINE.Checked = false;
             Assert.False(btnINE.Enabled);
             Assert.Equal("", Globales.TipoProceso + Globales.TipoComite + Globales.Ambito + Globales.ClaveEntidad + Globales.ClaveContabilidad);
+        }
+
+        [Fact]
+        public void F10GrabaLaFacturaLaTimbraYLaEnviaPorCorreo()
+        {
+            GrabaFactura("C1", frmPago =>
+            {
+                Campo<ComboBox>(frmPago, "cmbFormaPago").SelectedIndex = 1;
+                Acepta(frmPago);
+                Campo<TextBox>(frmPago, "txtReferencia").Text = "4321";
+                Acepta(frmPago);
+            }, frmMensaje => frmMensaje.Close(), Acepta);
+
+            Assert.Equal("CAPTURA DEL PAGO|Pago: Seleccione la forma de pago y capture su referencia|", string.Join("|", lstDialogos));
+            Assert.Equal("C1|3510.0000|4071.6000|1|03|4321|P01|CAJERO", BaseDatos.Valor("SELECT CONCAT_WS('|', COD_CLI, SUB_DOC, TOT_DOC, STS_DOC, SAT_MPAGO, CTA_PAGO, USO_CFDI, COD_USU) FROM tblFacturasEnc WHERE FOLIO_FAC='SUC1FACTA0007'"));
+            Assert.Equal("1:MANT:810.0000:129.6000,2:ASES:2700.0000:432.0000", BaseDatos.Valor("SELECT GROUP_CONCAT(CONCAT_WS(':', NUM_MOV, COD1_ART, IMP_SINDESC, IMP1_REG) ORDER BY NUM_MOV) FROM tblFacturasRen WHERE FOLIO_FAC='SUC1FACTA0007'"));
+            Assert.Equal("2|561.6000|3|4321", BaseDatos.Valor("SELECT CONCAT_WS('|', COD_IMPTO, IMP_IMPTO, MET_PAGO, NUM_CTA) FROM tblFacturasServ WHERE FOLIO_FAC='SUC1FACTA0007'"));
+            Assert.Equal("0", BaseDatos.Valor("SELECT COUNT(*) FROM tblFEPendientes"));
+            Assert.Contains("Total=\"4071.60\"", XmlTimbrado("SUC1FACTA0007"));
+            Assert.Contains("TimbreFiscalDigital", XmlTimbrado("SUC1FACTA0007"));
+            Assert.Contains("To: facturas@norte.example", File.ReadAllText(Directory.GetFiles(FacturaElectronica8.sRutaCorreo).Single()));
+            Assert.Equal("SUC1FACTA0008", Texto("lblFolio") + Texto("txtCliente"));
+        }
+
+        [Fact]
+        public void UnaFacturaQueElPacRechazaSeConservaConSuMensaje()
+        {
+            GrabaFactura("C2", Acepta, Acepta);
+
+            Assert.Equal("Error al Generar Factura Electrónica: FOLIO: SUC1FACTA0007\r\n\r\nRespuesta de Servicio Web:\r\nCFDI33132: El receptor no tiene un RFC válido.", lstDialogos.Last());
+            Assert.Equal("1", BaseDatos.Valor("SELECT STS_DOC FROM tblFacturasEnc WHERE FOLIO_FAC='SUC1FACTA0007'"));
+            Assert.Equal("SUC1FACTA0007", BaseDatos.Valor("SELECT FOLIO FROM tblFEPendientes"));
+            Assert.Equal("", XmlTimbrado("SUC1FACTA0007"));
+        }
+
+        [Fact]
+        public void UnaFacturaQueNoSePuedeArmarSeCancela()
+        {
+            BaseDatos.Ejecuta("DELETE FROM tblEmpresa");
+
+            GrabaFactura("C1", Acepta, Acepta);
+
+            Assert.Equal("4", BaseDatos.Valor("SELECT STS_DOC FROM tblFacturasEnc WHERE FOLIO_FAC='SUC1FACTA0007'"));
+            Assert.Equal("SUC1FACTA0007|4071.6000", BaseDatos.Valor("SELECT CONCAT_WS('|', FOL_CON, IMP_MOV) FROM tblBitacora"));
+            Assert.Equal("0", BaseDatos.Valor("SELECT COUNT(*) FROM tblFEPendientes"));
+        }
+
+        [Fact]
+        public void SobreElLimiteSoloSeGrabaConLaClaveDeConfirmacion()
+        {
+            BaseDatos.Ejecuta("INSERT INTO tblLimitesCFDI (TIPO_FAC, LIMITE) VALUES (1, 4000)");
+
+            GrabaFactura("C1", Acepta, frmConfirma => frmConfirma.Close());
+            Assert.Equal("0", BaseDatos.Valor("SELECT COUNT(*) FROM tblFacturasEnc"));
+
+            ConDialogos(() => Tecla("frmfacturaServicio_KeyDown", Keys.F10, frmFactura), Acepta, frmConfirma =>
+            {
+                Campo<TextBox>(frmConfirma, "txtConfirmacion").Text = "Ab123";
+                Acepta(frmConfirma);
+            }, Acepta);
+            Assert.Equal("Ab123", BaseDatos.Valor("SELECT CONF_CFDI FROM tblFacturasEnc WHERE FOLIO_FAC='SUC1FACTA0007'"));
+            Assert.Contains("Confirmacion=\"Ab123\"", XmlTimbrado("SUC1FACTA0007"));
+        }
+
+        [Fact]
+        public void ConElComplementoIneElCfdiLlevaSusDatos()
+        {
+            Campo<CheckBox>(frmFactura, "ckbINE").Checked = true;
+            Globales.TipoProceso = "Ordinario";
+            Globales.TipoComite = "Ejecutivo Nacional";
+            Globales.ClaveContabilidad = "123";
+            Globales.ClaveEntidad = "JAL";
+            Globales.Ambito = "";
+
+            GrabaFactura("C1", Acepta, Acepta);
+
+            Assert.Contains("<ine:INE xmlns:ine=\"http://www.sat.gob.mx/ine\" Version=\"1.1\" TipoProceso=\"Ordinario\" TipoComite=\"Ejecutivo Nacional\" IdContabilidad=\"123\">", XmlTimbrado("SUC1FACTA0007"));
+            Assert.Contains("<ine:Entidad ClaveEntidad=\"JAL\" />", XmlTimbrado("SUC1FACTA0007"));
         }
     }
 }

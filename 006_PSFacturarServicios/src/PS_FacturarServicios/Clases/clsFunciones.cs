@@ -356,9 +356,9 @@ namespace PS_FacturarServicios.Clases
                 string sCampo = "";
 
                 if (Globales.bytManejadorBD == 2)
-                    sCampo = "#" + DateTime.Now.ToString("hh:mm:ss") + "#";
+                    sCampo = "#" + DateTime.Now.ToString("HH:mm:ss") + "#";
                 else
-                    sCampo = "'" + DateTime.Now.ToString("hh:mm:ss") + "'";
+                    sCampo = "'" + DateTime.Now.ToString("HH:mm:ss") + "'";
 
                 return (sCampo);
             }
