@@ -12,6 +12,8 @@ using PS_CargoClientes;
 using PS_Comunicacion.PS;
 using PS_Conexiones;
 using PS_Costos;
+using PS_FacturaElectronica;
+using PS_FacturarServicios.Ventanas;
 using PS_Foliaciones;
 using PS_VariablesGlobales;
 using PSImprime6;
@@ -71,6 +73,7 @@ namespace PuntoVenta
             "intercambiables-para-agregar <paquete> <articulo>  Intercambiables del ingrediente.",
             "seleccionables-para-agregar <lista>             Ingredientes de la lista seleccionable.",
             "apartados                                       Pantalla de apartados (frmApartados).",
+            "factura-servicio                                Pantalla de factura de servicios.",
         };
 
         #endregion
@@ -136,6 +139,8 @@ namespace PuntoVenta
                         return ImprimeTabla(clsDAL.GetTblModificadoresParaAgregarSeleccionables(args[1]));
                     case "apartados":
                         return Apartados();
+                    case "factura-servicio":
+                        return FacturaServicio();
                     default:
                         MuestraComandos();
                         return sComando.Length == 0 ? 0 : 1;
@@ -160,6 +165,11 @@ namespace PuntoVenta
             clsCargoClientes.iCajaCXC = Convert.ToInt32(ConfigurationManager.AppSettings["Caja"]);
             clsCargoClientes.sCodSucu = ConfigurationManager.AppSettings["Sucursal"];
             clsDAL.EstableceCadenaConexion(Globales.sCadenaDeConexionBD);
+            frmFacturaServicio.sCodigoUsuario = ConfigurationManager.AppSettings["Usuario"];
+            frmFacturaServicio.sCodigoEmpresa = ConfigurationManager.AppSettings["Empresa"];
+            frmFacturaServicio.sSerieFactura = ConfigurationManager.AppSettings["SerieFactura"];
+            frmFacturaServicio.iEsCredito = Convert.ToInt32(ConfigurationManager.AppSettings["FacturaCredito"]);
+            frmFacturaServicio.bFactPorEmp = ConfigurationManager.AppSettings["FacturaPorEmpresa"] == "1";
             sRutaAplicacion = ConfigurationManager.AppSettings["RutaAplicacion"];
             if (string.IsNullOrEmpty(sRutaAplicacion))
             {
@@ -176,6 +186,8 @@ namespace PuntoVenta
             Apartado.sRutaApp = sRutaAplicacion.TrimEnd('\\', '/');
             Apartado.sAlmacenMercancia = ConfigurationManager.AppSettings["Almacen"];
             bVentaSinExistencia = ConfigurationManager.AppSettings["VentaSinExistencia"] == "1";
+            FacturaElectronica8.sRutaXML = Path.Combine(sRutaAplicacion, ConfigurationManager.AppSettings["RutaXMLTimbrados"]);
+            FacturaElectronica8.sRutaCorreo = Path.Combine(sRutaAplicacion, ConfigurationManager.AppSettings["RutaCorreo"]);
         }
 
 
@@ -487,6 +499,17 @@ namespace PuntoVenta
         private static int Apartados()
         {
             Application.Run(new frmApartados { VentaSinExistencia = bVentaSinExistencia });
+            return 0;
+        }
+
+        #endregion
+
+
+        #region " 006 Facturar Servicios "
+
+        private static int FacturaServicio()
+        {
+            Application.Run(new frmFacturaServicio());
             return 0;
         }
 

@@ -101,6 +101,7 @@ namespace PS_FacturarServicios.Clases
             internal static string sNumeroReferencia;
             internal static string sTipoReferencia;
             internal static string sNombre;
+            internal static double dLimiteCFDI;
 
             public void TablaImuestos()
             {
@@ -355,9 +356,9 @@ namespace PS_FacturarServicios.Clases
                 string sCampo = "";
 
                 if (Globales.bytManejadorBD == 2)
-                    sCampo = "#" + DateTime.Now.ToString("hh:mm:ss") + "#";
+                    sCampo = "#" + DateTime.Now.ToString("HH:mm:ss") + "#";
                 else
-                    sCampo = "'" + DateTime.Now.ToString("hh:mm:ss") + "'";
+                    sCampo = "'" + DateTime.Now.ToString("HH:mm:ss") + "'";
 
                 return (sCampo);
             }
