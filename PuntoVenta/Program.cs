@@ -523,15 +523,7 @@ namespace PuntoVenta
         private static string DevuelveValor(string sSentencia, params object[] arrValores)
         {
             DbConnection cnxBD = Conexiones.Conexion(Globales.sCadenaDeConexionBD, Globales.bytManejadorBD);
-            DbCommand cmdConsulta = cnxBD.CreateCommand();
-            cmdConsulta.CommandText = sSentencia;
-            foreach (object valor in arrValores)
-            {
-                DbParameter parametro = cmdConsulta.CreateParameter();
-                parametro.Value = valor;
-                cmdConsulta.Parameters.Add(parametro);
-            }
-            object resultado = cmdConsulta.ExecuteScalar();
+            object resultado = Conexiones.DevuelveComando(cnxBD, sSentencia, arrValores).ExecuteScalar();
             cnxBD.Close();
             return resultado == null ? "" : resultado.ToString();
         }

@@ -212,15 +212,7 @@ namespace PS_FacturaElectronica
         /// </summary>
         private DbCommand Sentencia(string sSentencia, object[] arrValores)
         {
-            DbCommand cmdSentencia = Conexiones.Conexion(sCadenaDeConexion, 0).CreateCommand();
-            cmdSentencia.CommandText = sSentencia;
-            foreach (object valor in arrValores)
-            {
-                DbParameter prmValor = cmdSentencia.CreateParameter();
-                prmValor.Value = valor;
-                cmdSentencia.Parameters.Add(prmValor);
-            }
-            return cmdSentencia;
+            return Conexiones.DevuelveComando(Conexiones.Conexion(sCadenaDeConexion, 0), sSentencia, arrValores);
         }
 
         private DataTable Consulta(string sSentencia, params object[] arrValores)

@@ -79,12 +79,7 @@ namespace PS_ValidacionesCFDI
             {
                 using (DbConnection cnxBD = Conexiones.Conexion(sCadenaDeConexion, 0))
                 {
-                    DbCommand cmdLimite = cnxBD.CreateCommand();
-                    cmdLimite.CommandText = "SELECT LIMITE FROM tblLimitesCFDI WHERE TIPO_FAC=?";
-                    DbParameter prmTipo = cmdLimite.CreateParameter();
-                    prmTipo.Value = (int)bytTipoFactura;
-                    cmdLimite.Parameters.Add(prmTipo);
-                    object objLimite = cmdLimite.ExecuteScalar();
+                    object objLimite = Conexiones.DevuelveComando(cnxBD, "SELECT LIMITE FROM tblLimitesCFDI WHERE TIPO_FAC=?", (int)bytTipoFactura).ExecuteScalar();
                     dLimite = objLimite == null || objLimite is DBNull ? 0 : Convert.ToDouble(objLimite);
                 }
             }

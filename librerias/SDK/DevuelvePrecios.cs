@@ -188,14 +188,7 @@ namespace PacificSoftDLL
         /// </summary>
         internal static DataTable DevuelveTabla(DbConnection cnxBD, string sSentencia, params object[] arrValores)
         {
-            DbCommand cmdConsulta = cnxBD.CreateCommand();
-            cmdConsulta.CommandText = sSentencia;
-            foreach (object valor in arrValores)
-            {
-                DbParameter parametro = cmdConsulta.CreateParameter();
-                parametro.Value = valor;
-                cmdConsulta.Parameters.Add(parametro);
-            }
+            DbCommand cmdConsulta = Conexiones.DevuelveComando(cnxBD, sSentencia, arrValores);
             DataTable dtbDatos = new DataTable();
             using (DbDataReader rdrDatos = cmdConsulta.ExecuteReader())
             {

@@ -242,6 +242,28 @@ namespace PS_Conexiones
         
         
         /// <summary>
+        /// Función para preparar un comando con la sentencia SQL y sus valores como parámetros (?).
+        /// </summary>
+        /// <param name="cnxBaseDatos">Conexión a la Base de Datos Activa.</param>
+        /// <param name="sSentencia">Sentencia SQL con un ? por valor.</param>
+        /// <param name="arrValores">Valores de los parámetros, en orden.</param>
+        /// <returns>Retorna el objeto DbCommand.</returns>
+        public static DbCommand DevuelveComando(DbConnection cnxBaseDatos, string sSentencia, params object[] arrValores)
+        {
+            DbCommand cmdSentencia = cnxBaseDatos.CreateCommand();
+            cmdSentencia.CommandText = sSentencia;
+            foreach (object valor in arrValores)
+            {
+                DbParameter prmValor = cmdSentencia.CreateParameter();
+                prmValor.Value = valor;
+                cmdSentencia.Parameters.Add(prmValor);
+            }
+
+            return cmdSentencia;
+        }
+
+
+        /// <summary>
         /// Función para devolver el valor único de SELECT.
         /// </summary>
         /// <param name="cnxBaseDatos">Conexión a la Base de Datos Activa.</param>
