@@ -8,6 +8,7 @@ using PS_FacturaElectronica;
 using PS_FacturarServicios.Ventanas;
 using PS_VariablesGlobales;
 using Xunit;
+using static Pruebas.Formas;
 
 namespace Pruebas
 {
@@ -59,16 +60,6 @@ namespace Pruebas
             frmFactura.Dispose();
         }
 
-        private static T Campo<T>(object objeto, string sNombre)
-        {
-            return (T)objeto.GetType().GetField(sNombre, Privado).GetValue(objeto);
-        }
-
-        private static void Invoca(object objeto, string sMetodo, params object[] arrArgumentos)
-        {
-            objeto.GetType().GetMethod(sMetodo, Privado).Invoke(objeto, arrArgumentos);
-        }
-
         private DataGridView Grid
         {
             get { return Campo<DataGridView>(frmFactura, "dgvArticulos"); }
@@ -118,7 +109,7 @@ namespace Pruebas
 
         private void Tecla(string sManejador, Keys tecla, object remitente = null)
         {
-            Invoca(frmFactura, sManejador, remitente ?? Grid, new KeyEventArgs(tecla));
+            Llama(frmFactura, sManejador, remitente ?? Grid, new KeyEventArgs(tecla));
         }
 
         /// <summary>
@@ -179,7 +170,7 @@ namespace Pruebas
             {
                 DataGridView dgvBusqueda = Campo<DataGridView>(frmBusqueda, "dgvBusqueda");
                 dgvBusqueda.CurrentCell = dgvBusqueda[0, 1];
-                Invoca(frmBusqueda, "dgvBusqueda_KeyDown", dgvBusqueda, new KeyEventArgs(Keys.Return));
+                Llama(frmBusqueda, "dgvBusqueda_KeyDown", dgvBusqueda, new KeyEventArgs(Keys.Return));
             });
             Assert.Equal("C2 Ana López", Texto("txtCliente") + " " + Texto("lblNombre"));
 
@@ -237,10 +228,10 @@ namespace Pruebas
                 Campo<TextBox>(frmReferencia, "txtNumeroReferencia").Text = "CT-9";
                 Campo<Button>(frmReferencia, "cmdAceptar").PerformClick();
             };
-            ConDialogos(() => Invoca(frmFactura, "dgvArticulos_CellEnter", Grid, new DataGridViewCellEventArgs(6, 0)), eligeContrato);
+            ConDialogos(() => Llama(frmFactura, "dgvArticulos_CellEnter", Grid, new DataGridViewCellEventArgs(6, 0)), eligeContrato);
             Assert.Equal("Contrato|CT-9|2", string.Join("|", Grid.Rows[0].Cells.Cast<DataGridViewCell>().Skip(6).Select(c => c.Value)));
 
-            ConDialogos(() => Invoca(frmFactura, "dgvArticulos_CellEnter", Grid, new DataGridViewCellEventArgs(6, 0)), frmReferencia => frmReferencia.Close());
+            ConDialogos(() => Llama(frmFactura, "dgvArticulos_CellEnter", Grid, new DataGridViewCellEventArgs(6, 0)), frmReferencia => frmReferencia.Close());
             Assert.Equal("||", string.Join("|", Grid.Rows[0].Cells.Cast<DataGridViewCell>().Skip(6).Select(c => c.Value)));
 
             Grid.CurrentCell = Grid[0, 0];

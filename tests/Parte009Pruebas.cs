@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using TordaVo;
 using Xunit;
+using static Pruebas.Formas;
 
 namespace Pruebas
 {
@@ -68,16 +68,6 @@ namespace Pruebas
                     frm.Controls.OfType<Button>().First(b => b.Text == "Aceptar").PerformClick();
                 }
             }
-        }
-
-        private static T Campo<T>(object obj, string sNombre)
-        {
-            return (T)obj.GetType().GetField(sNombre, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(obj);
-        }
-
-        private static void Llama(object obj, string sMetodo, params object[] arrArgumentos)
-        {
-            obj.GetType().GetMethod(sMetodo, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(obj, arrArgumentos);
         }
 
         private DataGridView dgvIngredientes { get { return frmModificadores.dgvIngredientes; } }
