@@ -125,6 +125,7 @@ namespace Pruebas
         public void AgregarArticuloLoTasaConLaListaDelClienteYSusImpuestos()
         {
             Texto("txtClaveC").Text = "C2";
+            Agrega("NOEXISTE", "1");
             Agrega("A1", "2");
             Agrega("A2", "1");
 
@@ -132,6 +133,17 @@ namespace Pruebas
             Assert.Equal("Refresco|25.0560|20.0000|8.0000|16.0000|1.6000|3.4560|True", string.Join("|", new[] { "C1", "c3", "PCIO_VEN", "IMP1_ART", "IMP2_ART", "IMP1_REG", "IMP2_REG", "Gravable" }.Select(c => Renglon(1).Cells[c].Value)));
             Assert.Equal("200.00 33.86 233.86", Totales());
             Assert.Equal("", Texto("txtCodigo").Text);
+        }
+
+        [Fact]
+        public void ElImpuestoEnImporteSeQuitaPorCadaUnidadDelRenglon()
+        {
+            // 235 + 1.50 de impuesto en importe + 16 % de 235 = 274.10 la pieza; dos piezas:
+            // subtotal 2 × 236.50 = 473.00, impuesto 2 × 37.60 = 75.20, total 548.20.
+            BaseDatos.Ejecuta("INSERT INTO tblCatArticulos (COD1_ART, DES1_ART, COD_IMP) VALUES ('A3', 'Cigarros', 1)",
+                "INSERT INTO tblUndCosPreArt (COD1_ART, COD_UND, IMPTO_IMP) VALUES ('A3', 'PZA', 1.5)", "INSERT INTO tblPrecios VALUES (1, 'A3', 'PZA', 235)");
+            Agrega("A3", "2");
+            Assert.Equal("473.00 75.20 548.20", Totales());
         }
 
         [Fact]
@@ -164,6 +176,8 @@ namespace Pruebas
             Assert.Equal("87.0000|174.00|75.0000|D", string.Join("|", new[] { "c3", "c5", "PCIO_VEN" }.Select(c => Renglon(0).Cells[c].Value)) + "|" + Renglon(0).HeaderCell.Value);
             Assert.Equal("170.00 29.06 199.06", Totales());
 
+            Agrega("NOEXISTE", "1");
+            Assert.Equal("D", Renglon(0).HeaderCell.Value);
             Pulsa("btnDescuento", 0, Cierra);
             Assert.Equal(new[] { "Descuento", "Punto de Venta", "Descuento", "Punto de Venta" }, lstVentanas);
             Assert.Equal("87.0000", Renglon(0).Cells["c3"].Value);

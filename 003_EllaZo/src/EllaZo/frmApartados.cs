@@ -221,9 +221,9 @@ namespace EllaZo
                                 // price, e.g. 12.34567 becomes 12.3457, and × 2 gives 24.6914.
                                 cPrecioUniNetoSImp = Convert.ToDecimal(DevuelvePrecios.PrecioConImpuestos().ToString("#,##0.0000")) * Convert.ToDecimal(Cantidad);
 
-                                // The amount-based tax per unit is taken off the line amount
-                                // before the percentage taxes are backed out.
-                                dcImpuesto = cPrecioUniNetoSImp - DevuelvePrecios.ImpuestoEnImporte();
+                                // The amount-based tax of every unit on the line is taken off the
+                                // line amount before the percentage taxes are backed out.
+                                dcImpuesto = cPrecioUniNetoSImp - DevuelvePrecios.ImpuestoEnImporte() * Convert.ToDecimal(Cantidad);
 
                                 // These steps back the taxes out of the gross amount. When tax 1
                                 // is not taxable by tax 2, or there is no tax 2, both rates are
@@ -262,7 +262,8 @@ namespace EllaZo
                                 // screen.
                                 cImpInt = cImpInt + dcImpIntegrado;
 
-                                Subtotal = Subtotal + dcImpuesto;
+                                // The subtotal holds the amount-based tax, as PrecioSinImpuestos does.
+                                Subtotal = Subtotal + dcImpuesto + DevuelvePrecios.ImpuestoEnImporte() * Convert.ToDecimal(Cantidad);
                                 // Unit tax amounts are rounded to four decimals on the price
                                 // without taxes less the amount-based tax. In the cascaded branch
                                 // below, tax 1 is added to the base for tax 2, the same way as in
@@ -326,7 +327,7 @@ namespace EllaZo
                                 // Index 22 is never set, so that cell stays null.
                                 Arreglo1[23] = 0;
                                 Arreglo1[24] = DevuelvePrecios.PrecioConImpuestos().ToString("#,##0.0000");
-                                dgvRenglones.Rows.Add(Arreglo1);
+                                dgvRenglones.Rows[dgvRenglones.Rows.Add(Arreglo1)].HeaderCell.Value = " ";
 
                                 dcImpUnitario = DevuelvePrecios.ImpuestoEnImporte();
                                 TOTAL = TOTAL + (Convert.ToDecimal(Cantidad) * DevuelvePrecios.PrecioConImpuestos());
@@ -357,8 +358,6 @@ namespace EllaZo
                 }
                 DbConnection.Close();
             }
-            // This runs even when the code is empty. It uses the current cell's row.
-            dgvRenglones.Rows[dgvRenglones.CurrentCellAddress.Y].HeaderCell.Value = " ";
         }
 
         /// <summary>
