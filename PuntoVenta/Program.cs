@@ -51,6 +51,7 @@ namespace PuntoVenta
         {
             "folio-general <concepto> [avanza]               Folio general del concepto (tblTipoConcepto).",
             "folio-concepto <concepto> [avanza]              Folio del concepto (tblConceptos).",
+            "folio-ruta <Venta|Pedido|Pago|Devolucion|Intercambio> <ruta> [avanza]  Folio de la ruta (tblRutas).",
             "costeo-salida <almacen> <folio salida> <articulo>  Costo PEPS de una salida.",
             "costo-promedio <articulo> <fecha aaaa-mm-dd>    Costo promedio del artículo.",
             "aplicar-salidas <articulo> <almacen> [caduca]   Aplica las salidas pendientes.",
@@ -94,6 +95,8 @@ namespace PuntoVenta
                         return FolioGeneral(args);
                     case "folio-concepto":
                         return FolioConcepto(args);
+                    case "folio-ruta":
+                        return FolioRuta(args);
                     case "costeo-salida":
                         return CosteoSalida(args);
                     case "costo-promedio":
@@ -217,6 +220,14 @@ namespace PuntoVenta
             string sMensajeError = "";
             string sFolio = Foliaciones.DevuelveFolioConcepto(Globales.sCadenaDeConexionBD, Globales.bytManejadorBD, Foliaciones.TipoDeFoliacion.Modulo_PuntoDeVenta, args[1], args.Length > 2 && args[2] == "avanza", ref sMensajeError);
             return Imprime(sFolio, sMensajeError);
+        }
+
+
+        private static int FolioRuta(string[] args)
+        {
+            Foliaciones.TipoDeFolioRutas tipoFolioRuta = (Foliaciones.TipoDeFolioRutas)Enum.Parse(typeof(Foliaciones.TipoDeFolioRutas), args[1]);
+            string sFolio = Foliaciones.FolioRuta(Globales.sCadenaDeConexionBD, Globales.bytManejadorBD, tipoFolioRuta, args[2], args.Length > 3 && args[3] == "avanza");
+            return Imprime(sFolio, "La ruta " + args[2] + " no tiene folio.");
         }
 
 

@@ -51,6 +51,17 @@ namespace Pruebas
             Assert.StartsWith("Agotada serie de facturas", sError);
         }
 
+        [Fact]
+        public void FolioRutaConsultaSinMoverYAvanzaElFolioDelTipo()
+        {
+            BaseDatos.Ejecuta("DELETE FROM tblRutas", "INSERT INTO tblRutas VALUES ('R1', 'V009', 'P001', 'G001', 'D001', 'C001')");
+
+            Assert.Equal("V009", Foliaciones.FolioRuta(BaseDatos.sCadena, 4, Foliaciones.TipoDeFolioRutas.Venta, "R1", false));
+            Assert.Equal("P002", Foliaciones.FolioRuta(BaseDatos.sCadena, 4, Foliaciones.TipoDeFolioRutas.Pedido, "R1", true));
+            Assert.Equal("V009 P002 G001", BaseDatos.Valor("SELECT CONCAT_WS(' ', FOL_VTA, FOL_PED, FOL_PAG) FROM tblRutas"));
+            Assert.Equal("", Foliaciones.FolioRuta(BaseDatos.sCadena, 4, Foliaciones.TipoDeFolioRutas.Venta, "R9", true));
+        }
+
         private static void CapasDeCosto()
         {
             BaseDatos.Ejecuta("DELETE FROM tblCostos", "DELETE FROM tblAdicionalCapas", "DELETE FROM tblGralAlmacen",
