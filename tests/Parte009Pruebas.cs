@@ -179,6 +179,22 @@ namespace Pruebas
         }
 
         [Fact]
+        public void GuardarTrasUnRechazoNoRepiteLosIntercambiables()
+        {
+            CargaReceta("HAMB");
+            PonModificador("CARNE", "Intercambiable", "2", "POLLO", null, null, "2");
+            PonModificador("SALSA", "Seleccionable", "", null, "Salsas", "2", "4");
+            Guarda();
+            PonModificador("SALSA", "Seleccionable", "3");
+            Guarda();
+
+            Assert.Equal("CARNE|POLLO", BaseDatos.Valor("SELECT GROUP_CONCAT(CONCAT_WS('|', COD_ART, COD_INT)) FROM tblIntercambiables"));
+            CargaReceta("HAMB");
+            dgvIngredientes.CurrentCell = dgvIngredientes.Rows[Renglon("CARNE")].Cells[1];
+            Assert.Equal("POLLO", Campo<DataGridView>(frmModificadores, "dgvSelecciones").Rows[0].Cells[0].Value);
+        }
+
+        [Fact]
         public void BorrarIngredientePreguntaYLoDejaFueraAlGuardar()
         {
             CargaReceta("HAMB");
@@ -195,6 +211,17 @@ namespace Pruebas
 
             Assert.Equal("0", BaseDatos.Valor("SELECT COUNT(*) FROM tblModificadores"));
             Assert.Equal(new[] { "¿Está seguro que desea quitar el ingrediente?", "¿Está seguro que desea quitar el ingrediente?" }, lstMensajes);
+        }
+
+        [Fact]
+        public void F3AlCargarBorraDelGridDeIngredientes()
+        {
+            CargaReceta("HAMB");
+
+            Llama(frmModificadores, "frmModificadores_KeyDown", frmModificadores, new KeyEventArgs(Keys.F3));
+
+            Assert.Equal(new[] { "¿Está seguro que desea quitar el ingrediente?" }, lstMensajes);
+            Assert.Equal(3, dgvIngredientes.Rows.Count);
         }
 
         [Theory]
@@ -260,6 +287,35 @@ namespace Pruebas
             Llama(frmModificadores, "dgvIngredientes_CellDoubleClick", dgvIngredientes, new DataGridViewCellEventArgs(7, Renglon("QUESO")));
 
             Assert.Equal("7", dgvIngredientes.Rows[Renglon("QUESO")].Cells[7].Value);
+        }
+
+        [Fact]
+        public void DobleClicEnCeldaDeRenglonOpcionalConservaLoDelTecladoAlGuardar()
+        {
+            CargaReceta("HAMB");
+            dgvIngredientes.Focus();
+            PonModificador("PAN", "Opcional");
+            dgvIngredientes.CurrentCell = dgvIngredientes.Rows[Renglon("PAN")].Cells[3];
+            dgvIngredientes.BeginEdit(true);
+            dgvIngredientes.EditingControl.Text = "5.5";
+            dgvIngredientes.CurrentCell = dgvIngredientes.Rows[Renglon("PAN")].Cells[7];
+            dgvIngredientes.BeginEdit(true);
+            sTeclado = "5";
+
+            Llama(frmModificadores, "dgvIngredientes_CellDoubleClick", dgvIngredientes, new DataGridViewCellEventArgs(7, Renglon("PAN")));
+            Guarda();
+
+            Assert.Equal("PAN|1|5.5000|5", BaseDatos.Valor("SELECT GROUP_CONCAT(CONCAT_WS('|', COD_ART, TIPO_MOD, COSTO_ADI, ORDEN_MOD)) FROM tblModificadores WHERE COD_ART='PAN'"));
+        }
+
+        [Fact]
+        public void DobleClicEnCodigoCargaLaRecetaDelTeclado()
+        {
+            sTeclado = "HAMB";
+
+            Llama(frmModificadores, "txtCodigo_DoubleClick", Campo<TextBox>(frmModificadores, "txtCodigo"), EventArgs.Empty);
+
+            Assert.Equal("Hamburguesa", Campo<TextBox>(frmModificadores, "txtDescripcion").Text);
         }
 
         [Fact]

@@ -229,8 +229,9 @@ namespace TordaVo
         private void EliminaIngredienteActual()
         {
             // The Enter events of the two grids set this tag, so Delete and F3 act on whichever
-            // grid last had focus.
-            string strResult = cmdBorrar.Tag.ToString();
+            // grid last had focus. Before either grid has had focus the tag is null and they act
+            // on the ingredients grid.
+            string strResult = Convert.ToString(cmdBorrar.Tag);
             switch (strResult)
             {
                 case "BORRAR EN GRID SELECCIONES":
@@ -1104,8 +1105,8 @@ namespace TordaVo
                false, txtCodigo.MaxLength, 0, 0);
             if (txtCodigo.Text.Length > 0)
             {
-                // SendWait delivers Enter to txtCodigo_KeyDown, which loads the package.
-                SendKeys.SendWait("{ENTER}");
+                // Loads the package as Enter does in txtCodigo_KeyDown.
+                MostrarPaqueteInformacion(txtCodigo.Text);
             }
         }
 

@@ -11,10 +11,13 @@ namespace PS_ComponentesNET
     /// - avisa CellValueChanged solo cuando el valor de la celda cambia, y no mientras Rows.Add llena
     ///   el renglón nuevo (Mono avisa también al poner otro texto igual, y un manejador que da
     ///   formato a su celda se llamaría sin fin);
+    /// - el valor que se le pone a la celda que se edita se queda al terminar la edición si en el
+    ///   control de edición no se escribió nada (Mono pone en la celda lo del control de edición);
     /// - una celda a la que se le quitó ReadOnly se edita aunque su columna sea de solo lectura
     ///   (Mono no la deja editar);
-    /// - al terminar la edición el grid toma el foco antes de quitar el control de edición (Mono
-    ///   lo toma después y avisa Leave a otro control de la ventana);
+    /// - al terminar la edición el grid toma el foco antes de quitar el control de edición, también
+    ///   si la ventana aún no lo recupera al cerrarse otra, como el teclado en pantalla (Mono lo
+    ///   toma después y avisa Leave a otro control de la ventana);
     /// - el BindingContext de la ventana ya existe al editar el primer combo (Mono lo crea en ese
     ///   momento y, al avisarlo, termina la edición con el combo vacío).
     /// </summary>
@@ -63,7 +66,7 @@ namespace PS_ComponentesNET
 
         protected override void OnCellValidating(DataGridViewCellValidatingEventArgs e)
         {
-            if (EditingControl != null && EditingControl.Focused)
+            if (EditingControl != null && (EditingControl.Focused || GetContainerControl().ActiveControl == EditingControl))
             {
                 Focus();
             }
@@ -85,6 +88,11 @@ namespace PS_ComponentesNET
                     return;
                 }
                 dicValores[celda] = celda.Value;
+                IDataGridViewEditingControl ctlEdicion = EditingControl as IDataGridViewEditingControl;
+                if (celda == CurrentCell && IsCurrentCellInEditMode && ctlEdicion != null && !ctlEdicion.EditingControlValueChanged)
+                {
+                    ctlEdicion.EditingControlFormattedValue = celda.FormattedValue;
+                }
             }
             base.OnCellValueChanged(e);
         }
