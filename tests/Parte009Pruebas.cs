@@ -185,6 +185,7 @@ namespace Pruebas
             PonModificador("CARNE", "Intercambiable", "2", "POLLO", null, null, "2");
             PonModificador("SALSA", "Seleccionable", "", null, "Salsas", "2", "4");
             Guarda();
+            dgvIngredientes.CurrentCell = dgvIngredientes.Rows[Renglon("CARNE")].Cells[1];
             PonModificador("SALSA", "Seleccionable", "3");
             Guarda();
 

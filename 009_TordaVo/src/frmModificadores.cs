@@ -931,8 +931,8 @@ namespace TordaVo
             dtblListaIntercambiables.PrimaryKey =  keysMuestraListaIntercambiables;
 
             // Replays the log in order on top of the stored rows, so the last record for a code
-            // wins. Column 0 is the primary key. A "(+)" for a code that is already present must
-            // follow a "(-)" for that code, or Rows.Add raises a ConstraintException.
+            // wins. Column 0 is the primary key. A "(+)" for a code that is already present, as
+            // one stored by a save that stopped on a later row, replaces its row.
             if (cmdNuevo.Tag.ToString() != "")
             {
                 string[] strLines;
@@ -958,12 +958,12 @@ namespace TordaVo
                         if (strCosSel == "")
                         { strCosSel = "0.0000"; }
 
-                        dtblListaIntercambiables.Rows.Add(
+                        dtblListaIntercambiables.LoadDataRow(
                         new object[] {
                     strFields[3],
                     strFields[4],
                     strCosSel,
-                    strFields[6]});
+                    strFields[6]}, false);
                     }
                 }
             }
