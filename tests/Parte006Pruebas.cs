@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -201,6 +202,34 @@ namespace Pruebas
         }
 
         [Fact]
+        public void UnCodigoQueNoEsServicioEnElPrimerRenglonDejaElCursorEnElCodigo()
+        {
+            ConDialogos(() => CapturaRenglon("1", "TORN"));
+            // Enter baja al renglón nuevo; SelectionChanged regresa al código (antes se llamaba sin fin).
+            Grid.CurrentCell = Grid[1, 1];
+
+            Assert.Equal(new Point(1, 0), Grid.CurrentCellAddress);
+        }
+
+        [Fact]
+        public void CantidadYEnterEnElRenglonNuevoDejanElCursorEnElCodigo()
+        {
+            Campo<TextBox>(frmFactura, "txtCliente").Text = "C1";
+            // La tecla en el código del renglón nuevo lleva la captura a la cantidad.
+            Grid.CurrentCell = Grid[1, 0];
+            Grid.BeginEdit(true);
+            Grid.BeginEdit(true);
+            Grid.EditingControl.Text = "2";
+            // En el último renglón, Enter solo termina la edición.
+            Grid.EndEdit();
+            Application.DoEvents();
+
+            Assert.Equal("2.00", Grid[0, 0].Value);
+            Assert.Equal(new Point(1, 0), Grid.CurrentCellAddress);
+            Assert.False(Grid.IsCurrentCellInEditMode);
+        }
+
+        [Fact]
         public void TotalesSumanLosDosImpuestosRestanLasRetencionesYSeRehacenAlBorrar()
         {
             Grid.Rows.Add("1", "MANT", "Mantenimiento", null, "1,000.00", "1,000.00");
@@ -289,6 +318,19 @@ namespace Pruebas
             Assert.Contains("TimbreFiscalDigital", XmlTimbrado("SUC1FACTA0007"));
             Assert.Contains("To: facturas@norte.example", File.ReadAllText(Directory.GetFiles(FacturaElectronica8.sRutaCorreo).Single()));
             Assert.Equal("SUC1FACTA0008", Texto("lblFolio") + Texto("txtCliente"));
+        }
+
+        [Fact]
+        public void UnF10TrasAltDAbreUnSoloPago()
+        {
+            Campo<TextBox>(frmFactura, "txtCliente").Text = "C1";
+            CapturaRenglon("2", "MANT");
+            Tecla("txtNotas_KeyDown", Keys.Alt | Keys.D);
+            // Al soltar la D empieza la edición de la unidad; el F10 (WM_KEYDOWN) llega al grid como del teclado.
+            Grid.BeginEdit(true);
+            ConDialogos(() => Llama(Grid, "ProcessKeyMessage", Message.Create(Grid.Handle, 0x100, (IntPtr)(int)Keys.F10, IntPtr.Zero)));
+
+            Assert.Equal("CAPTURA DEL PAGO", string.Join("|", lstDialogos));
         }
 
         [Fact]

@@ -92,7 +92,8 @@ namespace PS_FacturarServicios.Ventanas
         public frmFacturaServicio()
         {
             // KeyPreview lets the form handle F2, F6, F7, F10 and Esc while a child control has
-            // focus.
+            // focus. It marks them handled: Mono's grid passes a key left unhandled on to its
+            // editing control, and the form would act on it a second time.
             this.KeyPreview = true;
             this.InitializeComponent();
         }
@@ -170,7 +171,9 @@ namespace PS_FacturarServicios.Ventanas
 
         /// <summary>
         /// A null quantity would make CellEndEdit throw on ToString. Seeding "0" and moving to the
-        /// quantity cell keeps the quantity filled in before other columns are edited.
+        /// quantity cell keeps the quantity filled in before other columns are edited. The edit
+        /// begun on another column is cancelled (Mono would leave that cell in edit mode, with no
+        /// editing control); the key typed then starts the edit on the quantity.
         /// </summary>
         private void dgvArticulos_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
         {
@@ -178,6 +181,7 @@ namespace PS_FacturarServicios.Ventanas
             {
                 this.dgvArticulos.CurrentCell = this.dgvArticulos.Rows[this.dgvArticulos.CurrentCellAddress.Y].Cells["c1"];
                 this.dgvArticulos.Rows[this.dgvArticulos.CurrentCell.RowIndex].Cells["c1"].Value = "0";
+                e.Cancel = e.ColumnIndex != 0;
             }
         }
 
@@ -221,8 +225,19 @@ namespace PS_FacturarServicios.Ventanas
             decimal num2;
             decimal num;
 
-            // The new-row placeholder has no values yet (Mono commits it only after this event).
-            if (this.dgvArticulos.Rows[this.dgvArticulos.CurrentCellAddress.Y].IsNewRow) return;
+            // Mono commits the new-row placeholder only after this event, and until then its cells
+            // read as empty: the edit is handled once the row is committed, and the cursor then
+            // moves down from it as from any other row.
+            if (this.dgvArticulos.Rows[this.dgvArticulos.CurrentCellAddress.Y].IsNewRow)
+            {
+                this.BeginInvoke(new MethodInvoker(() =>
+                {
+                    this.dgvArticulos.CurrentCell = this.dgvArticulos[e.ColumnIndex, e.RowIndex];
+                    this.dgvArticulos_CellEndEdit(sender, e);
+                    this.dgvArticulos.CurrentCell = this.dgvArticulos[e.ColumnIndex, e.RowIndex + 1];
+                }));
+                return;
+            }
             if (this.dgvArticulos.Rows[this.dgvArticulos.CurrentCellAddress.Y].Cells["c1"].Value.ToString() != "")
             {
                 num2 = System.Convert.ToDecimal(this.dgvArticulos.Rows[this.dgvArticulos.CurrentCellAddress.Y].Cells["c1"].Value);
@@ -361,7 +376,9 @@ namespace PS_FacturarServicios.Ventanas
 
         /// <summary>
         /// After Enter, the grid moves down a row. These blocks pull the selection back to the code
-        /// column of the row just edited: Y-1 when a row lies above, otherwise the same row.
+        /// column of the row just edited: Y-1 when a row lies above, otherwise the same row, unless
+        /// the cursor is already there (under Mono, setting the current cell again raises this
+        /// event again, without end).
         /// </summary>
         private void dgvArticulos_SelectionChanged(object sender, EventArgs e)
         {
@@ -371,7 +388,7 @@ namespace PS_FacturarServicios.Ventanas
                 {
                     this.dgvArticulos.CurrentCell = this.dgvArticulos[1, this.dgvArticulos.CurrentCellAddress.Y - 1];
                 }
-                else
+                else if (this.dgvArticulos.CurrentCellAddress.X != 1)
                 {
                     this.dgvArticulos.CurrentCell = this.dgvArticulos[1, this.dgvArticulos.CurrentCellAddress.Y];
                 }
@@ -384,7 +401,7 @@ namespace PS_FacturarServicios.Ventanas
                 {
                     this.dgvArticulos.CurrentCell = this.dgvArticulos[1, this.dgvArticulos.CurrentCellAddress.Y - 1];
                 }
-                else
+                else if (this.dgvArticulos.CurrentCellAddress.X != 1)
                 {
                     this.dgvArticulos.CurrentCell = this.dgvArticulos[1, this.dgvArticulos.CurrentCellAddress.Y];
                 }
@@ -395,7 +412,7 @@ namespace PS_FacturarServicios.Ventanas
                 {
                     this.dgvArticulos.CurrentCell = this.dgvArticulos[1, this.dgvArticulos.CurrentCellAddress.Y - 1];
                 }
-                else
+                else if (this.dgvArticulos.CurrentCellAddress.X != 1)
                 {
                     this.dgvArticulos.CurrentCell = this.dgvArticulos[1, this.dgvArticulos.CurrentCellAddress.Y];
                 }
@@ -565,22 +582,27 @@ namespace PS_FacturarServicios.Ventanas
             if (e.KeyCode == Keys.F6)
             {
                 this.f6();
+                e.Handled = true;
             }
             if (e.KeyCode == Keys.F7)
             {
                 this.f7();
+                e.Handled = true;
             }
             if (e.KeyCode == Keys.F10)
             {
                 this.f10();
+                e.Handled = true;
             }
             if (e.KeyCode == Keys.F2)
             {
                 this.limpia();
+                e.Handled = true;
             }
             if (e.KeyCode == Keys.Escape)
             {
                 base.Close();
+                e.Handled = true;
             }
         }
 
