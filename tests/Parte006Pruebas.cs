@@ -202,6 +202,17 @@ namespace Pruebas
         }
 
         [Fact]
+        public void ElClienteLlevaElCursorALaCantidadDelPrimerRenglon()
+        {
+            TextBox txtCliente = Campo<TextBox>(frmFactura, "txtCliente");
+            txtCliente.Text = "C1";
+            Tecla("txtCliente_KeyDown", Keys.Return, txtCliente);
+            Tecla("dgvArticulos_KeyDown", Keys.Return);
+
+            Assert.Equal(new Point(0, 0), Grid.CurrentCellAddress);
+        }
+
+        [Fact]
         public void UnCodigoQueNoEsServicioEnElPrimerRenglonDejaElCursorEnElCodigo()
         {
             ConDialogos(() => CapturaRenglon("1", "TORN"));

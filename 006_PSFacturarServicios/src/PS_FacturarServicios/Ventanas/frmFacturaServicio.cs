@@ -268,6 +268,8 @@ namespace PS_FacturarServicios.Ventanas
 
         /// <summary>
         /// Items cannot be entered before a customer, so focus is sent back to the customer box.
+        /// With a customer, the grid starts on the first cell (Mono, unlike .NET, leaves it with no
+        /// current cell when it takes focus).
         /// </summary>
         private void dgvArticulos_Enter(object sender, EventArgs e)
         {
@@ -275,6 +277,10 @@ namespace PS_FacturarServicios.Ventanas
             {
                 this.txtCliente.Focus();
                 this.txtCliente.Select();
+            }
+            else if (this.dgvArticulos.CurrentCell == null)
+            {
+                this.dgvArticulos.CurrentCell = this.dgvArticulos[0, 0];
             }
         }
 
