@@ -212,14 +212,22 @@ namespace Pruebas
             Assert.Equal(new Point(0, 0), Grid.CurrentCellAddress);
         }
 
-        [Fact]
-        public void UnCodigoQueNoEsServicioEnElPrimerRenglonDejaElCursorEnElCodigo()
+        [Theory]
+        [InlineData(0)]
+        [InlineData(2)]
+        public void UnCodigoQueNoEsServicioDejaElCursorEnElCodigoDeSuRenglon(int iRenglon)
         {
+            Campo<TextBox>(frmFactura, "txtCliente").Text = "C1";
+            for (int i = 0; i < iRenglon; i++)
+            {
+                CapturaRenglon("1", "MANT");
+            }
             ConDialogos(() => CapturaRenglon("1", "TORN"));
-            // Enter baja al renglón nuevo; SelectionChanged regresa al código (antes se llamaba sin fin).
-            Grid.CurrentCell = Grid[1, 1];
+            // Enter baja al renglón nuevo; SelectionChanged regresa al código una sola vez (en el
+            // primer renglón antes se llamaba sin fin; en los de abajo subía hasta el primero).
+            Grid.CurrentCell = Grid[1, iRenglon + 1];
 
-            Assert.Equal(new Point(1, 0), Grid.CurrentCellAddress);
+            Assert.Equal(new Point(1, iRenglon), Grid.CurrentCellAddress);
         }
 
         [Fact]

@@ -384,7 +384,8 @@ namespace PS_FacturarServicios.Ventanas
         /// After Enter, the grid moves down a row. These blocks pull the selection back to the code
         /// column of the row just edited: Y-1 when a row lies above, otherwise the same row, unless
         /// the cursor is already there (under Mono, setting the current cell again raises this
-        /// event again, without end).
+        /// event again, without end). The code-column blocks clear bBandera3 while they move, so
+        /// the raised event leaves the cursor on the row just edited.
         /// </summary>
         private void dgvArticulos_SelectionChanged(object sender, EventArgs e)
         {
@@ -405,7 +406,9 @@ namespace PS_FacturarServicios.Ventanas
             {
                 if (this.dgvArticulos.CurrentCellAddress.Y > 0)
                 {
+                    this.bBandera3 = false;
                     this.dgvArticulos.CurrentCell = this.dgvArticulos[1, this.dgvArticulos.CurrentCellAddress.Y - 1];
+                    this.bBandera3 = true;
                 }
                 else if (this.dgvArticulos.CurrentCellAddress.X != 1)
                 {
@@ -416,7 +419,9 @@ namespace PS_FacturarServicios.Ventanas
             {
                 if (this.dgvArticulos.CurrentCellAddress.Y > 0)
                 {
+                    this.bBandera3 = false;
                     this.dgvArticulos.CurrentCell = this.dgvArticulos[1, this.dgvArticulos.CurrentCellAddress.Y - 1];
+                    this.bBandera3 = true;
                 }
                 else if (this.dgvArticulos.CurrentCellAddress.X != 1)
                 {
