@@ -40,7 +40,7 @@ namespace Pruebas
                 BaseDatos.Valor("SELECT CONCAT_WS('|', FOL_GRL, COD_CON, COD_CLI, FEC_DOC, IMP_DOC, IVA_DOC, PLA_PAG, COD_USU, COD_CAJ, COD_SUCU) FROM tblEncCargosAbonos WHERE FOL_DOC='SUC1CARGA0099'"));
             Assert.Equal("A0100", BaseDatos.Valor("SELECT FOL_CON FROM tblConceptos WHERE COD_CON='CARG'"));
             Assert.Equal("000042", BaseDatos.Valor("SELECT FOL_TIP FROM tblTipoConcepto WHERE COD_TIP='CCLI'"));
-            Assert.Equal("150.0000", BaseDatos.Valor("SELECT SAL_CLI FROM tblCatClientes WHERE COD_CLI='C1'"));
+            Assert.Equal("166.0000", BaseDatos.Valor("SELECT SAL_CLI FROM tblCatClientes WHERE COD_CLI='C1'"));
         }
 
         [Fact]

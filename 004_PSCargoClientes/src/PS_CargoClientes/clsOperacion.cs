@@ -22,41 +22,47 @@ namespace PS_CargoClientes
 
             Conn = PS_Conexiones.Conexiones.Conexion(PS_VariablesGlobales.Globales.sCadenaDeConexionBD, PS_VariablesGlobales.Globales.bytManejadorBD);
 
-            tbl1 = PS_Conexiones.Conexiones.DevuelveDataTable(Conn, sentencia1);
-
-            // Builds one checked parent node per group. Its Name holds the group code.
-            for (int i = 0; i < tbl1.Rows.Count; i++)
+            try
             {
-                nodo2 = new TreeNode();
-                int codigoc = 0;
-                nodo2.Text = tbl1.Rows[i]["DES_GPO"].ToString();
-                codigoc = Convert.ToInt32(tbl1.Rows[i]["COD_GPO"]);
-                nodo2.Name = tbl1.Rows[i]["COD_GPO"].ToString();
+                tbl1 = PS_Conexiones.Conexiones.DevuelveDataTable(Conn, sentencia1);
 
-                // The group code is appended to the second query as a number, so the query must
-                // end where a number can follow.
-                tbl2 = PS_Conexiones.Conexiones.DevuelveDataTable(Conn, sentencia2 + codigoc);
-                if (tbl2.Rows.Count != 0)
+                // Builds one checked parent node per group. Its Name holds the group code.
+                for (int i = 0; i < tbl1.Rows.Count; i++)
                 {
-                    for (int d = 0; d < tbl2.Rows.Count; d++)
+                    nodo2 = new TreeNode();
+                    int codigoc = 0;
+                    nodo2.Text = tbl1.Rows[i]["DES_GPO"].ToString();
+                    codigoc = Convert.ToInt32(tbl1.Rows[i]["COD_GPO"]);
+                    nodo2.Name = tbl1.Rows[i]["COD_GPO"].ToString();
+
+                    // The group code is appended to the second query as a number, so the query must
+                    // end where a number can follow.
+                    tbl2 = PS_Conexiones.Conexiones.DevuelveDataTable(Conn, sentencia2 + codigoc);
+                    if (tbl2.Rows.Count != 0)
                     {
-                        nodo1 = new TreeNode();
-                        // Only rows whose group matches the parent become children. A group with
-                        // no rows stays a checked node without children.
-                        if (Convert.ToInt32(tbl2.Rows[d]["COD_GPO"]) == codigoc)
+                        for (int d = 0; d < tbl2.Rows.Count; d++)
                         {
-                            nodo1.Text = tbl2.Rows[d]["DES_AGR"].ToString();
-                            nodo1.Checked = true; nodo1.Name = tbl2.Rows[d]["COD_AGR"].ToString();
-                            nodo2.Nodes.Add(nodo1);
+                            nodo1 = new TreeNode();
+                            // Only rows whose group matches the parent become children. A group with
+                            // no rows stays a checked node without children.
+                            if (Convert.ToInt32(tbl2.Rows[d]["COD_GPO"]) == codigoc)
+                            {
+                                nodo1.Text = tbl2.Rows[d]["DES_AGR"].ToString();
+                                nodo1.Checked = true; nodo1.Name = tbl2.Rows[d]["COD_AGR"].ToString();
+                                nodo2.Nodes.Add(nodo1);
+                            }
                         }
                     }
+                    nodo2.Checked = true; nodo2.Name = tbl1.Rows[i]["COD_GPO"].ToString();
+                    arbol.Nodes.Add(nodo2);
                 }
-                nodo2.Checked = true; nodo2.Name = tbl1.Rows[i]["COD_GPO"].ToString();
-                arbol.Nodes.Add(nodo2);
             }
-            // One connection serves every query in the loop and is closed only after the whole
-            // tree is built.
-            Conn.Close();
+            finally
+            {
+                // One connection serves every query in the loop and is closed once the tree is
+                // built or a query fails.
+                Conn.Close();
+            }
         }
 
         /// <summary>
@@ -186,9 +192,8 @@ namespace PS_CargoClientes
 			sMixf = myFolios.RegresaFolioGrl(true, "CCLI", PS_VariablesGlobales.Globales.sCadenaDeConexionBD);
 			sSQL = "UPDATE tblCatClientes SET FEC_UPAG=" + PS_Formatos.Formatos.GenerarFecha(System.DateTime.Now,
 					PS_VariablesGlobales.Globales.bytManejadorBD);
-			// The balance is raised by the amount without tax, while the header stores the total
-			// with tax.
-			sSQL = sSQL + ",SAL_CLI=SAL_CLI+" + Importe + " WHERE COD_CLI='" + EscapaTexto(CodigoCliente) + "';";
+			// The balance is raised by the total with tax, the same as the header's balance.
+			sSQL = sSQL + ",SAL_CLI=SAL_CLI+" + CargoAbono + " WHERE COD_CLI='" + EscapaTexto(CodigoCliente) + "';";
 			Ejecuta(sSQL);
 
 		}
