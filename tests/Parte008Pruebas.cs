@@ -89,6 +89,16 @@ namespace Pruebas
         }
 
         [Fact]
+        public void UnImpuestoQueNoEstaEnLaTablaQuedaComoLoDioLaConsulta()
+        {
+            BaseDatos.Ejecuta("INSERT INTO tblCatArticulos (COD1_ART, DES1_ART, DES2_ART, COD_IMP, IMP2_ART) VALUES ('Z1', 'Zeta', '', 9, 7)");
+            Control<TextBox>(frmConsultas, "txtDe").Text = "Z";
+
+            Control<Button>(frmConsultas, "btnBusca").PerformClick();
+            Assert.Equal(new[] { "Z1,Zeta,," }, Renglones());
+        }
+
+        [Fact]
         public void ElReporteHaceUnaPaginaPor65ArticulosPasaALaSiguienteYLaGrabaEnTEMP()
         {
             string sRuta = Application.StartupPath;

@@ -502,8 +502,9 @@ namespace PSDefinicionImpuestos
 
         /// <summary>
         /// Runs the query into the static Muestra table, then replaces each row's first and second
-        /// tax codes with their descriptions from Impuesto. After that it copies code, description
-        /// and both tax descriptions into the grid.
+        /// tax codes with their descriptions from Impuesto; a code that Impuesto lacks keeps the
+        /// query's value. After that it copies code, description and both tax descriptions into
+        /// the grid.
         /// </summary>
         private void Busqueda(String sentencia)
         {
@@ -515,7 +516,7 @@ namespace PSDefinicionImpuestos
             {
                 Bandera = false;
                 ContadorImpuestos = 0;
-                while ((Bandera == false))
+                while ((Bandera == false) && ContadorImpuestos < Impuesto.Rows.Count)
                 {
                     // Codes are compared through ToString, so a numeric column and a text column
                     // with the same digits still match. The scan stops at the first match,
@@ -534,7 +535,7 @@ namespace PSDefinicionImpuestos
                 ContadorImpuestos = 0;
                 // Bandera and ContadorImpuestos are fields reused for each lookup, so they must be
                 // reset before the second-tax scan.
-                while ((Bandera == false))
+                while ((Bandera == false) && ContadorImpuestos < Impuesto.Rows.Count)
                 {
                     if (Muestra.Rows[i]["IMP2_ART"].ToString() == Impuesto.Rows[ContadorImpuestos]["COD_IMP"].ToString())
                     {

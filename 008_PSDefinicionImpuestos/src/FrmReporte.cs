@@ -383,6 +383,7 @@ namespace PSDefinicionImpuestos
             string cadena;
             FrmCuadroNombre form = new FrmCuadroNombre();
             form.ShowDialog();
+            form.Dispose();
             // The name is read from a static field on the dialog after the dialog closes.
             cadena = FrmCuadroNombre.nombre;
             return cadena;
