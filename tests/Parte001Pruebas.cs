@@ -102,12 +102,21 @@ namespace Pruebas
         }
 
         [Theory]
-        [InlineData(1, "20", "Vigencia del tiempo abonado: 20 Dias\n\x1b")]
+        [InlineData(1, "20", "Vigencia del tiempo abonado: 20 Dias\n\x1b", 0)]
         [InlineData(5, "600", "Vigencia del tiempo abonado: 60 Dias\nPARA ACLARACIONES MARCA SIN COSTO *MAS O\n" +
-            " AL 01800-200-9333 DF 1018-3333 PARA CON\nSULTA SALDO MARCA: *SALDO\n\x1b")]
-        public void TicketRecargaPoneLaVigenciaYElAvisoDeLaCompania(int iEmpresa, string sImporte, string sFinal)
+            " AL 01800-200-9333 DF 1018-3333 PARA CON\nSULTA SALDO MARCA: *SALDO\n\x1b", 0)]
+        [InlineData(1, "20", "Vigencia del tiempo abonado: 20 Dias\n\x1b", 6)]
+        [InlineData(1, "25", "\x1b", 1)]
+        public void TicketRecargaPoneLaVigenciaYElAvisoDeLaCompania(int iEmpresa, string sImporte, string sFinal, int iEmpresaAnterior)
         {
-            Ticket(0).ticketRecarga("Telefonia", "F0001", sImporte, "Aprobada", iEmpresa);
+            CreaTicket ticket = Ticket(0);
+            if (iEmpresaAnterior > 0)
+            {
+                // Una ficha anterior en la misma instancia no deja su aviso ni su vigencia en esta.
+                ticket.ticketRecarga("Otra", "F0000", "20", "Aprobada", iEmpresaAnterior);
+                File.Delete(Path.Combine(sCarpeta, "TM-T88IV"));
+            }
+            ticket.ticketRecarga("Telefonia", "F0001", sImporte, "Aprobada", iEmpresa);
 
             Assert.Equal("              Tiempo Aire\nEmpresa: Telefonia\nFolio: F0001\nImporte: " + sImporte +
                 "\nFecha: " + DateTime.Now.ToString("dd/MM/yyyy") + "\nMensaje: Aprobada\n" + sFinal + "d\x05\x1bm", Impreso("TM-T88IV"));

@@ -687,19 +687,24 @@ namespace PSImprime6
         }
         /// <summary>
         /// Opens the port, writes and releases it again on every call, so each line costs a full
-        /// open. A PortException aborts only this line, returns without the release step and raises
-        /// no error to the caller.
+        /// open. A PortException aborts only this line, releases the port if it was opened and
+        /// raises no error to the caller.
         /// </summary>
         private void EnvioImpresora(string linea)
         {
 
             try
             {
+                sPort = null;
                 sPort = StarMicronics.StarIO.Factory.I.GetPort(PortName, PortSetting, sTimeout);
                 WritePortHelper(sPort, stringToByteArray(linea));
             }
             catch (StarMicronics.StarIO.PortException)
             {
+                if (sPort != null)
+                {
+                    StarMicronics.StarIO.Factory.I.ReleasePort(sPort);
+                }
                 return;
             }
 
@@ -776,8 +781,8 @@ namespace PSImprime6
             this.TextoIzquierda("Importe: " + moneda);
             this.TextoIzquierda("Fecha: " + DateTime.Now.ToString("dd/MM/yyyy"));
             this.TextoIzquierda("Mensaje: " + mensaje);
-            // TiempoVigente and Aclaraciones are fields, so when mensajeC matches no case they
-            // keep whatever an earlier slip on this instance set.
+            // mensajeC clears TiempoVigente and Aclaraciones first, so a company or amount that
+            // matches no case prints neither, not an earlier slip's text.
             this.mensajeC(idEmpresa, moneda);
             int subcadena;
             int cta = 40;
@@ -816,7 +821,8 @@ namespace PSImprime6
         /// </summary>
         private void mensajeC(int i, string monto)
         {
-            
+            TiempoVigente = "";
+            Aclaraciones = "";
             switch (i)
             {
                  case 1:
@@ -1200,7 +1206,11 @@ namespace PSImprime6
                 string sts = bases.stringValor(select);
                 if (sts == "0") // Si no se encuentra bloqueada la impresora
                 {
-                    bases.ejecuta("UPDATE tblareasimpresion SET STS_AIM = 1 WHERE RUT_IMP='" + rutaImpresora + "'");
+                    // Solo se toma si sigue en 0: si otra estación la tomó después de leerla, se espera.
+                    if (bases.ejecuta("UPDATE tblareasimpresion SET STS_AIM = 1 WHERE RUT_IMP='" + rutaImpresora + "' AND STS_AIM = 0") == 0)
+                    {
+                        ValidaImpresora(conexion);
+                    }
                 }
                 else
                 {
@@ -1212,7 +1222,10 @@ namespace PSImprime6
                     }
                     while (sts == "1");
                     // Tomar control de la impresora para evitar colisiones en la impresion
-                    bases.ejecuta("UPDATE tblareasimpresion SET STS_AIM = 1 WHERE RUT_IMP='" + rutaImpresora + "'");
+                    if (bases.ejecuta("UPDATE tblareasimpresion SET STS_AIM = 1 WHERE RUT_IMP='" + rutaImpresora + "' AND STS_AIM = 0") == 0 && sts == "0")
+                    {
+                        ValidaImpresora(conexion);
+                    }
                 }
             }
         }

@@ -35,14 +35,14 @@ namespace PSImprime6
         }
 
         /// <summary>
-        /// Ejecuta una sentencia que no devuelve renglones (UPDATE, INSERT, DELETE).
+        /// Ejecuta una sentencia que no devuelve renglones (UPDATE, INSERT, DELETE) y devuelve cuántos tocó.
         /// </summary>
-        public void ejecuta(string sSentencia)
+        public int ejecuta(string sSentencia)
         {
             using (MySqlConnection cnxBD = new MySqlConnection(cxnBD))
             {
                 cnxBD.Open();
-                new MySqlCommand(sSentencia, cnxBD).ExecuteNonQuery();
+                return new MySqlCommand(sSentencia, cnxBD).ExecuteNonQuery();
             }
         }
 
