@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using System.Threading;
 using PS_Conexiones;
 using PS_Costos;
 using PS_Foliaciones;
@@ -52,6 +54,16 @@ namespace Pruebas
         }
 
         [Fact]
+        public void FolioNotaDeVentaSinContadorDeEmpresaDaMensaje()
+        {
+            BaseDatos.Ejecuta("DELETE FROM tblEmpresa", "INSERT INTO tblEmpresa (COD_EMPRESA, FOLIO_NV) VALUES (1, '')");
+            string sError = "";
+
+            Assert.Equal("", Foliaciones.DevuelveFolioConcepto(BaseDatos.sCadena, 4, PuntoDeVenta, "NVEN", true, 2, false, ref sError));
+            Assert.StartsWith("Inválido folio", sError);
+        }
+
+        [Fact]
         public void FolioRutaConsultaSinMoverYAvanzaElFolioDelTipo()
         {
             BaseDatos.Ejecuta("DELETE FROM tblRutas", "INSERT INTO tblRutas VALUES ('R1', 'V009', 'P001', 'G001', 'D001', 'C001')");
@@ -85,6 +97,31 @@ namespace Pruebas
         }
 
         [Fact]
+        public void CosteoSalidaDeVariosRenglonesConComaDecimalYEquivalenciaCero()
+        {
+            CultureInfo culturaAnterior = Thread.CurrentThread.CurrentCulture;
+            BaseDatos.Ejecuta("DELETE FROM tblCostos", "DELETE FROM tblAdicionalCapas", "DELETE FROM tblGralAlmacen",
+                "INSERT INTO tblCostos (NUM_MOV, COD1_ART, TIP_MOV, COD_ALM, EXI_ART, COS_UNI, EQV_UND, REF_MOV, FEC_MOV) VALUES " +
+                "(1, 'ART1', 'EALM', 'A1', 10, 5, 0, 'E1', '2026-01-01'), (3, 'ART1', 'SALM', 'A1', 2.5, 0, 1, 'S1', '2026-01-03'), " +
+                "(4, 'ART1', 'SALM', 'A1', 3, 0, 1, 'S1', '2026-01-03')");
+            decimal cCosto = 0;
+
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Costos.CosteoSalidaPromedio(BaseDatos.sCadena, 4, "A1", "S1", "ART1", ref cCosto);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culturaAnterior;
+            }
+
+            Assert.Equal(27.5m, cCosto);
+            Assert.Equal("1:4.5000", BaseDatos.Valor("SELECT GROUP_CONCAT(NUM_MOV, ':', EXI_ART) FROM tblCostos"));
+            Assert.Equal("1:2.5000 1:3.0000", BaseDatos.Valor("SELECT GROUP_CONCAT(NUM_ENT, ':', CAN_SAL ORDER BY CAN_SAL SEPARATOR ' ') FROM tblAdicionalCapas"));
+        }
+
+        [Fact]
         public void AplicarSalidasDescuentaDeLasEntradasYRegistraLaCapa()
         {
             CapasDeCosto();
@@ -112,16 +149,18 @@ namespace Pruebas
             Assert.Equal("6.5000", BaseDatos.Valor("SELECT COS_PROM FROM tblPromedios WHERE COD1_ART='ART1' AND FEC_PROM='2026-02-01'"));
         }
 
-        [Fact]
-        public void ActualizarCostosOtrasUnidadesPorEquivalencia()
+        [Theory]
+        [InlineData(6, 30, "5.0000", "60.0000")]
+        [InlineData(0, 2.5, "2.5000", "30.0000")]
+        public void ActualizarCostosOtrasUnidadesPorEquivalencia(int iEquivalenciaMed, double dCostoMed, string sCostoPza, string sCostoCaj)
         {
             BaseDatos.Ejecuta("DELETE FROM tblUndCosPreArt",
-                "INSERT INTO tblUndCosPreArt (COD1_ART, COD_UND, EQV_UND) VALUES ('ART1', 'PZA', 1), ('ART1', 'CAJ', 12), ('ART1', 'MED', 6)");
+                "INSERT INTO tblUndCosPreArt (COD1_ART, COD_UND, EQV_UND) VALUES ('ART1', 'PZA', 1), ('ART1', 'CAJ', 12), ('ART1', 'MED', " + iEquivalenciaMed + ")");
 
-            Costos.ActualizarCostosOtrasUnidades(BaseDatos.sCadena, 4, "ART1", "MED", 30m);
+            Costos.ActualizarCostosOtrasUnidades(BaseDatos.sCadena, 4, "ART1", "MED", (decimal)dCostoMed);
 
-            Assert.Equal("5.0000", BaseDatos.Valor("SELECT COS_UCO FROM tblUndCosPreArt WHERE COD_UND='PZA'"));
-            Assert.Equal("60.0000", BaseDatos.Valor("SELECT COS_UCO FROM tblUndCosPreArt WHERE COD_UND='CAJ'"));
+            Assert.Equal(sCostoPza, BaseDatos.Valor("SELECT COS_UCO FROM tblUndCosPreArt WHERE COD_UND='PZA'"));
+            Assert.Equal(sCostoCaj, BaseDatos.Valor("SELECT COS_UCO FROM tblUndCosPreArt WHERE COD_UND='CAJ'"));
             Assert.Equal("0.0000", BaseDatos.Valor("SELECT COS_UCO FROM tblUndCosPreArt WHERE COD_UND='MED'"));
         }
 
@@ -132,6 +171,8 @@ namespace Pruebas
             Assert.Equal(4, Conexiones.DevuelveManejadorBaseDeDatos("DSN=PuntoVenta"));
             Assert.Equal(3, Conexiones.DevuelveManejadorBaseDeDatos("Server=x;Database=y"));
             Assert.NotNull(Conexiones.Conexion(BaseDatos.sCadena));
+            Assert.Null(Conexiones.Conexion("Server=127.0.0.1,1;Database=puntoventa;Connect Timeout=1", 3));
+            Assert.Equal("Server=127.0.0.1,1;Database=puntoventa;Connect Timeout=1", Conexiones.sCadenaDeConexionGlobal);
 
             Conexiones.sMensajeDeError = "";
             Assert.Null(Conexiones.Conexion("DSN=NoExiste"));

@@ -95,10 +95,9 @@ namespace PS_Conexiones
                 }
                 else
                 {
-                    // With fewer than six segments the three values are still empty, so the result
-                    // is "Server=;;Trusted_Connection=Yes;" and no part of the incoming string
-                    // survives.
-                    sNuevaCadenaDeConexion = "Server=" + sNombreServidorBD + ";" + sPasswordBD + ";Trusted_Connection=Yes;";
+                    // With fewer than six segments the string is already in the SqlClient form and
+                    // is used as it comes.
+                    sNuevaCadenaDeConexion = sCadenaDeConexion;
                 }
                 sCadenaDeConexion = sNuevaCadenaDeConexion;
             }
@@ -121,8 +120,8 @@ namespace PS_Conexiones
                 sMensajeDeError = ex.ToString();
             }
 
-            // Stored even when opening failed, and for code 3 this is the rebuilt string, not the
-            // one passed in.
+            // Stored even when opening failed, and for code 3 with six or more segments this is the
+            // rebuilt string, not the one passed in.
             sCadenaDeConexionGlobal = sCadenaDeConexion;
             return cnxBD;
         }
@@ -197,8 +196,8 @@ namespace PS_Conexiones
             DbProviderFactory factoryBD = null;
             byte bytManejadorBDEmpresas = 0;
 
-            // The engine is re-detected from ConnectionString; for code 3 this is the rebuilt
-            // string, which still falls into the default branch.
+            // The engine is re-detected from ConnectionString; for code 3 this is a SqlClient
+            // string, rebuilt or as given, which still falls into the default branch.
             bytManejadorBDEmpresas = DevuelveManejadorBaseDeDatos(cnxBaseDatos.ConnectionString);
             factoryBD = DbProviderFactories.GetFactory(ManejadorSeleccionado(bytManejadorBDEmpresas));
             DbCommand cmdTablaDatos = factoryBD.CreateCommand();

@@ -3,6 +3,7 @@ using PS_Formatos;
 using System;
 using System.Data;
 using System.Data.Common;
+using System.Globalization;
 
 namespace PS_Costos
 {
@@ -20,6 +21,7 @@ namespace PS_Costos
         public static void CosteoSalidaPromedio(string sCadenaDeConexionPS, byte bytManejadorBD, String sCodigoAlmacen, String sFolioDeSalida, String sCodigoArticulo, ref Decimal cCostoPEPS)
         {
             Int64 lMovimientoEntrada = 0;
+            Int64 lMovimientoSalida = 0;
             Decimal cExistenciaArticuloComprado = 0;
             Decimal cUnidadEquivalenteEntrada = 0;
             Decimal cExistenciaSalidas = 0;
@@ -75,10 +77,10 @@ namespace PS_Costos
                         else
                         {
                             cAmortizacion = cExistenciaSalidas;
-                            cExistenciaArticuloComprado = 0;
+                            cExistenciaArticuloComprado = cExistenciaArticuloComprado - cExistenciaSalidas;
                         }
                     }
-                    cCostoPEPS = cCostoPEPS + (cAmortizacion * (cCantidadEntrada / cUnidadEquivalenteEntrada));
+                    cCostoPEPS = cCostoPEPS + (cAmortizacion * (cCantidadEntrada / (cUnidadEquivalenteEntrada == 0 ? 1 : cUnidadEquivalenteEntrada)));
 
                     sFechaComoString = Conexiones.DevuelveValorConSentencia(DbCnn,
                                                                             "SELECT FEC_MOV FROM tblGralAlmacen WHERE (REF_MOV='" +
@@ -93,15 +95,15 @@ namespace PS_Costos
                         .ToString();
 
                     Conexiones.EjecutaSentencia(DbCnn,
-                                                "UPDATE tblCostos SET SAL_ART=SAL_ART + " + cAmortizacion +
-                                                ",EXI_ART=EXI_ART - " + cAmortizacion +
+                                                "UPDATE tblCostos SET SAL_ART=SAL_ART + " + cAmortizacion.ToString(CultureInfo.InvariantCulture) +
+                                                ",EXI_ART=EXI_ART - " + cAmortizacion.ToString(CultureInfo.InvariantCulture) +
                                                 " WHERE NUM_MOV=" + lMovimientoEntrada + ";");
 
                     Conexiones.EjecutaSentencia(DbCnn,
                                                 "INSERT INTO tblAdicionalCapas (NUM_ENT,REF_ENT,CAN_SAL,REF_SAL,COD1_ART,FEC_SAL,COS_REF) VALUES (" +
-                                                lMovimientoEntrada + ",'" + EscaparComillas(sReferenciaEntrada) + "'," + cAmortizacion +
+                                                lMovimientoEntrada + ",'" + EscaparComillas(sReferenciaEntrada) + "'," + cAmortizacion.ToString(CultureInfo.InvariantCulture) +
                                                 ",'" + EscaparComillas(sFolioDeSalida) + "','" + EscaparComillas(sCodigoArticulo) + "'," + sFechaComoString +
-                                                "," + cCostoReferencia + ");");
+                                                "," + cCostoReferencia.ToString(CultureInfo.InvariantCulture) + ");");
 
                     sSentencia =
                         "SELECT EXI_ART FROM tblCostos WHERE (NUM_MOV=" +
@@ -117,16 +119,16 @@ namespace PS_Costos
                         }
                     }
 
-                    lMovimientoEntrada = Convert.ToInt64(drwSalCaps["NUM_MOV"].ToString());
+                    lMovimientoSalida = Convert.ToInt64(drwSalCaps["NUM_MOV"].ToString());
                     Conexiones.EjecutaSentencia(DbCnn,
-                                                "UPDATE tblCostos SET SAL_ART=SAL_ART + " + cAmortizacion +
-                                                ",EXI_ART=EXI_ART - " + cAmortizacion +
+                                                "UPDATE tblCostos SET SAL_ART=SAL_ART + " + cAmortizacion.ToString(CultureInfo.InvariantCulture) +
+                                                ",EXI_ART=EXI_ART - " + cAmortizacion.ToString(CultureInfo.InvariantCulture) +
                                                 " WHERE NUM_MOV=" +
-                                                lMovimientoEntrada + ";");
+                                                lMovimientoSalida + ";");
 
                     sSentencia =
                         "SELECT EXI_ART FROM tblCostos WHERE (NUM_MOV=" +
-                        lMovimientoEntrada + ");";
+                        lMovimientoSalida + ");";
 
                     dtbExistencia = Conexiones.DevuelveDataTable(DbCnn, sSentencia);
 
@@ -134,7 +136,7 @@ namespace PS_Costos
                     {
                         if (Convert.ToDecimal(drw["EXI_ART"].ToString()) <= 0)
                         {
-                            dtbEntradasEliminadas.Rows.Add(lMovimientoEntrada.ToString());
+                            dtbEntradasEliminadas.Rows.Add(lMovimientoSalida.ToString());
                         }
                     }
                 }
@@ -192,7 +194,7 @@ namespace PS_Costos
                 {
                     Conexiones.EjecutaSentencia(DbCnn,
                                                 "UPDATE tblUndCosPreArt SET COS_PRO=" +
-                                                cTotal / cExist * Convert.ToDecimal(drwMov["EQV_UND"].ToString()) +
+                                                (cTotal / cExist * Convert.ToDecimal(drwMov["EQV_UND"].ToString())).ToString(CultureInfo.InvariantCulture) +
                                                 " WHERE (COD1_ART='" + EscaparComillas(sCodigoArticulo) + "' AND COD_UND='" +
                                                 EscaparComillas(drwMov["COD_UND"].ToString()) + "');");
                 }
@@ -208,7 +210,7 @@ namespace PS_Costos
                         {
                             Conexiones.EjecutaSentencia(DbCnn,
                                                         "UPDATE tblPromedios SET COS_PROM=" +
-                                                        cTotal / cExist + " WHERE COD1_ART='" + EscaparComillas(sCodigoArticulo) +
+                                                        (cTotal / cExist).ToString(CultureInfo.InvariantCulture) + " WHERE COD1_ART='" + EscaparComillas(sCodigoArticulo) +
                                                         "' AND FEC_PROM=" + sFecha + ";");
                         }
                     }
@@ -216,7 +218,7 @@ namespace PS_Costos
                     {
                         Conexiones.EjecutaSentencia(DbCnn,
                                                     "INSERT INTO tblPromedios (COD1_ART,FEC_PROM,COS_PROM) VALUES ('" +
-                                                    EscaparComillas(sCodigoArticulo) + "'," + sFecha + "," + cTotal / cExist +
+                                                    EscaparComillas(sCodigoArticulo) + "'," + sFecha + "," + (cTotal / cExist).ToString(CultureInfo.InvariantCulture) +
                                                     ");");
                     }
                 }
@@ -312,20 +314,20 @@ namespace PS_Costos
                             }
 
                             Conexiones.EjecutaSentencia(DbCnn,
-                                                        "UPDATE tblCostos SET SAL_ART=SAL_ART + " + cCantidadAAplicar +
-                                                        ",EXI_ART=EXI_ART - " + cCantidadAAplicar +
+                                                        "UPDATE tblCostos SET SAL_ART=SAL_ART + " + cCantidadAAplicar.ToString(CultureInfo.InvariantCulture) +
+                                                        ",EXI_ART=EXI_ART - " + cCantidadAAplicar.ToString(CultureInfo.InvariantCulture) +
                                                         " WHERE NUM_MOV=" + lCodMovSalida + ";");
                             sFechaComoString = Formatos.GenerarFecha(dFecha, bytManejadorBD);
 
                             Conexiones.EjecutaSentencia(DbCnn,
                                                         "INSERT INTO tblAdicionalCapas (NUM_ENT,REF_ENT,CAN_SAL,REF_SAL,COD1_ART,FEC_SAL,COS_REF) VALUES (" +
                                                         lCodMovEntrada + ",'" + EscaparComillas(sReferenciaEntrada) + "'," +
-                                                        cCantidadAAplicar + ",'" + EscaparComillas(sReferenciaSalida) + "','" +
+                                                        cCantidadAAplicar.ToString(CultureInfo.InvariantCulture) + ",'" + EscaparComillas(sReferenciaSalida) + "','" +
                                                         EscaparComillas(sCodigoArticulo) + "'," + sFechaComoString + ","
-                                                        + cCostoReferencia + ");");
+                                                        + cCostoReferencia.ToString(CultureInfo.InvariantCulture) + ");");
                             Conexiones.EjecutaSentencia(DbCnn,
-                                                        "UPDATE tblCostos SET SAL_ART=SAL_ART + " + cCantidadAAplicar +
-                                                        ",EXI_ART=EXI_ART - " + cCantidadAAplicar +
+                                                        "UPDATE tblCostos SET SAL_ART=SAL_ART + " + cCantidadAAplicar.ToString(CultureInfo.InvariantCulture) +
+                                                        ",EXI_ART=EXI_ART - " + cCantidadAAplicar.ToString(CultureInfo.InvariantCulture) +
                                                         " WHERE NUM_MOV=" + lCodMovEntrada + ";");
 
                             cCantidadSalida = cCantidadSalida - cCantidadAAplicar;
@@ -392,10 +394,10 @@ namespace PS_Costos
                 {
                     sUnidad = drwUnidades["COD_UND"].ToString();
                     cEquivalente = Convert.ToDecimal(drwUnidades["EQV_UND"].ToString());
-                    cCosto = cCostoUnidadModificada * (cEquivalente / cEquivalenteAlm);
+                    cCosto = cCostoUnidadModificada * (cEquivalente / (cEquivalenteAlm == 0 ? 1 : cEquivalenteAlm));
 
                     Conexiones.EjecutaSentencia(DbCnn,
-                                                "UPDATE tblUndCosPreArt SET COS_UCO=" + cCosto +
+                                                "UPDATE tblUndCosPreArt SET COS_UCO=" + cCosto.ToString(CultureInfo.InvariantCulture) +
                                                 " WHERE (COD1_ART='" + EscaparComillas(sCodigoArticulo) +
                                                 "' AND COD_UND='" + EscaparComillas(sUnidad) + "');");
                 }

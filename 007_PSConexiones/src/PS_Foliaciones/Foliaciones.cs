@@ -276,10 +276,10 @@ namespace PS_Foliaciones
                         
                         sFolioActual = sFolioEmpresa;
                         
-                        if (bIncrementa)
+                        // An empty company-1 counter is not advanced: the folio stays empty and
+                        // the result is "" with the invalid-folio message.
+                        if (bIncrementa && sFolioActual.Length > 0)
                         {
-                            // An empty company-1 counter reaches SumaFolio here, where
-                            // long.Parse("") throws FormatException.
                             sFolioActual = SumaFolio(sFolioActual, 1);
                             Conexiones.EjecutaSentencia(cnxBD, "UPDATE tblConceptos SET FOL_CON='" + sFolioActual + "' WHERE COD_CON='" + ValorSql(sCodConcepto) + "';");
                             // "<= 1" updates companies 0 and 1 together.
