@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using PS_FacturaElectronica;
+using PS_FacturarServicios.Clases;
 using PS_FacturarServicios.Ventanas;
 using PS_VariablesGlobales;
 using Xunit;
@@ -202,6 +203,18 @@ namespace Pruebas
         }
 
         [Fact]
+        public void SinListaDePreciosTomaElPrecioUnitario()
+        {
+            BaseDatos.Ejecuta("INSERT INTO tblCatArticulos (COD1_ART, DES1_ART, ES_SERVICIO, COD_MON) VALUES ('INST', 'Instalación', 1, 1)",
+                "INSERT INTO tblUndCosPreArt (COD1_ART, COD_UND, EQV_UND, PRE_UND) VALUES ('INST', 'SERV', 1, 300)");
+            Campo<TextBox>(frmFactura, "txtCliente").Text = "C1";
+            // INST no está en ninguna lista: su precio unitario (300) menos 10 %.
+            CapturaRenglon("2", "INST");
+
+            Assert.Equal("270.00|$ 540.00", string.Join("|", new[] { Grid[4, 0].Value, Texto("lblSubTotal") }));
+        }
+
+        [Fact]
         public void ElClienteLlevaElCursorALaCantidadDelPrimerRenglon()
         {
             TextBox txtCliente = Campo<TextBox>(frmFactura, "txtCliente");
@@ -331,6 +344,7 @@ namespace Pruebas
             Assert.Equal("CAPTURA DEL PAGO|Pago: Seleccione la forma de pago y capture su referencia|", string.Join("|", lstDialogos));
             Assert.Equal("C1|3510.0000|4071.6000|1|03|4321|P01|CAJERO", BaseDatos.Valor("SELECT CONCAT_WS('|', COD_CLI, SUB_DOC, TOT_DOC, STS_DOC, SAT_MPAGO, CTA_PAGO, USO_CFDI, COD_USU) FROM tblFacturasEnc WHERE FOLIO_FAC='SUC1FACTA0007'"));
             Assert.Equal("1:MANT:810.0000:129.6000,2:ASES:2700.0000:432.0000", BaseDatos.Valor("SELECT GROUP_CONCAT(CONCAT_WS(':', NUM_MOV, COD1_ART, IMP_SINDESC, IMP1_REG) ORDER BY NUM_MOV) FROM tblFacturasRen WHERE FOLIO_FAC='SUC1FACTA0007'"));
+            Assert.Equal(DateTime.Now.ToString("HH"), BaseDatos.Valor("SELECT DATE_FORMAT(HORA_FAC, '%H') FROM tblFacturasEnc"));
             Assert.Equal("2|561.6000|3|4321", BaseDatos.Valor("SELECT CONCAT_WS('|', COD_IMPTO, IMP_IMPTO, MET_PAGO, NUM_CTA) FROM tblFacturasServ WHERE FOLIO_FAC='SUC1FACTA0007'"));
             Assert.Equal("0", BaseDatos.Valor("SELECT COUNT(*) FROM tblFEPendientes"));
             Assert.Contains("Total=\"4071.60\"", XmlTimbrado("SUC1FACTA0007"));
@@ -350,6 +364,34 @@ namespace Pruebas
             ConDialogos(() => Llama(Grid, "ProcessKeyMessage", Message.Create(Grid.Handle, 0x100, (IntPtr)(int)Keys.F10, IntPtr.Zero)));
 
             Assert.Equal("CAPTURA DEL PAGO", string.Join("|", lstDialogos));
+        }
+
+        [Fact]
+        public void UnEncabezadoQueLaBaseRechazaSeAvisaYUnFolioYaGrabadoSeSalta()
+        {
+            BaseDatos.Ejecuta("CREATE TRIGGER trgRechazaFactura BEFORE INSERT ON tblFacturasEnc FOR EACH ROW SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = 'Sin espacio'");
+            try { GrabaFactura("C1", Acepta, Acepta); }
+            finally { BaseDatos.Ejecuta("DROP TRIGGER trgRechazaFactura"); }
+            Assert.Equal("Factura: No se pudo grabar la factura SUC1FACTA0007.", lstDialogos.Last());
+            Assert.Equal("0|A0007", BaseDatos.Valor("SELECT CONCAT_WS('|', (SELECT COUNT(*) FROM tblFacturasRen), FOL_CON) FROM tblConceptos"));
+
+            // Otra estación grabó el folio: F10 graba la factura con el siguiente.
+            BaseDatos.Ejecuta("INSERT INTO tblFacturasEnc (FOLIO_FAC) VALUES ('SUC1FACTA0007')");
+            ConDialogos(() => Tecla("frmfacturaServicio_KeyDown", Keys.F10, frmFactura), Acepta, Acepta);
+            Assert.Equal("2|A0009", BaseDatos.Valor("SELECT CONCAT_WS('|', (SELECT COUNT(*) FROM tblFacturasRen WHERE FOLIO_FAC='SUC1FACTA0008'), FOL_CON) FROM tblConceptos"));
+        }
+
+        [Fact]
+        public void CancelarUnaFacturaACreditoConAnticipoRestaDelSaldoSoloElCredito()
+        {
+            // Saldo anterior 240 más el crédito de 760 de una factura de 1,160 con 400 de anticipo.
+            BaseDatos.Ejecuta("UPDATE tblCatClientes SET SAL_CLI=1000 WHERE COD_CLI='C1'",
+                "INSERT INTO tblFacturasEnc (FOLIO_FAC, FOL_GRL, TOT_DOC, CREDITO) VALUES ('SUC1FACTA0007', '000100', 1160, 1)",
+                "DELETE FROM tblEncCargosAbonos", "INSERT INTO tblEncCargosAbonos (FOL_DOC, FOL_GRL, CON_GRL, COD_CLI, IMP_DOC, SAL_DOC) VALUES ('SUC1FACTA0007', 'SUC1CCLI000050', 'CCLI', 'C1', 1160, 760)");
+
+            new clsFunciones().bCancelaFE("SUC1FACTA0007", "CAJERO", "1160");
+
+            Assert.Equal("240.0000|2", BaseDatos.Valor("SELECT CONCAT_WS('|', SAL_CLI, (SELECT COD_STS FROM tblEncCargosAbonos)) FROM tblCatClientes WHERE COD_CLI='C1'"));
         }
 
         [Fact]

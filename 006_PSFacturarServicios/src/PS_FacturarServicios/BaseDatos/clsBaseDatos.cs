@@ -23,8 +23,14 @@ namespace PS_FacturarServicios.BaseDatos
 
             conexion = Conexiones.Conexion(Globales.sCadenaDeConexionBD, Globales.bytManejadorBD);
 
-            tablaRetorno = Conexiones.DevuelveDataTable(conexion, sentencia);
-            conexion.Close();
+            try
+            {
+                tablaRetorno = Conexiones.DevuelveDataTable(conexion, sentencia);
+            }
+            finally
+            {
+                conexion.Close();
+            }
             return tablaRetorno;
         }
 
@@ -35,8 +41,14 @@ namespace PS_FacturarServicios.BaseDatos
 
             conexion = Conexiones.Conexion(Globales.sCadenaDeConexionBD, Globales.bytManejadorBD);
 
-            sRetorno = Conexiones.DevuelveValorConSentencia(conexion, sentencia);
-            conexion.Close();
+            try
+            {
+                sRetorno = Conexiones.DevuelveValorConSentencia(conexion, sentencia);
+            }
+            finally
+            {
+                conexion.Close();
+            }
             return sRetorno;
 
         }
@@ -76,28 +88,43 @@ namespace PS_FacturarServicios.BaseDatos
             {
                 conexion = null;
                 conexion = Conexiones.Conexion(Globales.sCadenaDeConexionBD, Globales.bytManejadorBD);
-                busca = new FrmBusqueda(sentencia, conexion);
-                busca.ShowDialog();
+                try
+                {
+                    using (busca = new FrmBusqueda(sentencia, conexion))
+                    {
+                        busca.ShowDialog();
+                    }
 
-                sRetorno = PS_VariablesGlobales.Globales.sCodigoSeleccionado;
-
-                // The form runs its queries on this connection while shown, so it is closed only
-                // after ShowDialog returns.
-                conexion.Close();
+                    sRetorno = PS_VariablesGlobales.Globales.sCodigoSeleccionado;
+                }
+                finally
+                {
+                    // The form runs its queries on this connection while shown, so it is closed only
+                    // after ShowDialog returns.
+                    conexion.Close();
+                }
             }
 
             return sRetorno;
         }
 
-        public void Ejecuta(string sentencia)
+        /// <summary>
+        /// Returns false when the statement failed (EjecutaSentencia keeps the error).
+        /// </summary>
+        public bool Ejecuta(string sentencia)
         {
 
             System.Data.Common.DbConnection conexion = null;
 
             conexion = Conexiones.Conexion(Globales.sCadenaDeConexionBD, Globales.bytManejadorBD);
-            Conexiones.EjecutaSentencia(conexion, sentencia);
-
-            conexion.Close();
+            try
+            {
+                return Conexiones.EjecutaSentencia(conexion, sentencia);
+            }
+            finally
+            {
+                conexion.Close();
+            }
         }
 
     }

@@ -146,7 +146,7 @@ namespace PS_FacturarServicios.Clases
                 iTipoCambioMXN = Convert.ToDouble(sMoneda);
 
                 if (dtEquivalencia.Rows[0]["PRE_UND"].ToString().Length > 0)
-                    precio = Convert.ToDouble(sResultado) * iTipoCambioMXN; //APLICA CONVERSION DE MONEDAS
+                    precio = Convert.ToDouble(dtEquivalencia.Rows[0]["PRE_UND"].ToString()) * iTipoCambioMXN; //APLICA CONVERSION DE MONEDAS
                 else
                     precio = 0;
 
@@ -273,6 +273,8 @@ namespace PS_FacturarServicios.Clases
                             ContErrores++;
                         }
                     }
+                    else
+                        ContErrores++; //EL FOLIO YA ESTA GRABADO (OTRA ESTACION): A LOS 20 SE AVANZA
                 }
                 while (Correcto == 0);
 
@@ -313,6 +315,8 @@ namespace PS_FacturarServicios.Clases
                                 ContErrores++;
                             }
                         }
+                        else
+                            ContErrores++; //EL FOLIO YA ESTA GRABADO (OTRA ESTACION): A LOS 20 SE AVANZA
                     }
                     while (Correcto == 0);
 
@@ -422,15 +426,21 @@ namespace PS_FacturarServicios.Clases
                     {
                         try
                         {
-                            bdFunciones.Ejecuta("INSERT INTO tblFacturasEnc (FOLIO_FAC,FEC_FAC,COD_CLI,SUB_DOC,IVA_DOC,TOT_DOC,STS_DOC,COD_CON,FOL_GRL,COD_USU,DES_CLI,CAR1_VEN,COD_SUCU,NOTA,IMPTO_IMPTOT,IMPTO_INT,IMPORTE_CRED,COD_EMPRESA,FEC_VENC,CREDITO,TOTAL_TIP,ENVIADO,HORA_FAC,FOLIO_DIG,SAT_MPAGO,CTA_PAGO,DP_DESTINO,DP_ENTREGA,USO_CFDI,CONF_CFDI,SUSTIT_FACT) VALUES ('" + sFolioDos + "'," + sFecha + ",'" + sCodigoCliente + "'," + cSubTotal + "," + cImpuesto + "," + cTotalFac + "," + 1 + ",'" + sSerieFactura + "','" + sFolio + "','" + sCodUsu + "', 0, 0,'" + sSucFact + "','', 0, 0," + dCredito + "," + iCodEmpresa + "," + sFecha + "," + iEsCredito + ", 0, 0," + sHora + ",'','" + sFormaPagoRef + "','" + sComillas(sReferenciaCFDI) + "','" + sVendedor + "',0,'" + sUsoCfdi + "','" + sConfirmaCfdi + "','" + sFacturaSustituida + "');");
+                            //UN INSERT QUE FALLA (DATOS O CONEXION) NO SE REINTENTA: SE AVISA Y LA FACTURA NO SE GRABA
+                            if (!bdFunciones.Ejecuta("INSERT INTO tblFacturasEnc (FOLIO_FAC,FEC_FAC,COD_CLI,SUB_DOC,IVA_DOC,TOT_DOC,STS_DOC,COD_CON,FOL_GRL,COD_USU,DES_CLI,CAR1_VEN,COD_SUCU,NOTA,IMPTO_IMPTOT,IMPTO_INT,IMPORTE_CRED,COD_EMPRESA,FEC_VENC,CREDITO,TOTAL_TIP,ENVIADO,HORA_FAC,FOLIO_DIG,SAT_MPAGO,CTA_PAGO,DP_DESTINO,DP_ENTREGA,USO_CFDI,CONF_CFDI,SUSTIT_FACT) VALUES ('" + sFolioDos + "'," + sFecha + ",'" + sCodigoCliente + "'," + cSubTotal + "," + cImpuesto + "," + cTotalFac + "," + 1 + ",'" + sSerieFactura + "','" + sFolio + "','" + sCodUsu + "', 0, 0,'" + sSucFact + "','', 0, 0," + dCredito + "," + iCodEmpresa + "," + sFecha + "," + iEsCredito + ", 0, 0," + sHora + ",'','" + sFormaPagoRef + "','" + sComillas(sReferenciaCFDI) + "','" + sVendedor + "',0,'" + sUsoCfdi + "','" + sConfirmaCfdi + "','" + sFacturaSustituida + "');"))
+                                throw new Exception("No se pudo grabar la factura " + sFolioDos + ".");
 
                             Correcto = 1;
                         }
-                        catch
+                        catch (Exception ex)
                         {
-                            ContErrores++;
+                            MessageBox.Show(ex.Message, "Factura", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                            sFolioGrabado = "";
+                            return false;
                         }
                     }
+                    else
+                        ContErrores++; //EL FOLIO YA ESTA GRABADO (OTRA ESTACION): A LOS 50 SE AVANZA
                 }
                 while (Correcto == 0);
 
@@ -517,13 +527,14 @@ namespace PS_FacturarServicios.Clases
 
                     if (Convert.ToInt32(dtVenta.Rows[0]["CREDITO"].ToString()) != 0)
                     {
-                        sConsulta = "SELECT COD_CLI, IMP_DOC FROM tblEncCargosAbonos WHERE FOL_DOC='" + sFolio + "'";
+                        //EL CARGO (CCLI) GUARDA EN SAL_DOC EL CREDITO QUE SE SUMO AL SALDO DEL CLIENTE
+                        sConsulta = "SELECT COD_CLI, SAL_DOC FROM tblEncCargosAbonos WHERE FOL_DOC='" + sFolio + "' AND CON_GRL='CCLI'";
                         DataTable dtConsulta = bdFunciones.dtBusca(sConsulta);
                         if (dtConsulta.Rows.Count > 0)
                         {
                             sConsulta = "SELECT SAL_CLI FROM tblCatClientes WHERE COD_CLI='" + dtConsulta.Rows[0]["COD_CLI"].ToString() + "';";
                             decimal _sValorClie = Convert.ToDecimal(bdFunciones.sBusca(sConsulta));
-                            _sValorClie -= Convert.ToDecimal(dtConsulta.Rows[0]["IMP_DOC"].ToString());
+                            _sValorClie -= Convert.ToDecimal(dtConsulta.Rows[0]["SAL_DOC"].ToString());
                             sConsulta = "UPDATE tblCatClientes SET SAL_CLI=" + _sValorClie + " WHERE COD_CLI='" + dtConsulta.Rows[0]["COD_CLI"].ToString() + "'";
                             bdFunciones.Ejecuta(sConsulta);
                             sConsulta = "UPDATE tblEncCargosAbonos SET COD_STS=2 WHERE FOL_DOC='" + sFolio + "' AND CON_GRL='CCLI';";

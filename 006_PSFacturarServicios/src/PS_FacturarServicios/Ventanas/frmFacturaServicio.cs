@@ -210,6 +210,7 @@ namespace PS_FacturarServicios.Ventanas
             {
                 frmCFDiTipoReferencia referencia = new frmCFDiTipoReferencia();
                 referencia.ShowDialog();
+                referencia.Dispose();
                 this.dgvArticulos.Rows[ e.RowIndex ].Cells[ 6 ].Value = clsFunciones.sNombre;
                 this.dgvArticulos.Rows[ e.RowIndex ].Cells[ 7 ].Value = clsFunciones.sNumeroReferencia;
                 this.dgvArticulos.Rows[ e.RowIndex ].Cells[ 8 ].Value = clsFunciones.sTipoReferencia;
@@ -285,14 +286,15 @@ namespace PS_FacturarServicios.Ventanas
         }
 
         /// <summary>
-        /// The editing control is reused across columns and keeps its KeyPress handler. The
-        /// bBandera flag, not the subscription, decides whether input is limited to numbers. Column
-        /// 1, the code, accepts any text.
+        /// The editing control is reused across columns and keeps its KeyPress handler, so the
+        /// handler is removed before it is added again. The bBandera flag, not the subscription,
+        /// decides whether input is limited to numbers. Column 1, the code, accepts any text.
         /// </summary>
         private void dgvArticulos_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
             if (((DataGridView) sender).CurrentCell.ColumnIndex != 1)
             {
+                e.Control.KeyPress -= new KeyPressEventHandler(this.SoloNumerosYSignosEnCelda);
                 e.Control.KeyPress += new KeyPressEventHandler(this.SoloNumerosYSignosEnCelda);
                 this.bBandera = true;
             }
@@ -434,6 +436,7 @@ namespace PS_FacturarServicios.Ventanas
         {
             frmCapturaPago pago = new frmCapturaPago(this.txtCliente.Text);
             pago.ShowDialog();
+            pago.Dispose();
             sSucFact = this.bdFunciones.sBusca("SELECT COD_SUCU FROM tblParametrosGenerales");
             // The payment dialog reports through clsFunciones.bFormaPago. If no payment was
             // confirmed, nothing is validated or saved.
