@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Data.Common;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using EllaZo;
+using PS_Conexiones;
 using Xunit;
 
 namespace Pruebas
@@ -205,6 +207,80 @@ namespace Pruebas
             Invoca("dgvArticulos_CellDoubleClick", null, new DataGridViewCellEventArgs(3, 0));
             Assert.Equal("CAJ|1,276.0000|2,552.0000|12.0000", string.Join("|", new[] { "c4", "c3", "c5", "EQV_UND" }.Select(c => Renglon(0).Cells[c].Value)));
             Assert.Equal("2,220.00 357.06 2,577.06", Totales());
+        }
+
+        [Theory]
+        [InlineData("DELETE FROM tblExiPorAlmacen WHERE COD1_ART='A1'")]
+        [InlineData("DELETE FROM tblUndCosPreArt WHERE COD1_ART='A1' AND COD_UND='PZA'")]
+        public void CambiarUnidadSinExistenciaOConOtroRenglonSinEquivalenciaSeRechazaYCierraLaConexion(string sSentencia)
+        {
+            Agrega("A1", "2");
+            Agrega("A1", "1");
+            BaseDatos.Ejecuta(sSentencia);
+            string sConexiones = BaseDatos.Valor("SELECT COUNT(*) FROM information_schema.PROCESSLIST WHERE USER='ps'");
+            colRespuestas.Enqueue(ventana => ((Button)ventana.Controls["btnAceptar"]).PerformClick());
+            Invoca("dgvArticulos_CellDoubleClick", null, new DataGridViewCellEventArgs(3, 0));
+            Assert.Equal("PZA|Apartado", Renglon(0).Cells["c4"].Value + "|" + lstVentanas.Last());
+            Assert.Equal(sConexiones, BaseDatos.Valor("SELECT COUNT(*) FROM information_schema.PROCESSLIST WHERE USER='ps'"));
+        }
+
+        [Theory]
+        [InlineData("CambiarPrecio1", "dgvArticulos")]
+        [InlineData("CambiarPrecio1Cancelar", "dgvAbonoCancelar")]
+        public void ElPrecioNuevoSinDialogoQuedaEnElRenglonYEnLosTotales(string sMetodo, string sGrid)
+        {
+            DataGridView dgv = (DataGridView)frm.Controls[sGrid];
+            Invoca("ArticuloCancelacion", "A1", "2", dgv);
+            Invoca(sMetodo, 104.40m, 0);
+            Assert.Equal("104.4000|208.80", dgv.Rows[0].Cells[2].Value + "|" + dgv.Rows[0].Cells[4].Value);
+            Assert.Equal("180.00|28.80|208.80", string.Join("|", new[] { "Subtotal", "Impuesto", "TOTAL" }.Select(c => Formas.Campo<decimal>(frm, c).ToString("0.00"))));
+        }
+
+        [Theory]
+        [InlineData("Descuento1", "dgvArticulos")]
+        [InlineData("Descuento1Cancelar", "dgvAbonoCancelar")]
+        public void UnDescuentoQueLaPoliticaRechazaNoTocaElRenglon(string sMetodo, string sGrid)
+        {
+            File.WriteAllText(Path.Combine(Apartado.sRutaApp, "Delfin.ini"), "[AUTORIZACION]\n");
+            DataGridView dgv = (DataGridView)frm.Controls[sGrid];
+            Invoca("ArticuloCancelacion", "A1", "2", dgv);
+            BaseDatos.Ejecuta("DELETE FROM tblUndCosPreArt WHERE COD1_ART='A1' AND COD_UND='PZA'");
+            Invoca(sMetodo, 10m, 0);
+            Assert.Equal("116.0000|232.00", dgv.Rows[0].Cells[2].Value + "|" + dgv.Rows[0].Cells[4].Value);
+        }
+
+        [Theory]
+        [InlineData("btnCambiarPrecio", "Autorización")]
+        [InlineData("btnDescuento", "Descuento")]
+        public void SinLaClaveEnDelfinElCambioDePrecioPideAutorizacionYElDescuentoNo(string sBoton, string sVentana)
+        {
+            File.WriteAllText(Path.Combine(Apartado.sRutaApp, "Delfin.ini"), "[AUTORIZACION]\n");
+            Agrega("A1", "2");
+            Pulsa(sBoton, 0, Cierra);
+            Assert.Equal(sVentana, lstVentanas.First());
+        }
+
+        [Fact]
+        public void UnArticuloSinEmpresaSeAgregaComoDeLaEmpresa1()
+        {
+            BaseDatos.Ejecuta("UPDATE tblCatArticulos SET COD_EMPRESA=NULL WHERE COD1_ART='A2'");
+            Agrega("A1", "1");
+            Agrega("A2", "1");
+            Assert.Equal("Refresco", Renglon(1).Cells["C1"].Value);
+        }
+
+        [Fact]
+        public void LaBusquedaSinRenglonesNoEligeNadaConEnterNiConDobleClicEnLosEncabezados()
+        {
+            BaseDatos.Ejecuta("DELETE FROM tblParametrosGenerales", "INSERT INTO tblParametrosGenerales (TA_ACT) VALUES (0)");
+            DbConnection cnx = Conexiones.Conexion(BaseDatos.sCadena, 4);
+            FrmBusqueda frmBusca = new FrmBusqueda("SELECT COD1_ART AS Código, DES1_ART AS Nombre FROM tblCatArticulos WHERE COD1_ART='NOEXISTE'", cnx);
+            frmBusca.Show();
+            Formas.Llama(frmBusca, "dgvBusqueda_KeyDown", null, new KeyEventArgs(Keys.Enter));
+            Formas.Llama(frmBusca, "dgvBusqueda_CellDoubleClick", null, new DataGridViewCellEventArgs(0, -1));
+            Assert.True(frmBusca.Visible);
+            frmBusca.Dispose();
+            cnx.Close();
         }
     }
 }

@@ -151,10 +151,13 @@ namespace EllaZo
         private void dgvBusqueda_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             // The selected value is always taken from the first column, whichever cell was
-            // clicked.
-            idSeleccionado = dgvBusqueda[0, dgvBusqueda.CurrentCell.RowIndex].Value.ToString();
-            bandera = true;
-            Close();
+            // clicked; a double-click on the column headers picks nothing.
+            if (e.RowIndex >= 0)
+            {
+                idSeleccionado = dgvBusqueda[0, e.RowIndex].Value.ToString();
+                bandera = true;
+                Close();
+            }
         }
 
         private void FrmBusqueda_KeyDown(object sender,KeyEventArgs e)
@@ -168,7 +171,8 @@ namespace EllaZo
 
         private void dgvBusqueda_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Enter)
+            // With no rows (a filter that found nothing) there is no current cell to pick.
+            if (e.KeyCode == Keys.Enter && dgvBusqueda.CurrentCell != null)
             {
                 int columna = dgvBusqueda.CurrentCellAddress.X;
                 nombre = dgvBusqueda.Columns[columna].Name.ToString();

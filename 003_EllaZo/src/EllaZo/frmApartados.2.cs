@@ -35,7 +35,7 @@ namespace EllaZo
 
             // Authorization is asked for when CAMBIO_DE_PRECIO in Delfin.ini reads 1 or the reader
             // returns "(error)".
-            if (Convert.ToInt16(ArchivosTexto.LeerArchivoINI("AUTORIZACION", "CAMBIO_DE_PRECIO", Apartado.sRutaApp + "\\Delfin.ini")) == 1 || ArchivosTexto.LeerArchivoINI("AUTORIZACION", "CAMBIO_DE_PRECIO", Apartado.sRutaApp + "\\Delfin.ini") == "(error)")
+            if (ArchivosTexto.LeerArchivoINI("AUTORIZACION", "CAMBIO_DE_PRECIO", Apartado.sRutaApp + "\\Delfin.ini") == "1" || ArchivosTexto.LeerArchivoINI("AUTORIZACION", "CAMBIO_DE_PRECIO", Apartado.sRutaApp + "\\Delfin.ini") == "(error)")
             {
 
                 ObjAutorizacion.MostrarPasswordAutorizacion(Apartado.sCadenaConexion, false, PacProyecto, PS_FormasVB.PSOpcionesDeAutorizacion.PV_CambiarPreciosVenta);   //CA2345
@@ -270,7 +270,7 @@ namespace EllaZo
 
             // Unlike the price change, a read error of DESCUENTO is not treated as a request for
             // authorization.
-            if (Convert.ToInt16(ArchivosTexto.LeerArchivoINI("AUTORIZACION", "DESCUENTO", Apartado.sRutaApp + "\\Delfin.ini")) == 1)
+            if (ArchivosTexto.LeerArchivoINI("AUTORIZACION", "DESCUENTO", Apartado.sRutaApp + "\\Delfin.ini") == "1")
             {
                 ObjAutorizacion.MostrarPasswordAutorizacion(Apartado.sCadenaConexion, false, PacProyecto, PS_FormasVB.PSOpcionesDeAutorizacion.PV_CambiarPreciosVenta);     // min
                 bAutorizacionExitosa = ObjAutorizacion.AutorizacionExitosa;    // min
@@ -347,9 +347,11 @@ namespace EllaZo
                 bValidaPrecio = false;
             }
 
-            // The result of PrecioDescuentoConImpuesto is not tested; the prices it leaves are
-            // used directly.
-            Precio.PrecioDescuentoConImpuesto(ref Apartado.sCadenaConexion, ref sCveArticulo, ref sProp3, ref dprecio, ref dexento, ref dImporteTotal, ref bValidaPrecio);
+            // PrecioDescuentoConImpuesto returning false leaves the row and totals unchanged.
+            if (Precio.PrecioDescuentoConImpuesto(ref Apartado.sCadenaConexion, ref sCveArticulo, ref sProp3, ref dprecio, ref dexento, ref dImporteTotal, ref bValidaPrecio) == false)
+            {
+                return;
+            }
             dPrecioSinImpuesto = Precio.PrecioSinImpuesto;
             dPrecioConImpuesto = Precio.PrecioConImpuesto;
             dCosto = Precio.CostoArticulo;
@@ -455,7 +457,7 @@ namespace EllaZo
             sCveArticulo = dgvArticulos.Rows[renglon].Cells["c6"].Value.ToString();       // clave del articulo
             sProp2 = dgvArticulos.Rows[renglon].Cells["c4"].Value.ToString();      // Markup
             dAbono = Convert.ToDecimal(dgvArticulos.Rows[renglon].Cells["Exento"].Value.ToString());   // esto era prop11
-            dCambioPrecioDespues = Convert.ToDecimal(dgvArticulos.Rows[renglon].Cells["IMP1_ART"].Value.ToString());      // esto era prop4
+            dCambioPrecioDespues = Convert.ToDecimal(dgvArticulos.Rows[renglon].Cells["PCIO_VEN"].Value.ToString());      // esto era prop4
 
 
             // llamada al objeto que regresa el precio de venta con impuesto
@@ -509,9 +511,9 @@ namespace EllaZo
             dgvArticulos.Rows[renglon].Cells["IMP1_REG"].Value = dImporte1.ToString("#,##0.0000");
             dImporte2 = Convert.ToDecimal(dimp2res) * (Convert.ToDecimal(Convert.ToDecimal(dgvArticulos.Rows[renglon].Cells["c2"].Value.ToString())));
             dgvArticulos.Rows[renglon].Cells["IMP2_REG"].Value = dImporte2.ToString("#,##0.0000");
+            dgvArticulos.Rows[renglon].Cells["c3"].Value = dPrecioConImpuesto.ToString("#,##0.0000");    //Precio de Venta
             dimporteivaporcentaje = Convert.ToDecimal(dgvArticulos.Rows[renglon].Cells["c2"].Value.ToString()) * dPrecioConImpuesto;
-            // In this method c3 and c5 are not written, so the totals below use the c3 already in
-            // the row.
+            dgvArticulos.Rows[renglon].Cells["c5"].Value = dimporteivaporcentaje.ToString("#,##0.00");
             dgvArticulos.Rows[renglon].Cells["PCIO_VEN"].Value = dPrecioSinImpuesto.ToString("#,##0.0000");
             dgvArticulos.Rows[renglon].Cells["cTotFactura"].Value = "0";
 
@@ -584,7 +586,10 @@ namespace EllaZo
                 bValidaPrecio = false;
             }
 
-            Precio.PrecioDescuentoConImpuesto(ref Apartado.sCadenaConexion, ref sCveArticulo, ref sProp3, ref dprecio, ref dexento, ref dImporteTotal, ref bValidaPrecio);
+            if (Precio.PrecioDescuentoConImpuesto(ref Apartado.sCadenaConexion, ref sCveArticulo, ref sProp3, ref dprecio, ref dexento, ref dImporteTotal, ref bValidaPrecio) == false)
+            {
+                return;
+            }
             dPrecioSinImpuesto = Precio.PrecioSinImpuesto;
             dPrecioConImpuesto = Precio.PrecioConImpuesto;
             dCosto = Precio.CostoArticulo;

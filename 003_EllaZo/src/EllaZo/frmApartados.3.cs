@@ -168,9 +168,9 @@ namespace EllaZo
             int renglon;
             sql = "SELECT * FROM tblExiPorAlmacen WHERE COD1_ART = '" + CodArt.Replace("'", "''") + "' AND COD_ALM = '" + Apartado.sAlmacenMercancia.Replace("'", "''") + "' ";
             dtdatosExistencia = Conexiones.DevuelveDataTable(Conexion,sql);
-            // Reads row 0 directly, so an article with no stock row for the goods warehouse throws
-            // here.
-            dcCantidadExisten =  Convert.ToDecimal(dtdatosExistencia.Rows[0]["EXI_ALM"].ToString());
+            // An article with no stock row for the goods warehouse has no stock, so the change is
+            // refused.
+            dcCantidadExisten = dtdatosExistencia.Rows.Count == 0 ? 0 : Convert.ToDecimal(dtdatosExistencia.Rows[0]["EXI_ALM"].ToString());
             dcCantidadArtDocu = 0;
             sql = "SELECT EQV_UND FROM tblundcospreart WHERE COD1_ART = '" + CodArt.Replace("'", "''") + "' AND COD_UND = '" + unidad.Replace("'", "''") + "'";
             dtdatosExistencia = Conexiones.DevuelveDataTable(Conexion,sql);
@@ -192,6 +192,14 @@ namespace EllaZo
 		            {
 			            sql = "SELECT EQV_UND FROM tblundcospreart WHERE COD1_ART = '" + CodArt.Replace("'", "''") + "' AND COD_UND = '" + row.Cells["c4"].Value.ToString().Replace("'", "''") + "';";
                         dtdatosExistencia = Conexiones.DevuelveDataTable(Conexion,sql);
+                        // Another line in a unit without equivalence refuses the change as well.
+                        if (dtdatosExistencia.Rows.Count == 0)
+                        {
+                            MessageBox.Show("No existe equivalencia para la unidad " + row.Cells["c4"].Value + " para el artículo " + CodArt, "Apartado",
+                            MessageBoxButtons.OK, MessageBoxIcon.Information);
+                            Conexion.Close();
+                            return false;
+                        }
                         dcCantidadArtDocu += Convert.ToDecimal(row.Cells["c2"].Value.ToString()) * Convert.ToDecimal(dtdatosExistencia.Rows[0]["EQV_UND"].ToString());
 		            }
 		            renglon++;
@@ -207,8 +215,10 @@ namespace EllaZo
 		        // Without an equivalence for the unit the change is refused and false is returned.
 		        MessageBox.Show("No existe equivalencia para la unidad " + unidad + " para el artículo " + CodArt,"Apartado",
 		        MessageBoxButtons.OK,MessageBoxIcon.Information);
+	            Conexion.Close();
 	            return boValidaExisten;
             }
+	            Conexion.Close();
 	            return boValidaExisten;
         }
         /// <summary>

@@ -161,8 +161,9 @@ namespace EllaZo
                     Int32 intLista;
 
                     // This must be read every time, even once the company is known, because it is
-                    // compared against the company fixed by the first item.
-                    short H1_COD_EMPRESA = Convert.ToInt16(Conexiones.DevuelveValorConSentencia(DbConnection, "SELECT COD_EMPRESA FROM tblCatArticulos WHERE COD1_ART='" + ValorSql(Codigo) + "'"));
+                    // compared against the company fixed by the first item. A blank company is 1 here too.
+                    swValorBD = Conexiones.DevuelveValorConSentencia(DbConnection, "SELECT COD_EMPRESA FROM tblCatArticulos WHERE COD1_ART='" + ValorSql(Codigo) + "'");
+                    short H1_COD_EMPRESA = Convert.ToInt16(swValorBD.Length == 0 ? "1" : swValorBD);
                     DataTable TmpRS = new DataTable();
                     String sCadenaConexion = Apartado.sCadenaConexion;
                     String iCodCliente = txtClaveC.Text;
@@ -422,9 +423,9 @@ namespace EllaZo
                 swCodMoneda = dgvAbonoCancelar.Rows[renglon].Cells["cc4"].Value.ToString();
                 dcExento = Convert.ToDecimal(dgvAbonoCancelar.Rows[renglon].Cells["cExento"].Value.ToString());
 
-                // The discount argument starts as the tax 1 rate from the row, and the call may
+                // The price argument is the row's net price, as in CambiarPrecio, and the call may
                 // overwrite it.
-                dcDescuento = Convert.ToDecimal(dgvAbonoCancelar.Rows[renglon].Cells["cIMP1_ART"].Value.ToString());
+                dcDescuento = Convert.ToDecimal(dgvAbonoCancelar.Rows[renglon].Cells["cPCIO_VEN"].Value.ToString());
 
                 clsPrecios objNetPrecios = new clsPrecios();
                 // The cost check is on only when AUTORIZACION/VALIDA_PCIO in Delfin.ini reads "1".
@@ -468,6 +469,10 @@ namespace EllaZo
                 dgvAbonoCancelar.Rows[renglon].Cells["cIMP1_REG"].Value = dcTotal.ToString("#,##0.0000");
                 dcTotal = Convert.ToDecimal(NewImpuesto2) * Convert.ToDecimal(Convert.ToDecimal(dgvAbonoCancelar.Rows[renglon].Cells["cc2"].Value.ToString()));
                 dgvAbonoCancelar.Rows[renglon].Cells["cIMP2_REG"].Value = dcTotal.ToString("#,##0.0000");
+                // cc3 takes the new unit price with tax and cc5 the line amount, so the totals below
+                // use the new price.
+                dgvAbonoCancelar.Rows[renglon].Cells["cc3"].Value = dcDescCred.ToString("#,##0.0000");
+                dgvAbonoCancelar.Rows[renglon].Cells["cc5"].Value = (Convert.ToDecimal(dgvAbonoCancelar.Rows[renglon].Cells["cc2"].Value.ToString()) * dcDescCred).ToString("#,##0.00");
                 dgvAbonoCancelar.Rows[renglon].Cells["cPCIO_VEN"].Value = dcPreciosConST.ToString("#,##0.0000");
                 // A price change clears the stored invoice total for the line. A discount stores
                 // it instead.
@@ -543,9 +548,11 @@ namespace EllaZo
             clsPrecios objNetPrecios = new clsPrecios();
             Boolean bytValidaCosto = PS_ArchivosTexto.ArchivosTexto.LeerArchivoINI("AUTORIZACION", "VALIDA_PCIO", Apartado.sRutaApp + "\\Delfin.ini") == "1" ? true : false;
 
-            // The result of this call is not checked. Whatever prices the object holds are used
-            // below.
-            objNetPrecios.PrecioDescuentoConImpuesto(ref Apartado.sCadenaConexion, ref swClave, ref swCodMoneda, ref dcCosto, ref dcExento, ref cTotFactura, ref bytValidaCosto);
+            // A false return (the article has no such unit) leaves the row and the totals untouched.
+            if (objNetPrecios.PrecioDescuentoConImpuesto(ref Apartado.sCadenaConexion, ref swClave, ref swCodMoneda, ref dcCosto, ref dcExento, ref cTotFactura, ref bytValidaCosto) == false)
+            {
+                return;
+            }
 
             dcPreciosConDesc = objNetPrecios.PrecioSinImpuesto;
             dcPrecioDesc = objNetPrecios.PrecioConImpuesto;
