@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using TordaVo;
@@ -279,15 +280,18 @@ namespace Pruebas
             frmListas.Dispose();
         }
 
-        [Fact]
-        public void DobleClicEnCeldaEscribeLoDelTeclado()
+        [Theory]
+        [InlineData(7, 0, "7")]
+        [InlineData(6, 0, "")]
+        [InlineData(7, -1, "1")]
+        public void DobleClicEnCeldaEscribeLoDelTecladoSoloSiSePuedeEditar(int iColumna, int iRenglon, string sEsperado)
         {
             CargaReceta("HAMB");
             sTeclado = "7";
 
-            Llama(frmModificadores, "dgvIngredientes_CellDoubleClick", dgvIngredientes, new DataGridViewCellEventArgs(7, Renglon("QUESO")));
+            Llama(frmModificadores, "dgvIngredientes_CellDoubleClick", dgvIngredientes, new DataGridViewCellEventArgs(iColumna, iRenglon == 0 ? Renglon("QUESO") : iRenglon));
 
-            Assert.Equal("7", dgvIngredientes.Rows[Renglon("QUESO")].Cells[7].Value);
+            Assert.Equal(sEsperado, dgvIngredientes.Rows[Renglon("QUESO")].Cells[iColumna].Value);
         }
 
         [Fact]
@@ -325,11 +329,105 @@ namespace Pruebas
             CargaReceta("HAMB");
 
             Llama(frmModificadores, "frmModificadores_KeyDown", frmModificadores, new KeyEventArgs(Keys.F2));
+            // .NET avisa SelectionChanged al limpiar el grid (Mono no), ya sin renglón actual.
+            Llama(frmModificadores, "dgvIngredientes_SelectionChanged", dgvIngredientes, EventArgs.Empty);
             Assert.Equal(0, dgvIngredientes.Rows.Count);
             Assert.Equal("", Campo<TextBox>(frmModificadores, "txtCodigo").Text);
 
             Llama(frmModificadores, "frmModificadores_KeyDown", frmModificadores, new KeyEventArgs(Keys.Escape));
             Assert.True(frmModificadores.IsDisposed);
+        }
+
+        [Fact]
+        public void CambiarElTipoOtraVezOANingunoAjustaLasCeldas()
+        {
+            CargaReceta("HAMB");
+            PonModificador("PAN", "Opcional", "4", null, null, null, "3");
+            PonModificador("PAN", "Seleccionable");
+            Assert.False(dgvIngredientes.Rows[Renglon("PAN")].Cells[5].ReadOnly);
+
+            PonModificador("PAN", "Ninguno");
+            Assert.Equal("||True|True", string.Join("|", dgvIngredientes.Rows[Renglon("PAN")].Cells[3].Value, dgvIngredientes.Rows[Renglon("PAN")].Cells[7].Value,
+                dgvIngredientes.Rows[Renglon("PAN")].Cells[3].ReadOnly, dgvIngredientes.Rows[Renglon("PAN")].Cells[7].ReadOnly));
+        }
+
+        [Fact]
+        public void GuardarNoAplicaLosIntercambiablesDeOtraReceta()
+        {
+            BaseDatos.Ejecuta("INSERT INTO tblRenPaquetes (COD1_PAQ, COD1_ART, CAN_ART, COD_UND) VALUES ('COMBO', 'CARNE', 1, 'KG')");
+            CargaReceta("HAMB");
+            PonModificador("CARNE", "Intercambiable", "2", "POLLO");
+            CargaReceta("COMBO");
+            PonModificador("CARNE", "Intercambiable", "1", "BBQ", null, null, "1");
+            Guarda();
+
+            Assert.Equal("COMBO|CARNE|BBQ", BaseDatos.Valor("SELECT GROUP_CONCAT(CONCAT_WS('|', COD_PAQ, COD_ART, COD_INT)) FROM tblIntercambiables"));
+        }
+
+        private static bool TeclaRechazada(Control ctlEdicion, char chrTecla)
+        {
+            KeyPressEventArgs e = new KeyPressEventArgs(chrTecla);
+            Llama(ctlEdicion, "OnKeyPress", e);
+            return e.Handled;
+        }
+
+        [Fact]
+        public void FiltrosDeTeclasYCostoDeSeleccionSegunLaCeldaQueSeEdita()
+        {
+            CargaReceta("HAMB");
+            dgvIngredientes.Focus();
+            PonModificador("CARNE", "Intercambiable", "2", "POLLO", null, null, "2");
+            DataGridView dgvSelecciones = Campo<DataGridView>(frmModificadores, "dgvSelecciones");
+            // El grid de .NET reusa su control de edición entre columnas (Mono crea otro cada vez).
+            TextBox txtEdicion = new TextBox();
+            foreach (int iColumna in new[] { 7, 4 })
+            {
+                dgvIngredientes.CurrentCell = dgvIngredientes.Rows[Renglon("CARNE")].Cells[iColumna];
+                Llama(frmModificadores, "dgvIngredientes_EditingControlShowing", dgvIngredientes, new DataGridViewEditingControlShowingEventArgs(txtEdicion, new DataGridViewCellStyle()));
+            }
+            Assert.False(TeclaRechazada(txtEdicion, 'A'));
+
+            dgvSelecciones.Focus();
+            dgvSelecciones.CurrentCell = dgvSelecciones.Rows[0].Cells[2];
+            dgvSelecciones.BeginEdit(true);
+            Assert.True(TeclaRechazada(dgvSelecciones.EditingControl, 'x'));
+            dgvSelecciones.EndEdit();
+            dgvSelecciones.Rows[0].Cells[2].Value = "1.2.3";
+            Assert.Equal("0.0000", dgvSelecciones.Rows[0].Cells[2].Value);
+        }
+
+        [Fact]
+        public void GuardarConUnValorQueNoEsNumeroNoBorraLosModificadores()
+        {
+            DataTable dtblModificadores = new DataTable();
+            foreach (string sColumna in new[] { "COD_ART", "TIPO_MOD", "COSTO_ADI", "LISTA", "CANT_MAX", "ORDEN_MOD" }) dtblModificadores.Columns.Add(sColumna);
+            dtblModificadores.Rows.Add("PAN", "1", "4", "", "", "2");
+            dtblModificadores.Rows.Add("CARNE", "1", "abc", "", "", "3");
+
+            Assert.False(clsDAL.SetTblModificadoresParaEdicion("HAMB", dtblModificadores));
+            Assert.Equal("QUESO", BaseDatos.Valor("SELECT GROUP_CONCAT(COD_ART) FROM tblModificadores"));
+        }
+
+        [Fact]
+        public void ListaSeGuardaConComaDecimalYCantidadVacia()
+        {
+            CultureInfo culturaAnterior = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("es-ES");
+            DataTable dtblIngredientes = new DataTable();
+            dtblIngredientes.Columns.Add("COD_ART");
+            dtblIngredientes.Columns.Add("CANT_ING", typeof(decimal));
+            dtblIngredientes.Columns.Add("UND_ING");
+            dtblIngredientes.Rows.Add("BBQ", 1.5m, "ML");
+            dtblIngredientes.Rows.Add("POLLO", DBNull.Value, "PZA");
+            try
+            {
+                Assert.True(clsDAL.SetIngredientesAgregadosLista("7", "Salsas", dtblIngredientes));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culturaAnterior;
+            }
+            Assert.Equal("BBQ 1.5000,POLLO 0.0000", BaseDatos.Valor("SELECT GROUP_CONCAT(CONCAT_WS(' ', COD_ART, CANT_ING) ORDER BY COD_ART) FROM tblListasSeleccionables"));
         }
 
         [Fact]

@@ -2,6 +2,7 @@ using System;
 using System.Data.Common;
 using System.Data;
 using System.Globalization;
+using System.Linq;
 using System.Text;
 namespace TordaVo
 {
@@ -96,8 +97,7 @@ namespace TordaVo
             AdaptadorDeDatos.DeleteCommand = cmdQuery;
             try
             {
-                // The connection is closed only on success. On failure the catch returns false and
-                // leaves the connection open until it is replaced on the next call. The same holds
+                // On failure the catch closes the connection and returns false. The same holds
                 // for the insert and update helpers.
                 conexion.Open();
                 cmdQuery.ExecuteNonQuery();
@@ -105,6 +105,7 @@ namespace TordaVo
             }
             catch (Exception)
             {
+                conexion.Close();
                 Borrado = false;
             }
             return Borrado;
@@ -127,6 +128,7 @@ namespace TordaVo
             }
             catch (Exception)
             {
+                conexion.Close();
                 Insertado = false;
             }
             return Insertado;
@@ -149,6 +151,7 @@ namespace TordaVo
             }
             catch (Exception)
             {
+                conexion.Close();
                 Actualizado = false;
             }
             return Actualizado;
@@ -293,6 +296,20 @@ namespace TordaVo
         public static bool SetTblModificadoresParaEdicion(string strCodPaq, DataTable dtblModificadores)
         {
             string strSql;
+            // Los valores que van sin comillas se revisan en todos los renglones antes de cambiar
+            // nada, así un valor que no es número no deja el paquete sin sus modificadores.
+            // Una celda vacía vale 0 y de la cantidad máxima solo cuentan sus números y signos,
+            // como en el ciclo que inserta.
+            for (int I = 0; I < dtblModificadores.Rows.Count; I++)
+            {
+                DataRow drwModificador = dtblModificadores.Rows[I];
+                if (drwModificador[1].ToString() == "0") continue;
+                foreach (string strValor in new string[] { drwModificador[1].ToString(), drwModificador[2].ToString(), drwModificador[3].ToString(),
+                    new string(drwModificador[4].ToString().Where(c => char.IsNumber(c) || char.IsPunctuation(c)).ToArray()), drwModificador[5].ToString() })
+                {
+                    if (strValor != "" && !EsNumeroSql(strValor)) return false;
+                }
+            }
             // All three flags are cleared for the whole package first so that articles no longer
             // listed in the table end up with no modifier flag. If this fails, nothing else is
             // touched and false is returned.
@@ -370,8 +387,8 @@ namespace TordaVo
                     if (s4 == "") s4 = "0";
                     if (s6 == "") s6 = "0";
                     // These values are placed in the SQL without quotes, so each must be a plain
-                    // number or True/False. One bad row returns false after earlier rows were
-                    // already inserted.
+                    // number or True/False; they were already checked for every row before the
+                    // delete above.
                     if (!EsNumeroSql(s3) || !EsNumeroSql(s1) || !EsNumeroSql(s5) || !EsNumeroSql(s4) || !EsNumeroSql(s6))
                     {
                         return false;
@@ -519,8 +536,11 @@ namespace TordaVo
             }
             for (int I = 0; I < dtblIngredientes.Rows.Count; I++)
             {
+                // La cantidad va sin comillas: se escribe con punto decimal en cualquier cultura, y
+                // una celda vacía vale 0.
+                string strCantidad = dtblIngredientes.Rows[I][1].ToString();
                 strSql = "INSERT INTO tblListasSeleccionables (COD_LISTA, COD_ART, CANT_ING, UND_ING) VALUES ('"
-                    + TextoSql(strCodLista) + "','" + TextoSql(dtblIngredientes.Rows[I][0].ToString()) + "'," + decimal.Round(System.Convert.ToDecimal(dtblIngredientes.Rows[I][1].ToString()), 4).ToString() + ",'" + TextoSql(dtblIngredientes.Rows[I][2].ToString()) + "')";
+                    + TextoSql(strCodLista) + "','" + TextoSql(dtblIngredientes.Rows[I][0].ToString()) + "'," + decimal.Round(System.Convert.ToDecimal(strCantidad == "" ? "0" : strCantidad), 4).ToString(CultureInfo.InvariantCulture) + ",'" + TextoSql(dtblIngredientes.Rows[I][2].ToString()) + "')";
                 if (!ExecuteInsert(strSql))
                 {
                     return false;

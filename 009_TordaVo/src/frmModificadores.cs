@@ -402,10 +402,10 @@ namespace TordaVo
                 }
                 else
                 {
-                    // Replays only the log records whose ingredient field matches this row. They
-                    // are applied in order: removals go through DelIntercambiablesLista, and
-                    // additions go through GuardaListaIntercambiables with record fields 3, 5 and
-                    // 6.
+                    // Replays only the log records whose package and ingredient fields match this
+                    // row. They are applied in order: removals go through DelIntercambiablesLista,
+                    // and additions go through GuardaListaIntercambiables with record fields 3, 5
+                    // and 6.
                     if (cmdNuevo.Tag.ToString() != "")
                     {
                         string strResult = cmdNuevo.Tag.ToString();
@@ -414,7 +414,7 @@ namespace TordaVo
                         foreach (string record in strLines)
                         {
                             strFields = record.Split(';');
-                            if (strCodArt == strFields[1].ToString())
+                            if (strCodPaq == strFields[0] && strCodArt == strFields[1].ToString())
                             {
                                 if (strFields[2] == "(-)")
                                 {
@@ -502,8 +502,9 @@ namespace TordaVo
                     case 2:  //Modificador (Combobox)
                         if(intValueRow == -1) return;
                         // The lookup runs only while dtEsModificador is null. Any pass where it is
-                        // already set clears it and returns without enabling cells. Because of
-                        // this, the revert to "Ninguno" below does not repeat the check.
+                        // already set clears it and skips the lookup, but still sets the cells for
+                        // the new type. Because of this, the revert to "Ninguno" below does not
+                        // repeat the check.
                         if (dtEsModificador == null &&
                             this.dgvIngredientes.Rows[this.dgvIngredientes.CurrentRow.Index].Cells[2].Value != null &&
                             this.dgvIngredientes.Rows[this.dgvIngredientes.CurrentRow.Index].Cells[2].Value.ToString() != "Ninguno")
@@ -527,7 +528,6 @@ namespace TordaVo
                         else
                         {
                             dtEsModificador = null;
-                            return;
                         }                       
                         HabilitaCeldasGridIngredientes(intValueRow);
                         if (!boolMoveOnce && this.dgvIngredientes.Rows[this.dgvIngredientes.CurrentRow.Index].Cells[2].EditedFormattedValue.ToString() != "Ninguno")
@@ -615,8 +615,10 @@ namespace TordaVo
                         #endregion
                         break;
                     case 5:  //Lista (Combobox)  
-                        // Moves two cells to the right of the list column. The flag is reset at
+                        // Moves two cells to the right of the list column, only when the list was
+                        // picked in that cell (not when locking clears it). The flag is reset at
                         // once, so no timer is armed.
+                        if (this.dgvIngredientes.CurrentCell.ColumnIndex != 5) break;
                         boolMoveOnce = true;                        
                         SendKeys.Send("{RIGHT}{RIGHT}");
                         boolMoveOnce = false;
@@ -635,7 +637,9 @@ namespace TordaVo
         private void dgvIngredientes_SelectionChanged(object sender, EventArgs e)
         {
             this.dgvSelecciones.Rows.Clear();
-            if (dgvIngredientes.Rows[this.dgvIngredientes.CurrentRow.Index].Cells[2].Value != null &&
+            // Al limpiar el grid no queda renglón actual.
+            if (dgvIngredientes.CurrentRow != null &&
+                    dgvIngredientes.Rows[this.dgvIngredientes.CurrentRow.Index].Cells[2].Value != null &&
                     this.dgvIngredientes.Rows[this.dgvIngredientes.CurrentRow.Index].Cells[2].Value.ToString() == "Intercambiable")
             {
                 cmdProductos.Enabled = true;
@@ -692,12 +696,17 @@ namespace TordaVo
         private void dgvIngredientes_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
             int intcolumnIndex = this.dgvIngredientes.CurrentCell.ColumnIndex;
+            // El control de edición se reusa entre columnas: se le quitan los filtros de la celda
+            // anterior, así cada columna tiene solo el suyo.
+            e.Control.KeyPress -= new KeyPressEventHandler(CellKeyPressPREC);
+            e.Control.KeyPress -= new KeyPressEventHandler(CellKeyPressCANT);
             switch (intcolumnIndex)
             {
                 case 2:
                     ComboBox combo = e.Control as ComboBox;
-                    // The editing combo is reused, so this handler can be attached more than once.
-                    // Each extra call only sets the same Enabled value again.
+                    // The editing combo is reused, so the handler is removed before it is attached
+                    // and stays attached once.
+                    combo.SelectedIndexChanged -= new EventHandler(comboBox_SelectedIndexChanged);
                     combo.SelectedIndexChanged += new EventHandler(comboBox_SelectedIndexChanged);
                     break;
                 case 3:
@@ -744,13 +753,12 @@ namespace TordaVo
             { e.Handled = true; }
         }
         /// <summary>
-        /// Editing controls are reused across cells, and handlers are added on every
-        /// EditingControlShowing. This handler can therefore still be attached while column 4 is
-        /// edited. The check lets codes with letters through there.
+        /// Attached to the cost editor of either grid. The check lets codes with letters through
+        /// in column 4 of the ingredients grid.
         /// </summary>
         private void CellKeyPressPREC(object sender, KeyPressEventArgs e)
         {
-            if (this.dgvIngredientes.CurrentCell.ColumnIndex == 4)
+            if (sender == this.dgvIngredientes.EditingControl && this.dgvIngredientes.CurrentCell.ColumnIndex == 4)
             { return; }
             if (Char.IsDigit(e.KeyChar) == true || e.KeyChar == '.'
                 || e.KeyChar == 8)
@@ -1012,8 +1020,12 @@ namespace TordaVo
             switch (columnIndex)
             {
                 case 2:
+                    // Un costo que no es número (dos puntos, o vacío) queda en 0, como un costo
+                    // vacío al guardar.
+                    double dblCosto;
+                    double.TryParse(Convert.ToString(this.dgvSelecciones.Rows[this.dgvSelecciones.CurrentCell.RowIndex].Cells[2].Value), out dblCosto);
                     this.dgvSelecciones.Rows[this.dgvSelecciones.CurrentCell.RowIndex].Cells[2].Value =
-                        String.Format("{0:0.0000}", Convert.ToDouble(this.dgvSelecciones.Rows[this.dgvSelecciones.CurrentCell.RowIndex].Cells[2].Value));
+                        String.Format("{0:0.0000}", dblCosto);
                     // An edit is logged as a "(-)" followed by a "(+)" for the same code. On
                     // replay the old row is dropped, and then the row is added again with its new
                     // cost and unit.
@@ -1077,6 +1089,7 @@ namespace TordaVo
             switch (intcolumnIndex)
             {
                 case 2:
+                    e.Control.KeyPress -= new KeyPressEventHandler(CellKeyPressPREC);
                     e.Control.KeyPress += new KeyPressEventHandler(CellKeyPressPREC);
                     break;
                 default: break;
@@ -1111,12 +1124,14 @@ namespace TordaVo
         }
 
         /// <summary>
-        /// Keyboard limits: cost 10 characters, choice code 10, quantity 5, order 2. Other columns
-        /// open no keyboard.
+        /// Keyboard limits: cost 10 characters, choice code 10, quantity 5, order 2. Other columns,
+        /// headers and locked cells open no keyboard.
         /// </summary>
         private void dgvIngredientes_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             string strScrpted = "";
+            // Un encabezado o una celda bloqueada (gris) no abren el teclado.
+            if (e.RowIndex < 0 || e.ColumnIndex < 0 || dgvIngredientes.Rows[e.RowIndex].Cells[e.ColumnIndex].ReadOnly) { return; }
             switch (e.ColumnIndex)
             {
                 case 3:
