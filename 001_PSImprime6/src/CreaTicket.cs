@@ -819,11 +819,11 @@ namespace PSImprime6
         /// Chooses the validity and notice texts by company id and amount. The amount must match
         /// the case strings exactly, so "10.00" matches nothing under company 1.
         /// </summary>
-        private void mensajeC(int i, string monto)
+        private void mensajeC(int idEmpresa, string monto)
         {
             TiempoVigente = "";
             Aclaraciones = "";
-            switch (i)
+            switch (idEmpresa)
             {
                  case 1:
                     switch (monto)	
@@ -1011,21 +1011,21 @@ namespace PSImprime6
             byte[] width = BitConverter.GetBytes(data.Width);
             int offset = 0; //start skip
             MemoryStream stream = new MemoryStream();
-            BinaryWriter Image_Of_LOGO_File = new BinaryWriter(stream);
-            Image_Of_LOGO_File.Write((char)0x1B);
-            Image_Of_LOGO_File.Write((char)'@');
-            Image_Of_LOGO_File.Write((char)0x1B);
-            Image_Of_LOGO_File.Write((char)'3');
-            Image_Of_LOGO_File.Write((byte)24);
+            BinaryWriter writer = new BinaryWriter(stream);
+            writer.Write((char)0x1B);
+            writer.Write((char)'@');
+            writer.Write((char)0x1B);
+            writer.Write((char)'3');
+            writer.Write((byte)24);
             // Each pass prints one 24-row band. A 100-row image takes 5 passes, at offsets 0, 24,
             // 48, 72 and 96, and the last band is padded with white.
             while (offset < data.Height)
             {
-                Image_Of_LOGO_File.Write((char)0x1B);
-                Image_Of_LOGO_File.Write((char)'*');         // bit-image mode 
-                Image_Of_LOGO_File.Write((byte)33);    // 24-dot double-density 
-                Image_Of_LOGO_File.Write(width[0]);  // width low byte 
-                Image_Of_LOGO_File.Write(width[1]);  // width high byte 
+                writer.Write((char)0x1B);
+                writer.Write((char)'*');         // bit-image mode 
+                writer.Write((byte)33);    // 24-dot double-density 
+                writer.Write(width[0]);  // width low byte 
+                writer.Write(width[1]);  // width high byte 
 
                 // Every column sends 3 bytes, one for each 8-row slice, so each band carries width
                 // * 3 data bytes.
@@ -1054,17 +1054,17 @@ namespace PSImprime6
                             // low bit within a slice.
                             slice |= (byte)((v ? 1 : 0) << (7 - b));
                         }
-                        Image_Of_LOGO_File.Write(slice);
+                        writer.Write(slice);
                     }
                 }
                 offset += 24;
-                Image_Of_LOGO_File.Write((char)0x0A);
+                writer.Write((char)0x0A);
             }
             // Restore the line spacing to the default of 30 dots.
-            Image_Of_LOGO_File.Write((char)0x1B);
-            Image_Of_LOGO_File.Write((char)'3');
-            Image_Of_LOGO_File.Write((byte)30);
-            Image_Of_LOGO_File.Flush();
+            writer.Write((char)0x1B);
+            writer.Write((char)'3');
+            writer.Write((byte)30);
+            writer.Flush();
             byte[] bytes = stream.ToArray();
             // The bytes are turned back into a string one char per byte (Latin-1) before they are
             // sent as text.
@@ -1101,11 +1101,11 @@ namespace PSImprime6
         /// per dot, true meaning black. A 480x200 image gives scale 0.5, a 240x100 result and 24000
         /// dots.
         /// </summary>
-        private BitmapData GetBitmapData(Image bmpFileName)
+        private BitmapData GetBitmapData(Image imagen)
         {
             // The using block disposes the image that was passed in, so the caller must not use it
             // after this call.
-            using (var bitmap = (Bitmap)bmpFileName)
+            using (var bitmap = (Bitmap)imagen)
             {
                 var threshold = 127;
                 var index = 0;
