@@ -589,7 +589,7 @@ namespace PSImprime6
                     cb = '\x1d' + "H" + '\x002';
                     RawPrinterHelper.SendStringToPrinter(impresora, cb);
 
-                    cb = '\x1d' + "k" + "H" + '\x012' + cadena + '\0'; ;
+                    cb = '\x1d' + "k" + "H" + '\x012' + cadena + '\0';
                     RawPrinterHelper.SendStringToPrinter(impresora, cb);
                     break;
 
@@ -611,11 +611,9 @@ namespace PSImprime6
         {
             
             int k;
-            string temp = "";
 
             string[] sep=posicion.Split('+');
             string cadena="";
-            char c=' ';
             foreach(string s in sep)
             {
                 k = Convert.ToInt32(s , 16);
@@ -627,8 +625,7 @@ namespace PSImprime6
             switch (this.PortablePrinter)
             {
                 case 0:
-                    temp = cadena;
-                    RawPrinterHelper.SendStringToPrinter(impresora, temp);
+                    RawPrinterHelper.SendStringToPrinter(impresora, cadena);
                     break;
                 case 1:
                     break;
@@ -1003,7 +1000,6 @@ namespace PSImprime6
         /// </summary>
         string GetLogo(Image imagen)
         {
-            string ret = "";
             BitmapData data = GetBitmapData(imagen);
             BitArray dots = data.Dots;
             // The width goes into the command as two little-endian bytes; 240 dots gives F0 then
@@ -1013,16 +1009,16 @@ namespace PSImprime6
             MemoryStream stream = new MemoryStream();
             BinaryWriter writer = new BinaryWriter(stream);
             writer.Write((char)0x1B);
-            writer.Write((char)'@');
+            writer.Write('@');
             writer.Write((char)0x1B);
-            writer.Write((char)'3');
+            writer.Write('3');
             writer.Write((byte)24);
             // Each pass prints one 24-row band. A 100-row image takes 5 passes, at offsets 0, 24,
             // 48, 72 and 96, and the last band is padded with white.
             while (offset < data.Height)
             {
                 writer.Write((char)0x1B);
-                writer.Write((char)'*');         // bit-image mode 
+                writer.Write('*');         // bit-image mode 
                 writer.Write((byte)33);    // 24-dot double-density 
                 writer.Write(width[0]);  // width low byte 
                 writer.Write(width[1]);  // width high byte 
@@ -1062,13 +1058,13 @@ namespace PSImprime6
             }
             // Restore the line spacing to the default of 30 dots.
             writer.Write((char)0x1B);
-            writer.Write((char)'3');
+            writer.Write('3');
             writer.Write((byte)30);
             writer.Flush();
             byte[] bytes = stream.ToArray();
             // The bytes are turned back into a string one char per byte (Latin-1) before they are
             // sent as text.
-            return ret + Encoding.GetEncoding(28591).GetString(bytes);
+            return Encoding.GetEncoding(28591).GetString(bytes);
         }
 
 
@@ -1110,7 +1106,7 @@ namespace PSImprime6
                 var threshold = 127;
                 var index = 0;
                 double multiplier = 240;
-                double scale = (double)(multiplier / (double)bitmap.Width);
+                double scale = multiplier / bitmap.Width;
                 var xheight = (int)(bitmap.Height * scale);
                 var xwidth = (int)(bitmap.Width * scale);
                 var dimensions = xwidth * xheight;
