@@ -122,14 +122,14 @@ namespace EllaZo
         /// </summary>
         private void ArticuloCancelacion(string Codigo, string Cantidad, DataGridView dgvRenglones)
         {
-            DbConnection DbConnection;
+            DbConnection cnx;
 
             btnCambiarPrecio.Enabled = true;
             btnDescuento.Enabled = true;
             if (Codigo != "")
             {
-                DbConnection = Conexiones.Conexion(Apartado.sCadenaConexion, Apartado.bytManejadorBD);
-                if (Convert.ToInt32(Conexiones.DevuelveValorConSentencia(DbConnection, "SELECT COUNT(COD1_ART) FROM tblCatArticulos WHERE COD1_ART='" + ValorSql(Codigo) + "'")) > 0)
+                cnx = Conexiones.Conexion(Apartado.sCadenaConexion, Apartado.bytManejadorBD);
+                if (Convert.ToInt32(Conexiones.DevuelveValorConSentencia(cnx, "SELECT COUNT(COD1_ART) FROM tblCatArticulos WHERE COD1_ART='" + ValorSql(Codigo) + "'")) > 0)
                 {
                     String swValorBD;
 
@@ -137,7 +137,7 @@ namespace EllaZo
                     // later item must match it. A blank company is read as company 1.
                     if (COD_Empresa == 0)
                     {
-                        swValorBD = Conexiones.DevuelveValorConSentencia(DbConnection, "SELECT COD_EMPRESA FROM tblCatArticulos WHERE COD1_ART='" + ValorSql(Codigo) + "'");
+                        swValorBD = Conexiones.DevuelveValorConSentencia(cnx, "SELECT COD_EMPRESA FROM tblCatArticulos WHERE COD1_ART='" + ValorSql(Codigo) + "'");
 
                         if (swValorBD.Length == 0)
                         {
@@ -148,13 +148,13 @@ namespace EllaZo
                         COD_Empresa = Convert.ToInt16(swValorBD);
                     }
 
-                    decimal dcImpuesto;
+                    decimal dcBaseImpuestos;
                     decimal dcImpIntegrado;
                     decimal dcImpuesto1;
                     decimal dcImpuesto2;
-                    decimal cPrecioUniNetoSImp;
+                    decimal dcImporteConImpuestos;
 
-                    object[] Arreglo1 = new object[25];
+                    object[] arrRenglon = new object[25];
 
                     PacificSoft objPacificSoft = new PacificSoftClass();
 
@@ -162,69 +162,69 @@ namespace EllaZo
 
                     // This must be read every time, even once the company is known, because it is
                     // compared against the company fixed by the first item. A blank company is 1 here too.
-                    swValorBD = Conexiones.DevuelveValorConSentencia(DbConnection, "SELECT COD_EMPRESA FROM tblCatArticulos WHERE COD1_ART='" + ValorSql(Codigo) + "'");
+                    swValorBD = Conexiones.DevuelveValorConSentencia(cnx, "SELECT COD_EMPRESA FROM tblCatArticulos WHERE COD1_ART='" + ValorSql(Codigo) + "'");
                     short H1_COD_EMPRESA = Convert.ToInt16(swValorBD.Length == 0 ? "1" : swValorBD);
-                    DataTable TmpRS = new DataTable();
+                    DataTable dtListaPrecio = new DataTable();
                     String sCadenaConexion = Apartado.sCadenaConexion;
-                    String iCodCliente = txtClaveC.Text;
+                    String sCodCliente = txtClaveC.Text;
                     objPacificSoft.EvalInicia();
 
                     dcImpIntegrado = 0;
                     dcImpuesto1 = 0;
                     dcImpuesto2 = 0;
-                    TmpRS = Conexiones.DevuelveDataTable(DbConnection, "SELECT COD_LISTA FROM tblCatClientes WHERE COD_CLI='" + ValorSql(iCodCliente) + "';");
+                    dtListaPrecio = Conexiones.DevuelveDataTable(cnx, "SELECT COD_LISTA FROM tblCatClientes WHERE COD_CLI='" + ValorSql(sCodCliente) + "';");
                     // A customer key with no row in tblCatClientes is priced with list 1.
-                    if (TmpRS.Rows.Count == 0)
+                    if (dtListaPrecio.Rows.Count == 0)
                     {
                         intLista = 1;
                     }
                     else
                     {
-                        intLista = Convert.ToInt32(TmpRS.Rows[0]["COD_LISTA"].ToString());
+                        intLista = Convert.ToInt32(dtListaPrecio.Rows[0]["COD_LISTA"].ToString());
                     }
 
                     if (H1_COD_EMPRESA == COD_Empresa)
                     {
                         // Only items whose ART_CAD is "0" are added. Any other value adds no row,
                         // but the last row is still selected.
-                        if (Conexiones.DevuelveValorConSentencia(DbConnection, "SELECT ART_CAD FROM tblCatArticulos WHERE COD1_ART='" + ValorSql(Codigo) + "';") == "0")
+                        if (Conexiones.DevuelveValorConSentencia(cnx, "SELECT ART_CAD FROM tblCatArticulos WHERE COD1_ART='" + ValorSql(Codigo) + "';") == "0")
                         {
                             String TmpCampoI, TmpCampoI2;
 
-                            TmpCampoI = Conexiones.DevuelveValorConSentencia(DbConnection, "SELECT COD_IMP FROM tblCatArticulos WHERE COD1_ART='" + ValorSql(Codigo) + "'");
-                            TmpCampoI2 = Conexiones.DevuelveValorConSentencia(DbConnection, "SELECT IMP2_ART FROM tblCatArticulos WHERE COD1_ART='" + ValorSql(Codigo) + "'");
+                            TmpCampoI = Conexiones.DevuelveValorConSentencia(cnx, "SELECT COD_IMP FROM tblCatArticulos WHERE COD1_ART='" + ValorSql(Codigo) + "'");
+                            TmpCampoI2 = Conexiones.DevuelveValorConSentencia(cnx, "SELECT IMP2_ART FROM tblCatArticulos WHERE COD1_ART='" + ValorSql(Codigo) + "'");
 
-                            TmpCampoI = Conexiones.DevuelveValorConSentencia(DbConnection, "SELECT INTEGRA_IMP FROM tblImpuestos WHERE COD_IMP=" + Convert.ToInt16(TmpCampoI) + ";");
-                            TmpCampoI2 = Conexiones.DevuelveValorConSentencia(DbConnection, "SELECT INTEGRA_IMP FROM tblImpuestos WHERE COD_IMP=" + Convert.ToInt16(TmpCampoI2) + ";");
+                            TmpCampoI = Conexiones.DevuelveValorConSentencia(cnx, "SELECT INTEGRA_IMP FROM tblImpuestos WHERE COD_IMP=" + Convert.ToInt16(TmpCampoI) + ";");
+                            TmpCampoI2 = Conexiones.DevuelveValorConSentencia(cnx, "SELECT INTEGRA_IMP FROM tblImpuestos WHERE COD_IMP=" + Convert.ToInt16(TmpCampoI2) + ";");
 
                             decimal dcImpUnitario;
                             decimal dcImpIntegradoXReng;
                             decimal dcCantidadRenglon;
                             // The base packaging unit is the one with EQV_UND = 1, and the price,
                             // exchange rate and IMPTO_IMP lookups all use it.
-                            String TmpClaveEmpaque = Conexiones.DevuelveValorConSentencia(DbConnection, "SELECT COD_UND FROM tblUndCosPreArt WHERE COD1_ART = '" + ValorSql(Codigo) + "' AND EQV_UND = 1");
+                            String TmpClaveEmpaque = Conexiones.DevuelveValorConSentencia(cnx, "SELECT COD_UND FROM tblUndCosPreArt WHERE COD1_ART = '" + ValorSql(Codigo) + "' AND EQV_UND = 1");
 
                             dcImpIntegradoXReng = 0;
 
-                            Boolean cMoneda = false;
+                            Boolean bMoneda = false;
                             Array ArrPMult = LlenaArregloPartidas();
 
                             // A non-zero return from DevuelvePrecio adds nothing and leaves the
                             // totals as they were.
-                            if (DevuelvePrecios.DevuelvePrecio(ref iCodCliente, Codigo, Convert.ToDecimal(Cantidad), TmpClaveEmpaque, intLista, ref objPacificSoft, ref sCadenaConexion, Apartado.bytManejadorBD, ArrPMult, ref cMoneda) == 0)
+                            if (DevuelvePrecios.DevuelvePrecio(ref sCodCliente, Codigo, Convert.ToDecimal(Cantidad), TmpClaveEmpaque, intLista, ref objPacificSoft, ref sCadenaConexion, Apartado.bytManejadorBD, ArrPMult, ref bMoneda) == 0)
                             {
                                 String TmpTC;
-                                String TmpMoneda;
-                                String ImpIntegradoArt;
+                                String TmpCodImp;
+                                String TmpCodImp2;
 
                                 // The price with taxes is first formatted to four decimals and
                                 // parsed back, so the line amount comes from the rounded unit
                                 // price, e.g. 12.34567 becomes 12.3457, and × 2 gives 24.6914.
-                                cPrecioUniNetoSImp = Convert.ToDecimal(DevuelvePrecios.PrecioConImpuestos().ToString("#,##0.0000")) * Convert.ToDecimal(Cantidad);
+                                dcImporteConImpuestos = Convert.ToDecimal(DevuelvePrecios.PrecioConImpuestos().ToString("#,##0.0000")) * Convert.ToDecimal(Cantidad);
 
                                 // The amount-based tax of every unit on the line is taken off the
                                 // line amount before the percentage taxes are backed out.
-                                dcImpuesto = cPrecioUniNetoSImp - DevuelvePrecios.ImpuestoEnImporte() * Convert.ToDecimal(Cantidad);
+                                dcBaseImpuestos = dcImporteConImpuestos - DevuelvePrecios.ImpuestoEnImporte() * Convert.ToDecimal(Cantidad);
 
                                 // These steps back the taxes out of the gross amount. When tax 1
                                 // is not taxable by tax 2, or there is no tax 2, both rates are
@@ -232,30 +232,30 @@ namespace EllaZo
                                 // 100.
                                 if (!DevuelvePrecios.Impuesto1Gravable() || DevuelvePrecios.PorcentajeImpuesto2() == 0)
                                 {
-                                    dcImpuesto /= 1 + ((DevuelvePrecios.PorcentajeImpuesto1() + DevuelvePrecios.PorcentajeImpuesto2()) / 100);
+                                    dcBaseImpuestos /= 1 + ((DevuelvePrecios.PorcentajeImpuesto1() + DevuelvePrecios.PorcentajeImpuesto2()) / 100);
 
                                     // Only taxes whose INTEGRA_IMP is "1" go into the integrated
                                     // tax, each worked out on the base already stripped of tax.
                                     if (TmpCampoI == "1")
                                     {
-                                        dcImpIntegrado = dcImpuesto * (DevuelvePrecios.PorcentajeImpuesto1() / 100);
+                                        dcImpIntegrado = dcBaseImpuestos * (DevuelvePrecios.PorcentajeImpuesto1() / 100);
                                     }
                                     if (TmpCampoI2 == "1")
                                     {
-                                        dcImpIntegrado = dcImpIntegrado + (dcImpuesto * (DevuelvePrecios.PorcentajeImpuesto2() / 100));
+                                        dcImpIntegrado = dcImpIntegrado + (dcBaseImpuestos * (DevuelvePrecios.PorcentajeImpuesto2() / 100));
                                     }
                                 }
                                 else
                                 {
-                                    dcImpuesto /= 1 + (DevuelvePrecios.PorcentajeImpuesto2() / 100);
+                                    dcBaseImpuestos /= 1 + (DevuelvePrecios.PorcentajeImpuesto2() / 100);
                                     if (TmpCampoI2 == "1")
                                     {
-                                        dcImpIntegrado = dcImpuesto * (DevuelvePrecios.PorcentajeImpuesto2() / 100);
+                                        dcImpIntegrado = dcBaseImpuestos * (DevuelvePrecios.PorcentajeImpuesto2() / 100);
                                     }
-                                    dcImpuesto /= 1 + (DevuelvePrecios.PorcentajeImpuesto1() / 100);
+                                    dcBaseImpuestos /= 1 + (DevuelvePrecios.PorcentajeImpuesto1() / 100);
                                     if (TmpCampoI == "1")
                                     {
-                                        dcImpIntegrado = dcImpIntegrado + (dcImpuesto * (DevuelvePrecios.PorcentajeImpuesto1() / 100));
+                                        dcImpIntegrado = dcImpIntegrado + (dcBaseImpuestos * (DevuelvePrecios.PorcentajeImpuesto1() / 100));
                                     }
                                 }
                                 dcImpIntegradoXReng = dcImpIntegradoXReng + dcImpIntegrado;
@@ -264,7 +264,7 @@ namespace EllaZo
                                 cImpInt = cImpInt + dcImpIntegrado;
 
                                 // The subtotal holds the amount-based tax, as PrecioSinImpuestos does.
-                                Subtotal = Subtotal + dcImpuesto + DevuelvePrecios.ImpuestoEnImporte() * Convert.ToDecimal(Cantidad);
+                                Subtotal = Subtotal + dcBaseImpuestos + DevuelvePrecios.ImpuestoEnImporte() * Convert.ToDecimal(Cantidad);
                                 // Unit tax amounts are rounded to four decimals on the price
                                 // without taxes less the amount-based tax. In the cascaded branch
                                 // below, tax 1 is added to the base for tax 2, the same way as in
@@ -280,55 +280,55 @@ namespace EllaZo
                                     dcImpuesto2 = Math.Round((DevuelvePrecios.PrecioSinImpuestos() - DevuelvePrecios.ImpuestoEnImporte() + dcImpuesto1) * (DevuelvePrecios.PorcentajeImpuesto2() / 100), 4);
                                 }
 
-                                TmpTC = Conexiones.DevuelveValorConSentencia(DbConnection, "SELECT TIP_CAM FROM (tblCatArticulos INNER JOIN tblMonedas ON tblCatArticulos.COD_MON=tblMonedas.COD_MON) INNER JOIN tblUndCosPreArt ON tblCatArticulos.COD1_ART=tblUndCosPreArt.COD1_ART WHERE (tblCatArticulos.COD1_ART='" + ValorSql(Codigo) + "' AND tblUndCosPreArt.COD_UND='" + ValorSql(TmpClaveEmpaque) + "');");
-                                TmpMoneda = Conexiones.DevuelveValorConSentencia(DbConnection, "SELECT COD_IMP FROM (tblCatArticulos INNER JOIN tblMonedas ON tblCatArticulos.COD_MON=tblMonedas.COD_MON) INNER JOIN tblUndCosPreArt ON tblCatArticulos.COD1_ART=tblUndCosPreArt.COD1_ART WHERE (tblCatArticulos.COD1_ART='" + ValorSql(Codigo) + "' AND tblUndCosPreArt.COD_UND='" + ValorSql(TmpClaveEmpaque) + "');");
-                                ImpIntegradoArt = Conexiones.DevuelveValorConSentencia(DbConnection, "SELECT IMP2_ART FROM (tblCatArticulos INNER JOIN tblMonedas ON tblCatArticulos.COD_MON=tblMonedas.COD_MON) INNER JOIN tblUndCosPreArt ON tblCatArticulos.COD1_ART=tblUndCosPreArt.COD1_ART WHERE (tblCatArticulos.COD1_ART='" + ValorSql(Codigo) + "' AND tblUndCosPreArt.COD_UND='" + ValorSql(TmpClaveEmpaque) + "');");
+                                TmpTC = Conexiones.DevuelveValorConSentencia(cnx, "SELECT TIP_CAM FROM (tblCatArticulos INNER JOIN tblMonedas ON tblCatArticulos.COD_MON=tblMonedas.COD_MON) INNER JOIN tblUndCosPreArt ON tblCatArticulos.COD1_ART=tblUndCosPreArt.COD1_ART WHERE (tblCatArticulos.COD1_ART='" + ValorSql(Codigo) + "' AND tblUndCosPreArt.COD_UND='" + ValorSql(TmpClaveEmpaque) + "');");
+                                TmpCodImp = Conexiones.DevuelveValorConSentencia(cnx, "SELECT COD_IMP FROM (tblCatArticulos INNER JOIN tblMonedas ON tblCatArticulos.COD_MON=tblMonedas.COD_MON) INNER JOIN tblUndCosPreArt ON tblCatArticulos.COD1_ART=tblUndCosPreArt.COD1_ART WHERE (tblCatArticulos.COD1_ART='" + ValorSql(Codigo) + "' AND tblUndCosPreArt.COD_UND='" + ValorSql(TmpClaveEmpaque) + "');");
+                                TmpCodImp2 = Conexiones.DevuelveValorConSentencia(cnx, "SELECT IMP2_ART FROM (tblCatArticulos INNER JOIN tblMonedas ON tblCatArticulos.COD_MON=tblMonedas.COD_MON) INNER JOIN tblUndCosPreArt ON tblCatArticulos.COD1_ART=tblUndCosPreArt.COD1_ART WHERE (tblCatArticulos.COD1_ART='" + ValorSql(Codigo) + "' AND tblUndCosPreArt.COD_UND='" + ValorSql(TmpClaveEmpaque) + "');");
                                 // This runs before the add, so a blank first row is dropped before
                                 // the real row goes in.
                                 ValidaDataGridCancelar();
 
-                                Arreglo1[0] = DevuelvePrecios.Descripcion1Articulo();
-                                Arreglo1[1] = Cantidad;
-                                Arreglo1[2] = DevuelvePrecios.PrecioConImpuestos().ToString("#,##0.0000");
-                                Arreglo1[3] = TmpClaveEmpaque;
+                                arrRenglon[0] = DevuelvePrecios.Descripcion1Articulo();
+                                arrRenglon[1] = Cantidad;
+                                arrRenglon[2] = DevuelvePrecios.PrecioConImpuestos().ToString("#,##0.0000");
+                                arrRenglon[3] = TmpClaveEmpaque;
 
                                 dcImpUnitario = DevuelvePrecios.PrecioConImpuestos() * Convert.ToDecimal(Cantidad);
 
-                                Arreglo1[4] = dcImpUnitario.ToString("#,##0.00");
-                                Arreglo1[5] = Codigo;
-                                Arreglo1[6] = DevuelvePrecios.ImpuestoEnImporte().ToString();
-                                Arreglo1[7] = dcImpIntegrado.ToString();
-                                Arreglo1[8] = DevuelvePrecios.PrecioSinImpuestos().ToString();
-                                Arreglo1[9] = DevuelvePrecios.PorcentajeImpuesto1().ToString();
-                                Arreglo1[10] = DevuelvePrecios.PorcentajeImpuesto2().ToString();
-                                Arreglo1[11] = Conexiones.DevuelveValorConSentencia(DbConnection, "SELECT EQV_UND FROM tblUndCosPreart WHERE (COD_UND='" + ValorSql(TmpClaveEmpaque) + "') AND (COD1_ART='" + ValorSql(Codigo) + "');");
-                                Arreglo1[12] = Conexiones.DevuelveValorConSentencia(DbConnection, "SELECT COD_MON FROM tblCatArticulos WHERE (COD1_ART='" + ValorSql(Codigo) + "');");
+                                arrRenglon[4] = dcImpUnitario.ToString("#,##0.00");
+                                arrRenglon[5] = Codigo;
+                                arrRenglon[6] = DevuelvePrecios.ImpuestoEnImporte().ToString();
+                                arrRenglon[7] = dcImpIntegrado.ToString();
+                                arrRenglon[8] = DevuelvePrecios.PrecioSinImpuestos().ToString();
+                                arrRenglon[9] = DevuelvePrecios.PorcentajeImpuesto1().ToString();
+                                arrRenglon[10] = DevuelvePrecios.PorcentajeImpuesto2().ToString();
+                                arrRenglon[11] = Conexiones.DevuelveValorConSentencia(cnx, "SELECT EQV_UND FROM tblUndCosPreart WHERE (COD_UND='" + ValorSql(TmpClaveEmpaque) + "') AND (COD1_ART='" + ValorSql(Codigo) + "');");
+                                arrRenglon[12] = Conexiones.DevuelveValorConSentencia(cnx, "SELECT COD_MON FROM tblCatArticulos WHERE (COD1_ART='" + ValorSql(Codigo) + "');");
 
-                                dcImpUnitario = Convert.ToDecimal(dcImpuesto1) * Convert.ToDecimal(Cantidad);
-                                Arreglo1[13] = dcImpUnitario.ToString("#,##0.0000");
+                                dcImpUnitario = dcImpuesto1 * Convert.ToDecimal(Cantidad);
+                                arrRenglon[13] = dcImpUnitario.ToString("#,##0.0000");
 
-                                dcImpUnitario = Convert.ToDecimal(dcImpuesto2) * Convert.ToDecimal(Cantidad);
-                                Arreglo1[14] = dcImpUnitario.ToString("#,##0.0000");
-                                Arreglo1[15] = TmpTC;
-                                Arreglo1[16] = TmpMoneda;
-                                Arreglo1[17] = ImpIntegradoArt;
+                                dcImpUnitario = dcImpuesto2 * Convert.ToDecimal(Cantidad);
+                                arrRenglon[14] = dcImpUnitario.ToString("#,##0.0000");
+                                arrRenglon[15] = TmpTC;
+                                arrRenglon[16] = TmpCodImp;
+                                arrRenglon[17] = TmpCodImp2;
 
                                 dcCantidadRenglon = Convert.ToDecimal(Cantidad);
                                 // The integrated tax per line is the packaging unit's IMPTO_IMP
                                 // times the quantity. It replaces the percentage figure already
                                 // stored in column 7.
-                                dcImpIntegrado = dcCantidadRenglon * Convert.ToDecimal(Conexiones.DevuelveValorConSentencia(DbConnection, "SELECT IMPTO_IMP FROM tblundCosPreArt WHERE (COD1_ART='" + ValorSql(Codigo) + "') AND (COD_UND='" + ValorSql(TmpClaveEmpaque) + "');"));
-                                Arreglo1[18] = dcImpIntegrado.ToString("#,##0.0000");
-                                Arreglo1[19] = dcImpIntegradoXReng;
+                                dcImpIntegrado = dcCantidadRenglon * Convert.ToDecimal(Conexiones.DevuelveValorConSentencia(cnx, "SELECT IMPTO_IMP FROM tblundCosPreArt WHERE (COD1_ART='" + ValorSql(Codigo) + "') AND (COD_UND='" + ValorSql(TmpClaveEmpaque) + "');"));
+                                arrRenglon[18] = dcImpIntegrado.ToString("#,##0.0000");
+                                arrRenglon[19] = dcImpIntegradoXReng;
 
                                 dcImpUnitario = DevuelvePrecios.ImpuestoEnImporte() * Convert.ToDecimal(Cantidad);
 
-                                Arreglo1[20] = dcImpUnitario.ToString();
-                                Arreglo1[21] = DevuelvePrecios.Impuesto1Gravable();
+                                arrRenglon[20] = dcImpUnitario.ToString();
+                                arrRenglon[21] = DevuelvePrecios.Impuesto1Gravable();
                                 // Index 22 is never set, so that cell stays null.
-                                Arreglo1[23] = 0;
-                                Arreglo1[24] = DevuelvePrecios.PrecioConImpuestos().ToString("#,##0.0000");
-                                dgvRenglones.Rows[dgvRenglones.Rows.Add(Arreglo1)].HeaderCell.Value = " ";
+                                arrRenglon[23] = 0;
+                                arrRenglon[24] = DevuelvePrecios.PrecioConImpuestos().ToString("#,##0.0000");
+                                dgvRenglones.Rows[dgvRenglones.Rows.Add(arrRenglon)].HeaderCell.Value = " ";
 
                                 dcImpUnitario = DevuelvePrecios.ImpuestoEnImporte();
                                 TOTAL = TOTAL + (Convert.ToDecimal(Cantidad) * DevuelvePrecios.PrecioConImpuestos());
@@ -357,7 +357,7 @@ namespace EllaZo
                         txtCodigo.Focus();
                     }
                 }
-                DbConnection.Close();
+                cnx.Close();
             }
         }
 
@@ -380,9 +380,9 @@ namespace EllaZo
         private void CambiarPrecio1Cancelar(decimal cTotFactura, int renglon)
         {
             int lIdUsuario;
-            decimal dcDescuento;
-            decimal dcDescCred;
-            decimal dcPreciosConST;
+            decimal dcPrecio;
+            decimal dcPrecioConImpuesto;
+            decimal dcPrecioSinImpuesto;
             decimal dcImpuestoNew;
             String Cifra = "";
             decimal dcCosto;
@@ -418,34 +418,34 @@ namespace EllaZo
 
                 Boolean swValidaPrecio = false;
                 string swClave = dgvAbonoCancelar.Rows[renglon].Cells["cc6"].Value.ToString();
-                string swCodMoneda;
+                string swCodUnidad;
 
-                swCodMoneda = dgvAbonoCancelar.Rows[renglon].Cells["cc4"].Value.ToString();
+                swCodUnidad = dgvAbonoCancelar.Rows[renglon].Cells["cc4"].Value.ToString();
                 dcExento = Convert.ToDecimal(dgvAbonoCancelar.Rows[renglon].Cells["cExento"].Value.ToString());
 
                 // The price argument is the row's net price, as in CambiarPrecio, and the call may
                 // overwrite it.
-                dcDescuento = Convert.ToDecimal(dgvAbonoCancelar.Rows[renglon].Cells["cPCIO_VEN"].Value.ToString());
+                dcPrecio = Convert.ToDecimal(dgvAbonoCancelar.Rows[renglon].Cells["cPCIO_VEN"].Value.ToString());
 
                 clsPrecios objNetPrecios = new clsPrecios();
                 // The cost check is on only when AUTORIZACION/VALIDA_PCIO in Delfin.ini reads "1".
                 // The file is read again on every call.
-                Boolean bytValidaCosto = PS_ArchivosTexto.ArchivosTexto.LeerArchivoINI("AUTORIZACION", "VALIDA_PCIO", Apartado.sRutaApp + "\\Delfin.ini") == "1" ? true : false;
+                Boolean bValidaCosto = PS_ArchivosTexto.ArchivosTexto.LeerArchivoINI("AUTORIZACION", "VALIDA_PCIO", Apartado.sRutaApp + "\\Delfin.ini") == "1";
 
                 // A false return leaves the row and the totals untouched.
-                if (objNetPrecios.PrecioModificadoConImpuesto(ref Apartado.sCadenaConexion, ref sLogin, ref swClave, ref swCodMoneda, ref dcDescuento, ref dcExento, ref cTotFactura, ref swValidaPrecio, ref bytValidaCosto) == false)
+                if (objNetPrecios.PrecioModificadoConImpuesto(ref Apartado.sCadenaConexion, ref sLogin, ref swClave, ref swCodUnidad, ref dcPrecio, ref dcExento, ref cTotFactura, ref swValidaPrecio, ref bValidaCosto) == false)
                 {
                     return;
                 }
 
-                dcPreciosConST = objNetPrecios.PrecioSinImpuesto;
-                dcDescCred = objNetPrecios.PrecioConImpuesto;
+                dcPrecioSinImpuesto = objNetPrecios.PrecioSinImpuesto;
+                dcPrecioConImpuesto = objNetPrecios.PrecioConImpuesto;
                 dcCosto = objNetPrecios.CostoArticulo;
 
                 clsMensajes Mensajes = new clsMensajes();
 
                 // A net price below cost is rejected with message 904 before any cell changes.
-                if (bytValidaCosto == true && dcPreciosConST < dcCosto)
+                if (bValidaCosto == true && dcPrecioSinImpuesto < dcCosto)
                 {
                     Mensajes.MensajePS(904, TipoIdiomaPacific.Idioma_Spanish, "", 0, IconosMensaje.Icono_Exclamacion);
                     return;
@@ -465,15 +465,15 @@ namespace EllaZo
                 {
                     NewImpuesto2 = Math.Round((objNetPrecios.PrecioSinImpuesto - Convert.ToDecimal(dgvAbonoCancelar.Rows[renglon].Cells["cc7"].Value.ToString()) + dcImpuestoNew) * (dcImpuesto2 / 100), 4);
                 }
-                dcTotal = Convert.ToDecimal(dcImpuestoNew) * Convert.ToDecimal(Convert.ToDecimal(dgvAbonoCancelar.Rows[renglon].Cells["cc2"].Value.ToString()));
+                dcTotal = dcImpuestoNew * Convert.ToDecimal(dgvAbonoCancelar.Rows[renglon].Cells["cc2"].Value.ToString());
                 dgvAbonoCancelar.Rows[renglon].Cells["cIMP1_REG"].Value = dcTotal.ToString("#,##0.0000");
-                dcTotal = Convert.ToDecimal(NewImpuesto2) * Convert.ToDecimal(Convert.ToDecimal(dgvAbonoCancelar.Rows[renglon].Cells["cc2"].Value.ToString()));
+                dcTotal = NewImpuesto2 * Convert.ToDecimal(dgvAbonoCancelar.Rows[renglon].Cells["cc2"].Value.ToString());
                 dgvAbonoCancelar.Rows[renglon].Cells["cIMP2_REG"].Value = dcTotal.ToString("#,##0.0000");
                 // cc3 takes the new unit price with tax and cc5 the line amount, so the totals below
                 // use the new price.
-                dgvAbonoCancelar.Rows[renglon].Cells["cc3"].Value = dcDescCred.ToString("#,##0.0000");
-                dgvAbonoCancelar.Rows[renglon].Cells["cc5"].Value = (Convert.ToDecimal(dgvAbonoCancelar.Rows[renglon].Cells["cc2"].Value.ToString()) * dcDescCred).ToString("#,##0.00");
-                dgvAbonoCancelar.Rows[renglon].Cells["cPCIO_VEN"].Value = dcPreciosConST.ToString("#,##0.0000");
+                dgvAbonoCancelar.Rows[renglon].Cells["cc3"].Value = dcPrecioConImpuesto.ToString("#,##0.0000");
+                dgvAbonoCancelar.Rows[renglon].Cells["cc5"].Value = (Convert.ToDecimal(dgvAbonoCancelar.Rows[renglon].Cells["cc2"].Value.ToString()) * dcPrecioConImpuesto).ToString("#,##0.00");
+                dgvAbonoCancelar.Rows[renglon].Cells["cPCIO_VEN"].Value = dcPrecioSinImpuesto.ToString("#,##0.0000");
                 // A price change clears the stored invoice total for the line. A discount stores
                 // it instead.
                 dgvAbonoCancelar.Rows[renglon].Cells["ccTotFactura"].Value = "0";
@@ -536,9 +536,9 @@ namespace EllaZo
             Cifra = "";
 
             string swClave = dgvAbonoCancelar.Rows[renglon].Cells["cc6"].Value.ToString();
-            string swCodMoneda;
+            string swCodUnidad;
 
-            swCodMoneda = dgvAbonoCancelar.Rows[renglon].Cells["cc4"].Value.ToString();
+            swCodUnidad = dgvAbonoCancelar.Rows[renglon].Cells["cc4"].Value.ToString();
 
             dcExento = Convert.ToDecimal(dgvAbonoCancelar.Rows[renglon].Cells["cExento"].Value.ToString());
             // The current net price goes in as the starting amount. The call replaces it, and the
@@ -546,10 +546,10 @@ namespace EllaZo
             dcCosto = Convert.ToDecimal(dgvAbonoCancelar.Rows[renglon].Cells["cPCIO_VEN"].Value.ToString());
 
             clsPrecios objNetPrecios = new clsPrecios();
-            Boolean bytValidaCosto = PS_ArchivosTexto.ArchivosTexto.LeerArchivoINI("AUTORIZACION", "VALIDA_PCIO", Apartado.sRutaApp + "\\Delfin.ini") == "1" ? true : false;
+            Boolean bValidaCosto = PS_ArchivosTexto.ArchivosTexto.LeerArchivoINI("AUTORIZACION", "VALIDA_PCIO", Apartado.sRutaApp + "\\Delfin.ini") == "1";
 
             // A false return (the article has no such unit) leaves the row and the totals untouched.
-            if (objNetPrecios.PrecioDescuentoConImpuesto(ref Apartado.sCadenaConexion, ref swClave, ref swCodMoneda, ref dcCosto, ref dcExento, ref cTotFactura, ref bytValidaCosto) == false)
+            if (objNetPrecios.PrecioDescuentoConImpuesto(ref Apartado.sCadenaConexion, ref swClave, ref swCodUnidad, ref dcCosto, ref dcExento, ref cTotFactura, ref bValidaCosto) == false)
             {
                 return;
             }
@@ -560,7 +560,7 @@ namespace EllaZo
 
             // With the INI check on, a discounted net price below cost stops here with message
             // 904, before the row is touched.
-            if (bytValidaCosto == true && dcPreciosConDesc < dcCosto)
+            if (bValidaCosto == true && dcPreciosConDesc < dcCosto)
             {
                 Msj.MensajePS(904, TipoIdiomaPacific.Idioma_Spanish, "", 0, IconosMensaje.Icono_Exclamacion);
                 return;
@@ -578,8 +578,8 @@ namespace EllaZo
             {
                 NewImpuesto2 = Math.Round((objNetPrecios.PrecioSinImpuesto - Convert.ToDecimal(dgvAbonoCancelar.Rows[renglon].Cells["cc7"].Value.ToString()) + dcImpuestoNew) * (dcImpuesto2 / 100), 4);
             }
-            dgvAbonoCancelar.Rows[renglon].Cells["cIMP1_REG"].Value = (Convert.ToDecimal(dcImpuestoNew) * Convert.ToDecimal(Convert.ToDecimal(dgvAbonoCancelar.Rows[renglon].Cells["cc2"].Value.ToString()))).ToString("#,##0.0000");
-            dgvAbonoCancelar.Rows[renglon].Cells["cIMP2_REG"].Value = (Convert.ToDecimal(NewImpuesto2) * Convert.ToDecimal(Convert.ToDecimal(dgvAbonoCancelar.Rows[renglon].Cells["cc2"].Value.ToString()))).ToString("#,##0.0000");
+            dgvAbonoCancelar.Rows[renglon].Cells["cIMP1_REG"].Value = (dcImpuestoNew * Convert.ToDecimal(dgvAbonoCancelar.Rows[renglon].Cells["cc2"].Value.ToString())).ToString("#,##0.0000");
+            dgvAbonoCancelar.Rows[renglon].Cells["cIMP2_REG"].Value = (NewImpuesto2 * Convert.ToDecimal(dgvAbonoCancelar.Rows[renglon].Cells["cc2"].Value.ToString())).ToString("#,##0.0000");
 
             // cc3 holds the discounted gross unit price, and cc5 holds quantity × that price,
             // rounded to two decimals.
