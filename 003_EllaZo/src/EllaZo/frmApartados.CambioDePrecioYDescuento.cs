@@ -16,9 +16,9 @@ namespace EllaZo
                 dPrecioConImpuesto = 0,
                 dPrecioSinImpuesto = 0,
                 dImporte1, dImporte2;
-            string sUsuarioAutor = "", sCveArticulo, sUserM, sProp2;
-            decimal dimp1res, dimp2res, dimporteivaporcentaje, dimp1art, dimp2art;
-            int num_renglon;
+            string sUsuarioAutor = "", sCveArticulo, sUserM, sCodUnidad;
+            decimal dimp1res, dimp2res, dImporteRenglon, dimp1art, dimp2art;
+            int iRenglon;
             decimal dCifra = 0, dCambioPrecioDespues, dImporteTotalFactura;
 
             dimp1art = Convert.ToDecimal(dgvArticulos.Rows[dgvArticulos.CurrentCellAddress.Y].Cells["IMP1_ART"].Value.ToString());
@@ -98,7 +98,7 @@ namespace EllaZo
 
             // aqui se capturan las propiedades del los textbox
             sCveArticulo = dgvArticulos.Rows[dgvArticulos.CurrentCellAddress.Y].Cells["c6"].Value.ToString();       // clave del articulo
-            sProp2 = dgvArticulos.Rows[dgvArticulos.CurrentCellAddress.Y].Cells["c4"].Value.ToString();      // Markup
+            sCodUnidad = dgvArticulos.Rows[dgvArticulos.CurrentCellAddress.Y].Cells["c4"].Value.ToString();      // unidad
             dExento = Convert.ToDecimal(dgvArticulos.Rows[dgvArticulos.CurrentCellAddress.Y].Cells["Exento"].Value.ToString());   // esto era prop11
             dCambioPrecioDespues = Convert.ToDecimal(dgvArticulos.Rows[dgvArticulos.CurrentCellAddress.Y].Cells["PCIO_VEN"].Value.ToString());      // esto era prop4
 
@@ -122,7 +122,7 @@ namespace EllaZo
             }
 
             // PrecioModificadoConImpuesto returning false leaves the row and totals unchanged.
-            if (Precio.PrecioModificadoConImpuesto(ref Apartado.sCadenaConexion, ref sUserM, ref sCveArticulo, ref sProp2, ref dCambioPrecioDespues, ref dExento, ref dImporteTotalFactura, ref bPermisoDescuento, ref bValidaPrecio) == false)
+            if (Precio.PrecioModificadoConImpuesto(ref Apartado.sCadenaConexion, ref sUserM, ref sCveArticulo, ref sCodUnidad, ref dCambioPrecioDespues, ref dExento, ref dImporteTotalFactura, ref bPermisoDescuento, ref bValidaPrecio) == false)
             {
                 return;
             }
@@ -169,15 +169,15 @@ namespace EllaZo
 
             // Per-unit taxes are multiplied by the quantity in c2. Example: 7.2000 per unit times
             // 3 gives 21.6000 in IMP1_REG.
-            dImporte1 = Convert.ToDecimal(dimp1res) * (Convert.ToDecimal(Convert.ToDecimal(dgvArticulos.Rows[dgvArticulos.CurrentCellAddress.Y].Cells["c2"].Value.ToString())));
+            dImporte1 = dimp1res * Convert.ToDecimal(dgvArticulos.Rows[dgvArticulos.CurrentCellAddress.Y].Cells["c2"].Value.ToString());
             dgvArticulos.Rows[dgvArticulos.CurrentCellAddress.Y].Cells["IMP1_REG"].Value = dImporte1.ToString("#,##0.0000");
-            dImporte2 = Convert.ToDecimal(dimp2res) * (Convert.ToDecimal(Convert.ToDecimal(dgvArticulos.Rows[dgvArticulos.CurrentCellAddress.Y].Cells["c2"].Value.ToString())));
+            dImporte2 = dimp2res * Convert.ToDecimal(dgvArticulos.Rows[dgvArticulos.CurrentCellAddress.Y].Cells["c2"].Value.ToString());
             dgvArticulos.Rows[dgvArticulos.CurrentCellAddress.Y].Cells["IMP2_REG"].Value = dImporte2.ToString("#,##0.0000");
             // c3 holds the unit price with tax and c5 the line amount. Both must be written before
             // the totals loop reads c3.
             dgvArticulos.Rows[dgvArticulos.CurrentCellAddress.Y].Cells["c3"].Value = dPrecioConImpuesto.ToString("#,##0.0000");    //Precio de Venta
-            dimporteivaporcentaje = Convert.ToDecimal(dgvArticulos.Rows[dgvArticulos.CurrentCellAddress.Y].Cells["c2"].Value.ToString()) * dPrecioConImpuesto;
-            dgvArticulos.Rows[dgvArticulos.CurrentCellAddress.Y].Cells["c5"].Value = dimporteivaporcentaje.ToString("#,##0.00");
+            dImporteRenglon = Convert.ToDecimal(dgvArticulos.Rows[dgvArticulos.CurrentCellAddress.Y].Cells["c2"].Value.ToString()) * dPrecioConImpuesto;
+            dgvArticulos.Rows[dgvArticulos.CurrentCellAddress.Y].Cells["c5"].Value = dImporteRenglon.ToString("#,##0.00");
             dgvArticulos.Rows[dgvArticulos.CurrentCellAddress.Y].Cells["PCIO_VEN"].Value = dPrecioSinImpuesto.ToString("#,##0.0000");
             // A price change writes 0 to cTotFactura, while a discount stores the amount the
             // policy returned.
@@ -187,13 +187,13 @@ namespace EllaZo
             // so all rows need numeric c2, c3 and PCIO_VEN values or Convert throws.
             Impuesto = 0; Subtotal = 0; TOTAL = 0;
 
-            for (num_renglon = 0; num_renglon < dgvArticulos.Rows.Count; num_renglon++)
+            for (iRenglon = 0; iRenglon < dgvArticulos.Rows.Count; iRenglon++)
             {
                 // Tax per row is quantity times the gap between the price with tax (c3) and the
                 // net price (PCIO_VEN). Example: 3 units at 116.00 and 100.00 add 48.00.
-                Impuesto = Impuesto + (Convert.ToDecimal(dgvArticulos.Rows[num_renglon].Cells["c2"].Value.ToString()) * (Convert.ToDecimal(dgvArticulos.Rows[num_renglon].Cells["c3"].Value.ToString()) - Convert.ToDecimal(dgvArticulos.Rows[num_renglon].Cells["PCIO_VEN"].Value.ToString())));
-                Subtotal = Subtotal + (Convert.ToDecimal(dgvArticulos.Rows[num_renglon].Cells["c2"].Value.ToString()) * Convert.ToDecimal(dgvArticulos.Rows[num_renglon].Cells["PCIO_VEN"].Value.ToString()));
-                TOTAL = TOTAL + (Convert.ToDecimal(dgvArticulos.Rows[num_renglon].Cells["c2"].Value.ToString()) * Convert.ToDecimal(dgvArticulos.Rows[num_renglon].Cells["c3"].Value.ToString()));
+                Impuesto = Impuesto + (Convert.ToDecimal(dgvArticulos.Rows[iRenglon].Cells["c2"].Value.ToString()) * (Convert.ToDecimal(dgvArticulos.Rows[iRenglon].Cells["c3"].Value.ToString()) - Convert.ToDecimal(dgvArticulos.Rows[iRenglon].Cells["PCIO_VEN"].Value.ToString())));
+                Subtotal = Subtotal + (Convert.ToDecimal(dgvArticulos.Rows[iRenglon].Cells["c2"].Value.ToString()) * Convert.ToDecimal(dgvArticulos.Rows[iRenglon].Cells["PCIO_VEN"].Value.ToString()));
+                TOTAL = TOTAL + (Convert.ToDecimal(dgvArticulos.Rows[iRenglon].Cells["c2"].Value.ToString()) * Convert.ToDecimal(dgvArticulos.Rows[iRenglon].Cells["c3"].Value.ToString()));
             }
             txtSubT.Text = Subtotal.ToString("#,##0.00");
             txtImp.Text = Impuesto.ToString("#,##0.00");
@@ -237,14 +237,14 @@ namespace EllaZo
         private void Descuento()
         {
             bool bAutorizacionExitosa;
-            decimal dexento, dCosto, dimp1res, dimp2res, dimporteivaporcentaje, dimp1art, dimp2art, dprecio;
-            int num_renglon;
+            decimal dexento, dCosto, dimp1res, dimp2res, dImporteRenglon, dimp1art, dimp2art, dprecio;
+            int iRenglon;
             string sUsuarioAutor = "", sCveArticulo, sUserM;
             decimal dCifra = 0, dImporteTotal;
             decimal dPrecioConImpuesto = 0, dPrecioSinImpuesto = 0;
             decimal dImporte1, dImporte2;
             int indexinicio;
-            string sProp3;
+            string sCodUnidad;
 
             dimp1art = Convert.ToDecimal(dgvArticulos.Rows[dgvArticulos.CurrentCellAddress.Y].Cells["IMP1_ART"].Value.ToString());
             dimp2art = Convert.ToDecimal(dgvArticulos.Rows[dgvArticulos.CurrentCellAddress.Y].Cells["IMP2_ART"].Value.ToString());
@@ -327,7 +327,7 @@ namespace EllaZo
 
             // aqui se capturan las propiedades del los textbox
             sCveArticulo = dgvArticulos.Rows[dgvArticulos.CurrentCellAddress.Y].Cells["c6"].Value.ToString();       // clave del articulo
-            sProp3 = dgvArticulos.Rows[dgvArticulos.CurrentCellAddress.Y].Cells["c4"].Value.ToString();      // Markup
+            sCodUnidad = dgvArticulos.Rows[dgvArticulos.CurrentCellAddress.Y].Cells["c4"].Value.ToString();      // unidad
             dexento = Convert.ToDecimal(dgvArticulos.Rows[dgvArticulos.CurrentCellAddress.Y].Cells["Exento"].Value.ToString());   // esto era prop11
             dprecio = Convert.ToDecimal(dgvArticulos.Rows[dgvArticulos.CurrentCellAddress.Y].Cells["PCIO_VEN"].Value.ToString());      // esto era prop4
 
@@ -348,7 +348,7 @@ namespace EllaZo
             }
 
             // PrecioDescuentoConImpuesto returning false leaves the row and totals unchanged.
-            if (Precio.PrecioDescuentoConImpuesto(ref Apartado.sCadenaConexion, ref sCveArticulo, ref sProp3, ref dprecio, ref dexento, ref dImporteTotal, ref bValidaPrecio) == false)
+            if (Precio.PrecioDescuentoConImpuesto(ref Apartado.sCadenaConexion, ref sCveArticulo, ref sCodUnidad, ref dprecio, ref dexento, ref dImporteTotal, ref bValidaPrecio) == false)
             {
                 return;
             }
@@ -378,13 +378,13 @@ namespace EllaZo
             {
                 dimp2res = Math.Round(((Precio.PrecioSinImpuesto - Convert.ToDecimal(dgvArticulos.Rows[dgvArticulos.CurrentCellAddress.Y].Cells["c7"].Value.ToString()) + dimp1res) * (dimp2art / 100)), 4);
             }
-            dImporte1 = Convert.ToDecimal(dimp1res) * (Convert.ToDecimal(Convert.ToDecimal(dgvArticulos.Rows[dgvArticulos.CurrentCellAddress.Y].Cells["c2"].Value.ToString())));
+            dImporte1 = dimp1res * Convert.ToDecimal(dgvArticulos.Rows[dgvArticulos.CurrentCellAddress.Y].Cells["c2"].Value.ToString());
             dgvArticulos.Rows[dgvArticulos.CurrentCellAddress.Y].Cells["IMP1_REG"].Value = dImporte1.ToString("#,##0.0000");
-            dImporte2 = Convert.ToDecimal(dimp2res) * (Convert.ToDecimal(Convert.ToDecimal(dgvArticulos.Rows[dgvArticulos.CurrentCellAddress.Y].Cells["c2"].Value.ToString())));
+            dImporte2 = dimp2res * Convert.ToDecimal(dgvArticulos.Rows[dgvArticulos.CurrentCellAddress.Y].Cells["c2"].Value.ToString());
             dgvArticulos.Rows[dgvArticulos.CurrentCellAddress.Y].Cells["IMP2_REG"].Value = dImporte2.ToString("#,##0.0000");
             dgvArticulos.Rows[dgvArticulos.CurrentCellAddress.Y].Cells["c3"].Value = dPrecioConImpuesto.ToString("#,##0.0000");    //Precio de Venta
-            dimporteivaporcentaje = Convert.ToDecimal(dgvArticulos.Rows[dgvArticulos.CurrentCellAddress.Y].Cells["c2"].Value.ToString()) * dPrecioConImpuesto;
-            dgvArticulos.Rows[dgvArticulos.CurrentCellAddress.Y].Cells["c5"].Value = dimporteivaporcentaje.ToString("#,##0.00");
+            dImporteRenglon = Convert.ToDecimal(dgvArticulos.Rows[dgvArticulos.CurrentCellAddress.Y].Cells["c2"].Value.ToString()) * dPrecioConImpuesto;
+            dgvArticulos.Rows[dgvArticulos.CurrentCellAddress.Y].Cells["c5"].Value = dImporteRenglon.ToString("#,##0.00");
             dgvArticulos.Rows[dgvArticulos.CurrentCellAddress.Y].Cells["PCIO_VEN"].Value = dPrecioSinImpuesto.ToString("#,##0.0000");
             // The amount returned through dImporteTotal is kept on the row, so the discount can
             // later be reapplied from it.
@@ -394,11 +394,11 @@ namespace EllaZo
             // discounted twice.
             Impuesto = 0; Subtotal = 0; TOTAL = 0;
 
-            for (num_renglon = 0; num_renglon < dgvArticulos.Rows.Count; num_renglon++)
+            for (iRenglon = 0; iRenglon < dgvArticulos.Rows.Count; iRenglon++)
             {
-                Impuesto = Impuesto + (Convert.ToDecimal(dgvArticulos.Rows[num_renglon].Cells["c2"].Value.ToString()) * (Convert.ToDecimal(dgvArticulos.Rows[num_renglon].Cells["c3"].Value.ToString()) - Convert.ToDecimal(dgvArticulos.Rows[num_renglon].Cells["PCIO_VEN"].Value.ToString())));
-                Subtotal = Subtotal + (Convert.ToDecimal(dgvArticulos.Rows[num_renglon].Cells["c2"].Value.ToString()) * Convert.ToDecimal(dgvArticulos.Rows[num_renglon].Cells["PCIO_VEN"].Value.ToString()));
-                TOTAL = TOTAL + (Convert.ToDecimal(dgvArticulos.Rows[num_renglon].Cells["c2"].Value.ToString()) * Convert.ToDecimal(dgvArticulos.Rows[num_renglon].Cells["c3"].Value.ToString()));
+                Impuesto = Impuesto + (Convert.ToDecimal(dgvArticulos.Rows[iRenglon].Cells["c2"].Value.ToString()) * (Convert.ToDecimal(dgvArticulos.Rows[iRenglon].Cells["c3"].Value.ToString()) - Convert.ToDecimal(dgvArticulos.Rows[iRenglon].Cells["PCIO_VEN"].Value.ToString())));
+                Subtotal = Subtotal + (Convert.ToDecimal(dgvArticulos.Rows[iRenglon].Cells["c2"].Value.ToString()) * Convert.ToDecimal(dgvArticulos.Rows[iRenglon].Cells["PCIO_VEN"].Value.ToString()));
+                TOTAL = TOTAL + (Convert.ToDecimal(dgvArticulos.Rows[iRenglon].Cells["c2"].Value.ToString()) * Convert.ToDecimal(dgvArticulos.Rows[iRenglon].Cells["c3"].Value.ToString()));
             }
 
             // Se agrega el caso de la factura
@@ -420,9 +420,9 @@ namespace EllaZo
             decimal dCosto, dCambioPrecioAntes,
             dPrecioConImpuesto = 0, dPrecioSinImpuesto = 0,
             dImporte1, dImporte2;
-            string sUsuarioAutor = "", sCveArticulo, sUserM, sProp2;
-            decimal dAbono, dimp1res, dimp2res, dimporteivaporcentaje, dimp1art, dimp2art;
-            int num_renglon;
+            string sUsuarioAutor = "", sCveArticulo, sUserM, sCodUnidad;
+            decimal dExento, dimp1res, dimp2res, dImporteRenglon, dimp1art, dimp2art;
+            int iRenglon;
             decimal dCambioPrecioDespues;
             bool bValidaPrecio;
 
@@ -455,8 +455,8 @@ namespace EllaZo
             bool bPermisoDescuento = false;
 
             sCveArticulo = dgvArticulos.Rows[renglon].Cells["c6"].Value.ToString();       // clave del articulo
-            sProp2 = dgvArticulos.Rows[renglon].Cells["c4"].Value.ToString();      // Markup
-            dAbono = Convert.ToDecimal(dgvArticulos.Rows[renglon].Cells["Exento"].Value.ToString());   // esto era prop11
+            sCodUnidad = dgvArticulos.Rows[renglon].Cells["c4"].Value.ToString();      // unidad
+            dExento = Convert.ToDecimal(dgvArticulos.Rows[renglon].Cells["Exento"].Value.ToString());   // esto era prop11
             dCambioPrecioDespues = Convert.ToDecimal(dgvArticulos.Rows[renglon].Cells["PCIO_VEN"].Value.ToString());      // esto era prop4
 
 
@@ -474,7 +474,7 @@ namespace EllaZo
 
             // cTotFactura is passed by reference, so the policy can change the caller's copy
             // inside this method.
-            if (Precio.PrecioModificadoConImpuesto(ref Apartado.sCadenaConexion, ref sUserM, ref sCveArticulo, ref sProp2, ref dCambioPrecioDespues, ref dAbono, ref cTotFactura, ref bPermisoDescuento, ref bValidaPrecio) == false)
+            if (Precio.PrecioModificadoConImpuesto(ref Apartado.sCadenaConexion, ref sUserM, ref sCveArticulo, ref sCodUnidad, ref dCambioPrecioDespues, ref dExento, ref cTotFactura, ref bPermisoDescuento, ref bValidaPrecio) == false)
             {
                 return;
             }
@@ -507,23 +507,23 @@ namespace EllaZo
                 dimp2res = Math.Round(((Precio.PrecioSinImpuesto - Convert.ToDecimal(dgvArticulos.Rows[renglon].Cells["c7"].Value.ToString()) + dimp1res) * (dimp2art / 100)), 4);
             }
 
-            dImporte1 = Convert.ToDecimal(dimp1res) * (Convert.ToDecimal(Convert.ToDecimal(dgvArticulos.Rows[renglon].Cells["c2"].Value.ToString())));
+            dImporte1 = dimp1res * Convert.ToDecimal(dgvArticulos.Rows[renglon].Cells["c2"].Value.ToString());
             dgvArticulos.Rows[renglon].Cells["IMP1_REG"].Value = dImporte1.ToString("#,##0.0000");
-            dImporte2 = Convert.ToDecimal(dimp2res) * (Convert.ToDecimal(Convert.ToDecimal(dgvArticulos.Rows[renglon].Cells["c2"].Value.ToString())));
+            dImporte2 = dimp2res * Convert.ToDecimal(dgvArticulos.Rows[renglon].Cells["c2"].Value.ToString());
             dgvArticulos.Rows[renglon].Cells["IMP2_REG"].Value = dImporte2.ToString("#,##0.0000");
             dgvArticulos.Rows[renglon].Cells["c3"].Value = dPrecioConImpuesto.ToString("#,##0.0000");    //Precio de Venta
-            dimporteivaporcentaje = Convert.ToDecimal(dgvArticulos.Rows[renglon].Cells["c2"].Value.ToString()) * dPrecioConImpuesto;
-            dgvArticulos.Rows[renglon].Cells["c5"].Value = dimporteivaporcentaje.ToString("#,##0.00");
+            dImporteRenglon = Convert.ToDecimal(dgvArticulos.Rows[renglon].Cells["c2"].Value.ToString()) * dPrecioConImpuesto;
+            dgvArticulos.Rows[renglon].Cells["c5"].Value = dImporteRenglon.ToString("#,##0.00");
             dgvArticulos.Rows[renglon].Cells["PCIO_VEN"].Value = dPrecioSinImpuesto.ToString("#,##0.0000");
             dgvArticulos.Rows[renglon].Cells["cTotFactura"].Value = "0";
 
             Impuesto = 0; Subtotal = 0; TOTAL = 0;
 
-            for (num_renglon = 0; num_renglon < dgvArticulos.Rows.Count; num_renglon++)
+            for (iRenglon = 0; iRenglon < dgvArticulos.Rows.Count; iRenglon++)
             {
-                Impuesto = Impuesto + (Convert.ToDecimal(dgvArticulos.Rows[num_renglon].Cells["c2"].Value.ToString()) * (Convert.ToDecimal(dgvArticulos.Rows[num_renglon].Cells["c3"].Value.ToString()) - Convert.ToDecimal(dgvArticulos.Rows[num_renglon].Cells["PCIO_VEN"].Value.ToString())));
-                Subtotal = Subtotal + (Convert.ToDecimal(dgvArticulos.Rows[num_renglon].Cells["c2"].Value.ToString()) * Convert.ToDecimal(dgvArticulos.Rows[num_renglon].Cells["PCIO_VEN"].Value.ToString()));
-                TOTAL = TOTAL + (Convert.ToDecimal(dgvArticulos.Rows[num_renglon].Cells["c2"].Value.ToString()) * Convert.ToDecimal(dgvArticulos.Rows[num_renglon].Cells["c3"].Value.ToString()));
+                Impuesto = Impuesto + (Convert.ToDecimal(dgvArticulos.Rows[iRenglon].Cells["c2"].Value.ToString()) * (Convert.ToDecimal(dgvArticulos.Rows[iRenglon].Cells["c3"].Value.ToString()) - Convert.ToDecimal(dgvArticulos.Rows[iRenglon].Cells["PCIO_VEN"].Value.ToString())));
+                Subtotal = Subtotal + (Convert.ToDecimal(dgvArticulos.Rows[iRenglon].Cells["c2"].Value.ToString()) * Convert.ToDecimal(dgvArticulos.Rows[iRenglon].Cells["PCIO_VEN"].Value.ToString()));
+                TOTAL = TOTAL + (Convert.ToDecimal(dgvArticulos.Rows[iRenglon].Cells["c2"].Value.ToString()) * Convert.ToDecimal(dgvArticulos.Rows[iRenglon].Cells["c3"].Value.ToString()));
             }
 
             txtSubT.Text = Subtotal.ToString("#,##0.00");
@@ -538,13 +538,13 @@ namespace EllaZo
         /// </summary>
         private void Descuento1(decimal cTotFactura, int renglon)
         {
-            decimal dexento, dCosto, dimp1res, dimp2res, dimporteivaporcentaje, dimp1art, dimp2art, dprecio;
-            int num_renglon;
+            decimal dexento, dCosto, dimp1res, dimp2res, dImporteRenglon, dimp1art, dimp2art, dprecio;
+            int iRenglon;
             string sUsuarioAutor = "", sCveArticulo, sUserM;
             decimal dImporteTotal;
             decimal dPrecioConImpuesto = 0, dPrecioSinImpuesto = 0;
             decimal dImporte1, dImporte2;
-            string sProp3;
+            string sCodUnidad;
             bool bValidaPrecio;
 
             dimp1art = Convert.ToDecimal(dgvArticulos.Rows[renglon].Cells["IMP1_ART"].Value.ToString());
@@ -568,7 +568,7 @@ namespace EllaZo
 
             // aqui se capturan las propiedades del los textbox
             sCveArticulo = dgvArticulos.Rows[renglon].Cells["c6"].Value.ToString();       // clave del articulo
-            sProp3 = dgvArticulos.Rows[renglon].Cells["c4"].Value.ToString();      // Markup
+            sCodUnidad = dgvArticulos.Rows[renglon].Cells["c4"].Value.ToString();      // unidad
             dexento = Convert.ToDecimal(dgvArticulos.Rows[renglon].Cells["Exento"].Value.ToString());   // esto era prop11
             dprecio = Convert.ToDecimal(dgvArticulos.Rows[renglon].Cells["PCIO_VEN"].Value.ToString());      // esto era prop4
 
@@ -586,7 +586,7 @@ namespace EllaZo
                 bValidaPrecio = false;
             }
 
-            if (Precio.PrecioDescuentoConImpuesto(ref Apartado.sCadenaConexion, ref sCveArticulo, ref sProp3, ref dprecio, ref dexento, ref dImporteTotal, ref bValidaPrecio) == false)
+            if (Precio.PrecioDescuentoConImpuesto(ref Apartado.sCadenaConexion, ref sCveArticulo, ref sCodUnidad, ref dprecio, ref dexento, ref dImporteTotal, ref bValidaPrecio) == false)
             {
                 return;
             }
@@ -614,23 +614,23 @@ namespace EllaZo
             {
                 dimp2res = Math.Round(((Precio.PrecioSinImpuesto - Convert.ToDecimal(dgvArticulos.Rows[renglon].Cells["c7"].Value.ToString()) + dimp1res) * (dimp2art / 100)), 4);
             }
-            dImporte1 = Convert.ToDecimal(dimp1res) * (Convert.ToDecimal(Convert.ToDecimal(dgvArticulos.Rows[renglon].Cells["c2"].Value.ToString())));
+            dImporte1 = dimp1res * Convert.ToDecimal(dgvArticulos.Rows[renglon].Cells["c2"].Value.ToString());
             dgvArticulos.Rows[renglon].Cells["IMP1_REG"].Value = dImporte1.ToString("#,##0.0000");
-            dImporte2 = Convert.ToDecimal(dimp2res) * (Convert.ToDecimal(Convert.ToDecimal(dgvArticulos.Rows[renglon].Cells["c2"].Value.ToString())));
+            dImporte2 = dimp2res * Convert.ToDecimal(dgvArticulos.Rows[renglon].Cells["c2"].Value.ToString());
             dgvArticulos.Rows[renglon].Cells["IMP2_REG"].Value = dImporte2.ToString("#,##0.0000");
             dgvArticulos.Rows[renglon].Cells["c3"].Value = dPrecioConImpuesto.ToString("#,##0.0000");    //Precio de Venta
-            dimporteivaporcentaje = Convert.ToDecimal(dgvArticulos.Rows[renglon].Cells["c2"].Value.ToString()) * dPrecioConImpuesto;
-            dgvArticulos.Rows[renglon].Cells["c5"].Value = dimporteivaporcentaje.ToString("#,##0.00");
+            dImporteRenglon = Convert.ToDecimal(dgvArticulos.Rows[renglon].Cells["c2"].Value.ToString()) * dPrecioConImpuesto;
+            dgvArticulos.Rows[renglon].Cells["c5"].Value = dImporteRenglon.ToString("#,##0.00");
             dgvArticulos.Rows[renglon].Cells["PCIO_VEN"].Value = dPrecioSinImpuesto.ToString("#,##0.0000");
             dgvArticulos.Rows[renglon].Cells["cTotFactura"].Value = dImporteTotal.ToString();
 
             Impuesto = 0; Subtotal = 0; TOTAL = 0;
 
-            for (num_renglon = 0; num_renglon < dgvArticulos.Rows.Count; num_renglon++)
+            for (iRenglon = 0; iRenglon < dgvArticulos.Rows.Count; iRenglon++)
             {
-                Impuesto = Impuesto + (Convert.ToDecimal(dgvArticulos.Rows[num_renglon].Cells["c2"].Value.ToString()) * (Convert.ToDecimal(dgvArticulos.Rows[num_renglon].Cells["c3"].Value.ToString()) - Convert.ToDecimal(dgvArticulos.Rows[num_renglon].Cells["PCIO_VEN"].Value.ToString())));
-                Subtotal = Subtotal + (Convert.ToDecimal(dgvArticulos.Rows[num_renglon].Cells["c2"].Value.ToString()) * Convert.ToDecimal(dgvArticulos.Rows[num_renglon].Cells["PCIO_VEN"].Value.ToString()));
-                TOTAL = TOTAL + (Convert.ToDecimal(dgvArticulos.Rows[num_renglon].Cells["c2"].Value.ToString()) * Convert.ToDecimal(dgvArticulos.Rows[num_renglon].Cells["c3"].Value.ToString()));
+                Impuesto = Impuesto + (Convert.ToDecimal(dgvArticulos.Rows[iRenglon].Cells["c2"].Value.ToString()) * (Convert.ToDecimal(dgvArticulos.Rows[iRenglon].Cells["c3"].Value.ToString()) - Convert.ToDecimal(dgvArticulos.Rows[iRenglon].Cells["PCIO_VEN"].Value.ToString())));
+                Subtotal = Subtotal + (Convert.ToDecimal(dgvArticulos.Rows[iRenglon].Cells["c2"].Value.ToString()) * Convert.ToDecimal(dgvArticulos.Rows[iRenglon].Cells["PCIO_VEN"].Value.ToString()));
+                TOTAL = TOTAL + (Convert.ToDecimal(dgvArticulos.Rows[iRenglon].Cells["c2"].Value.ToString()) * Convert.ToDecimal(dgvArticulos.Rows[iRenglon].Cells["c3"].Value.ToString()));
             }
 
             // The "D" mark keeps Descuento from applying a second discount to this row.
