@@ -66,10 +66,10 @@ namespace EllaZo
                         int nListaPrecio;
                         DataTable dtListaPrecio = new DataTable();
                         string sCadena = Apartado.sCadenaConexion;
-                        string sclientehometa = txtClaveC.Text;
+                        string sCodCliente = txtClaveC.Text;
                         SDK.EvalInicia();
                         //******************BUSCA LA LISTA DE PRECIO DEL CLIENTE
-                        dtListaPrecio = Conexiones.DevuelveDataTable(Conexion, "SELECT COD_LISTA FROM tblCatClientes WHERE COD_CLI='" + sclientehometa.Replace("'", "''") + "';");
+                        dtListaPrecio = Conexiones.DevuelveDataTable(Conexion, "SELECT COD_LISTA FROM tblCatClientes WHERE COD_CLI='" + sCodCliente.Replace("'", "''") + "';");
                         if (dtListaPrecio.Rows.Count == 0)
                         {
                             // A customer with no row in tblCatClientes falls back to price list 1.
@@ -85,14 +85,14 @@ namespace EllaZo
                         Impuesto = 0;
                         TOTAL = 0;
                         String unidadValidar;
-                        bool boObtieneImporte = false;
+                        bool bMoneda = false;
                         Array arPartidaArt = LlenaArregloPartidas();
                         for (int i = 0; i < dgvArticulos.Rows.Count; i++)
                         {
                             unidadValidar = dgvArticulos.Rows[i].Cells["c4"].Value.ToString();
-                            if (DevuelvePrecios.DevuelvePrecio(ref sclientehometa, dgvArticulos.Rows[i].Cells["c6"].Value.ToString(), Convert.ToDecimal(dgvArticulos.Rows[i].Cells["c2"].Value.ToString()),
+                            if (DevuelvePrecios.DevuelvePrecio(ref sCodCliente, dgvArticulos.Rows[i].Cells["c6"].Value.ToString(), Convert.ToDecimal(dgvArticulos.Rows[i].Cells["c2"].Value.ToString()),
                                 unidadValidar, nListaPrecio, ref SDK, ref sCadena, Apartado.bytManejadorBD,
-                                arPartidaArt, ref boObtieneImporte) == 0)
+                                arPartidaArt, ref bMoneda) == 0)
                             {
                                 // Tax 1 is charged on the price without taxes minus the amount
                                 // already held as tax in the price. Example: 100 base, 0 in
@@ -124,13 +124,12 @@ namespace EllaZo
                                                                             + dgvArticulos.Rows[i].Cells["c6"].Value.ToString().Replace("'", "''") + "');");
                                 // Per-unit taxes are multiplied by the line quantity in "c2"
                                 // before they are stored.
-                                dgvArticulos.Rows[i].Cells["IMP1_REG"].Value = (Convert.ToDecimal(Imp1) * Convert.ToDecimal(dgvArticulos.Rows[i].Cells["c2"].Value.ToString())).ToString("#,##0.0000");
-                                dgvArticulos.Rows[i].Cells["IMP2_REG"].Value = (Convert.ToDecimal(Imp2) * Convert.ToDecimal(dgvArticulos.Rows[i].Cells["c2"].Value.ToString())).ToString("#,##0.0000");
+                                dgvArticulos.Rows[i].Cells["IMP1_REG"].Value = (Imp1 * Convert.ToDecimal(dgvArticulos.Rows[i].Cells["c2"].Value.ToString())).ToString("#,##0.0000");
+                                dgvArticulos.Rows[i].Cells["IMP2_REG"].Value = (Imp2 * Convert.ToDecimal(dgvArticulos.Rows[i].Cells["c2"].Value.ToString())).ToString("#,##0.0000");
                                 dgvArticulos.Rows[i].Cells["IMPTO_IMP"].Value = (Convert.ToDecimal( Conexiones.DevuelveValorConSentencia(Conexion, "SELECT IMPTO_IMP FROM tblundCosPreArt WHERE (COD1_ART='" + dgvArticulos.Rows[i].Cells["c6"].Value.ToString().Replace("'", "''") +
                                     "') AND (COD_UND='" + unidadValidar.Replace("'", "''") + "');") ) * Convert.ToDecimal(dgvArticulos.Rows[i].Cells["c2"].Value.ToString())).ToString("#,##0.0000");
                                 dgvArticulos.Rows[i].Cells["Exento"].Value = (DevuelvePrecios.ImpuestoEnImporte() * Convert.ToDecimal(dgvArticulos.Rows[i].Cells["c2"].Value.ToString())).ToString("#,##0.0000");
                                 dgvArticulos.Rows[i].Cells["PCIO_ORIG"].Value = DevuelvePrecios.PrecioConImpuestos().ToString("#,##0.0000");
-                                decimal prueba = DevuelvePrecios.ImpuestoEnImporte();
                                 Impuesto += (Convert.ToDecimal(dgvArticulos.Rows[i].Cells["c2"].Value.ToString()) * (DevuelvePrecios.PrecioConImpuestos() - DevuelvePrecios.PrecioSinImpuestos()));
                                 Subtotal += (Convert.ToDecimal(dgvArticulos.Rows[i].Cells["c2"].Value.ToString()) * (DevuelvePrecios.PrecioSinImpuestos()));
                                 TOTAL += (Convert.ToDecimal(dgvArticulos.Rows[i].Cells["c2"].Value.ToString()) * DevuelvePrecios.PrecioConImpuestos());
@@ -154,7 +153,7 @@ namespace EllaZo
         /// Returns true when warehouse stock covers the quantity asked for on this line plus the
         /// same article on every other line, all converted to base units by their unit equivalence.
         /// </summary>
-        private bool ValidaExisten(string CodArt,string unidad, decimal cantidadArt, int renglo)
+        private bool ValidaExisten(string CodArt,string unidad, decimal cantidadArt, int renglonEditado)
         {
             DbConnection Conexion = null;
             Conexion = Conexiones.Conexion(Apartado.sCadenaConexion, Apartado.bytManejadorBD);
@@ -188,7 +187,7 @@ namespace EllaZo
                 {
 		            // The edited row is skipped by index because its quantity is already counted
 		            // with the new unit above.
-		            if (renglon != renglo && row.Cells["c6"].Value != null && (row.Cells["c6"].Value.ToString() == CodArt) )
+		            if (renglon != renglonEditado && row.Cells["c6"].Value != null && (row.Cells["c6"].Value.ToString() == CodArt) )
 		            {
 			            sql = "SELECT EQV_UND FROM tblundcospreart WHERE COD1_ART = '" + CodArt.Replace("'", "''") + "' AND COD_UND = '" + row.Cells["c4"].Value.ToString().Replace("'", "''") + "';";
                         dtdatosExistencia = Conexiones.DevuelveDataTable(Conexion,sql);
@@ -226,16 +225,16 @@ namespace EllaZo
         /// </summary>
         private bool buscaArt(string codArt)
         {
-            bool buscaArt=false;
+            bool bEncontrado=false;
             foreach (DataGridViewRow row in dgvArticulos.Rows)
             {
                 if (row.Cells["c6"].Value != null && row.Cells["c6"].Value.ToString() == codArt)
                 {
-                    buscaArt = true;
+                    bEncontrado = true;
                     break;
                 }
             }
-            return buscaArt;
+            return bEncontrado;
         }
 
         private void dgvArticulos_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
