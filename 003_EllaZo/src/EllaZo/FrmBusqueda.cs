@@ -11,13 +11,13 @@ namespace EllaZo
     {
         private string sentencia;
         private System.Data.DataTable tablaDeDatos;
-        private System.Data.DataTable tablasDeDatos2;
+        private System.Data.DataTable tablaArticulosTA;
         private System.Data.DataTable tabla;
-        internal string nombre;
+        internal string nombreColumna;
         internal string id;
         internal string codigota;
         internal string activo;
-        internal bool bandera;
+        internal bool elegido;
         private DbConnection conexion;
         public string idSeleccionado = "";
         
@@ -37,7 +37,7 @@ namespace EllaZo
         {
 
 
-            bandera = false;
+            elegido = false;
             activo = PS_Conexiones.Conexiones.DevuelveValorConSentencia(conexion, "SELECT TA_ACT FROM tblParametrosGenerales");
             // When the parameter TA_ACT is "0" the raw query result is shown; otherwise articles
             // of the group in TA_AGR are removed from it.
@@ -50,8 +50,8 @@ namespace EllaZo
                 tabla = PS_Conexiones.Conexiones.DevuelveDataTable(conexion, sentencia);
                 codigota = PS_Conexiones.Conexiones.DevuelveValorConSentencia(conexion, "SELECT TA_AGR FROM tblParametrosGenerales");
                 // TA_AGR must parse as a 16-bit integer or loading throws.
-                tablasDeDatos2 = PS_Conexiones.Conexiones.DevuelveDataTable(conexion, "SELECT COD1_ART AS 'Código' FROM tblGpoArticulos WHERE COD_AGR=" + Convert.ToInt16(codigota));
-                tablaDeDatos = JuntaTablasArticulos(tabla, tablasDeDatos2);
+                tablaArticulosTA = PS_Conexiones.Conexiones.DevuelveDataTable(conexion, "SELECT COD1_ART AS 'Código' FROM tblGpoArticulos WHERE COD_AGR=" + Convert.ToInt16(codigota));
+                tablaDeDatos = JuntaTablasArticulos(tabla, tablaArticulosTA);
             }
             ControlesNetGeneral.LlenaGrid(dgvBusqueda, tablaDeDatos);
 
@@ -118,7 +118,7 @@ namespace EllaZo
                 String sTipo;
                 // Filters by code only when the last clicked column was named "Código"; any other
                 // column, or none, filters by description.
-                if (nombre == "Código")
+                if (nombreColumna == "Código")
                 {
                     sTipo = "COD1_ART";
                 }
@@ -143,7 +143,7 @@ namespace EllaZo
             int columna = e.ColumnIndex;
             if (columna >= 0)
             {
-                nombre = dgvBusqueda.Columns[columna].Name.ToString();
+                nombreColumna = dgvBusqueda.Columns[columna].Name.ToString();
             }
 
         }
@@ -155,7 +155,7 @@ namespace EllaZo
             if (e.RowIndex >= 0)
             {
                 idSeleccionado = dgvBusqueda[0, e.RowIndex].Value.ToString();
-                bandera = true;
+                elegido = true;
                 Close();
             }
         }
@@ -175,9 +175,9 @@ namespace EllaZo
             if (e.KeyCode == Keys.Enter && dgvBusqueda.CurrentCell != null)
             {
                 int columna = dgvBusqueda.CurrentCellAddress.X;
-                nombre = dgvBusqueda.Columns[columna].Name.ToString();
+                nombreColumna = dgvBusqueda.Columns[columna].Name.ToString();
                 idSeleccionado = dgvBusqueda[0, dgvBusqueda.CurrentCell.RowIndex].Value.ToString();
-                bandera = true;
+                elegido = true;
                 Close();
             }
         }
@@ -194,7 +194,7 @@ namespace EllaZo
         /// </summary>
         private void FrmBusqueda_FormClosed(object sender, FormClosedEventArgs e)
         {
-            if (bandera == false)
+            if (elegido == false)
             {
                 idSeleccionado = "";
             }
