@@ -16,45 +16,45 @@ namespace PS_CargoClientes
         //Métodos
         public void ArbolActualizacion(TreeView arbol, string sentencia1, string sentencia2)
         {
-            DataTable tbl1, tbl2;
-            TreeNode nodo1, nodo2;
+            DataTable tblGrupos, tblSubgrupos;
+            TreeNode nodoSubgrupo, nodoGrupo;
             DbConnection Conn = null;
 
             Conn = PS_Conexiones.Conexiones.Conexion(PS_VariablesGlobales.Globales.sCadenaDeConexionBD, PS_VariablesGlobales.Globales.bytManejadorBD);
 
             try
             {
-                tbl1 = PS_Conexiones.Conexiones.DevuelveDataTable(Conn, sentencia1);
+                tblGrupos = PS_Conexiones.Conexiones.DevuelveDataTable(Conn, sentencia1);
 
                 // Builds one checked parent node per group. Its Name holds the group code.
-                for (int i = 0; i < tbl1.Rows.Count; i++)
+                for (int i = 0; i < tblGrupos.Rows.Count; i++)
                 {
-                    nodo2 = new TreeNode();
-                    int codigoc = 0;
-                    nodo2.Text = tbl1.Rows[i]["DES_GPO"].ToString();
-                    codigoc = Convert.ToInt32(tbl1.Rows[i]["COD_GPO"]);
-                    nodo2.Name = tbl1.Rows[i]["COD_GPO"].ToString();
+                    nodoGrupo = new TreeNode();
+                    int codigoGrupo = 0;
+                    nodoGrupo.Text = tblGrupos.Rows[i]["DES_GPO"].ToString();
+                    codigoGrupo = Convert.ToInt32(tblGrupos.Rows[i]["COD_GPO"]);
+                    nodoGrupo.Name = tblGrupos.Rows[i]["COD_GPO"].ToString();
 
                     // The group code is appended to the second query as a number, so the query must
                     // end where a number can follow.
-                    tbl2 = PS_Conexiones.Conexiones.DevuelveDataTable(Conn, sentencia2 + codigoc);
-                    if (tbl2.Rows.Count != 0)
+                    tblSubgrupos = PS_Conexiones.Conexiones.DevuelveDataTable(Conn, sentencia2 + codigoGrupo);
+                    if (tblSubgrupos.Rows.Count != 0)
                     {
-                        for (int d = 0; d < tbl2.Rows.Count; d++)
+                        for (int d = 0; d < tblSubgrupos.Rows.Count; d++)
                         {
-                            nodo1 = new TreeNode();
+                            nodoSubgrupo = new TreeNode();
                             // Only rows whose group matches the parent become children. A group with
                             // no rows stays a checked node without children.
-                            if (Convert.ToInt32(tbl2.Rows[d]["COD_GPO"]) == codigoc)
+                            if (Convert.ToInt32(tblSubgrupos.Rows[d]["COD_GPO"]) == codigoGrupo)
                             {
-                                nodo1.Text = tbl2.Rows[d]["DES_AGR"].ToString();
-                                nodo1.Checked = true; nodo1.Name = tbl2.Rows[d]["COD_AGR"].ToString();
-                                nodo2.Nodes.Add(nodo1);
+                                nodoSubgrupo.Text = tblSubgrupos.Rows[d]["DES_AGR"].ToString();
+                                nodoSubgrupo.Checked = true; nodoSubgrupo.Name = tblSubgrupos.Rows[d]["COD_AGR"].ToString();
+                                nodoGrupo.Nodes.Add(nodoSubgrupo);
                             }
                         }
                     }
-                    nodo2.Checked = true; nodo2.Name = tbl1.Rows[i]["COD_GPO"].ToString();
-                    arbol.Nodes.Add(nodo2);
+                    nodoGrupo.Checked = true; nodoGrupo.Name = tblGrupos.Rows[i]["COD_GPO"].ToString();
+                    arbol.Nodes.Add(nodoGrupo);
                 }
             }
             finally
@@ -76,20 +76,18 @@ namespace PS_CargoClientes
 		public void GrabarCargo(int Estatus, decimal Total, string ClienteCodigo, string CodigoConcepto,
 			DateTimePicker Fecha, decimal TotalIva, decimal Iva)
 		{
-			string sMixf = "";
+			string sFolioDoc = "";
 			clsFolios myFolios = new clsFolios();
-			string CtrlAlto, sSQL = "";
-			DateTime dFechahoy, dFecha;
+			string FolioGeneral, sSQL = "";
+			DateTime dFecha;
 			string CodigoCliente = ""; //INCLUIMOS EL PLAZO DE CREDITO AUTORIZADO AL CLIENTE			
-			decimal Importe, Ivas, ImpuestoDoc, CargoAbono;
-			Importe = 0;
+			decimal Ivas, ImpuestoDoc, CargoAbono;
 			Ivas = 0;
 			CargoAbono = 0;
 			ImpuestoDoc = 0;
 			int PlazoCredito;
 			DataTable tbl;
 
-			Importe = Total;
 			Ivas = Iva;
 			CargoAbono = TotalIva;
 			// Tax is the difference between the total with tax and the amount. For example, 116 -
@@ -99,7 +97,6 @@ namespace PS_CargoClientes
 			// Toda la linea
 			PlazoCredito = 0;
 			CodigoCliente = ClienteCodigo;
-			dFechahoy = Fecha.Value;
 			// Both the document date and the saved time come from the picker, while FEC_REG uses
 			// the current time.
 			dFecha = Fecha.Value;
@@ -112,20 +109,20 @@ namespace PS_CargoClientes
 			}
 
 			//Creamos variables que son para el folio, se hacen para dar numeros de folio a cargos despues de que marca correctamente inserts exitosos
-			int Trueno = 0;
-			int MalTrueno = 0;
+			int Exito = 0;
+			int Avances = 0;
 			int Choque = 0;
 			// The concept code is used both as the folio series and as the concept columns of the
 			// header.
 			string Folio = CodigoConcepto;
 
-			while (Trueno == 0)
+			while (Exito == 0)
 			{
 
-				sMixf = myFolios.GeneraFolio(false, Folio, PS_VariablesGlobales.Globales.sCadenaDeConexionBD,
+				sFolioDoc = myFolios.GeneraFolio(false, Folio, PS_VariablesGlobales.Globales.sCadenaDeConexionBD,
 					1, false);
-				CtrlAlto = myFolios.RegresaFolioGrl(false, "CCLI", PS_VariablesGlobales.Globales.sCadenaDeConexionBD);
-				sSQL = "SELECT FOL_DOC FROM tblEncCargosAbonos WHERE FOL_DOC='" + EscapaTexto(sMixf) + "';";
+				FolioGeneral = myFolios.RegresaFolioGrl(false, "CCLI", PS_VariablesGlobales.Globales.sCadenaDeConexionBD);
+				sSQL = "SELECT FOL_DOC FROM tblEncCargosAbonos WHERE FOL_DOC='" + EscapaTexto(sFolioDoc) + "';";
 				tbl = Busca(sSQL);
 				// The folio is taken only if no header already uses it. Otherwise the loop asks
 				// again until one is free.
@@ -135,12 +132,12 @@ namespace PS_CargoClientes
 					sSQL = "INSERT INTO tblEncCargosAbonos (FOL_DOC,FOL_GRL,COD_CON,CON_CEP,CON_GRL,COD_CLI,"
 						+ "FEC_DOC,FEC_REG,SAL_DOC,HORA_DOC,COD_USU,IMP_DOC,IVA_DOC,POR_IMP,COD_STS,NOTA,PLA_PAG," +
 						"COD_CAJ,COD_SUCU,CONTAB,FOL_LIQ,ENVIADO,CONF_CFDI,FOL_FACT) VALUES ('";
-					sSQL = sSQL + EscapaTexto(sMixf) + "','" + EscapaTexto(CtrlAlto) + "','" + EscapaTexto(Folio) + "','" + EscapaTexto(Folio) + "','" + "CCLI" + "','";
+					sSQL = sSQL + EscapaTexto(sFolioDoc) + "','" + EscapaTexto(FolioGeneral) + "','" + EscapaTexto(Folio) + "','" + EscapaTexto(Folio) + "','" + "CCLI" + "','";
 					sSQL = sSQL + EscapaTexto(CodigoCliente) + "'," + PS_Formatos.Formatos.GenerarFecha(dFecha,
 												  PS_VariablesGlobales.Globales.bytManejadorBD) + ",";
 					sSQL = sSQL + PS_Formatos.Formatos.GenerarFecha(System.DateTime.Now,
 												  PS_VariablesGlobales.Globales.bytManejadorBD) + ",";
-					sSQL = sSQL + CargoAbono + "," + PS_Formatos.Formatos.GenerarHora(dFechahoy,
+					sSQL = sSQL + CargoAbono + "," + PS_Formatos.Formatos.GenerarHora(dFecha,
 												  PS_VariablesGlobales.Globales.bytManejadorBD);
 					// The user, cash box and branch come from static fields of clsCargoClientes,
 					// so they must be set before saving.
@@ -149,7 +146,7 @@ namespace PS_CargoClientes
 						+ PlazoCredito + "," + PS_CargoClientes.clsCargoClientes.iCajaCXC +
 						",'" + EscapaTexto(PS_CargoClientes.clsCargoClientes.sCodSucu) + "',0,'',0,'','');";
 					Ejecuta(sSQL);
-					Trueno = 1;
+					Exito = 1;
 
 				}
 				else
@@ -158,28 +155,28 @@ namespace PS_CargoClientes
 					// Every 40th collision in a row, the next folio is asked for with true instead
 					// of false. On the fourth such round the method warns and returns without
 					// inserting the charge or touching the balance.
-					if (Choque >= 40 && Trueno == 0)
+					if (Choque >= 40 && Exito == 0)
 					{//Si alguien realiza mas de 40 consultas mal y el anterior success sigue igual, entonces lo 
 						//incrementamos en 1
-						if (MalTrueno == 3)
+						if (Avances == 3)
 						{
 							MessageBox.Show("No es posible grabar el movimiento", "Revisa consecutivo de folios",
 								MessageBoxButtons.OK, MessageBoxIcon.Warning);
 							return;
 						}
-						sMixf = myFolios.GeneraFolio(true, Folio, PS_VariablesGlobales.Globales.sCadenaDeConexionBD,
+						sFolioDoc = myFolios.GeneraFolio(true, Folio, PS_VariablesGlobales.Globales.sCadenaDeConexionBD,
 							1, false);
-						CtrlAlto = myFolios.RegresaFolioGrl(true, "CCLI", PS_VariablesGlobales.Globales.sCadenaDeConexionBD);
+						FolioGeneral = myFolios.RegresaFolioGrl(true, "CCLI", PS_VariablesGlobales.Globales.sCadenaDeConexionBD);
 						// Counts the rounds asked for with true; the check above stops at 3.
-						MalTrueno = MalTrueno + 1;
+						Avances = Avances + 1;
 						Choque = 0;
 					}
 					else
 					{//Sacamos nuevo folio pero no tocamos el success
 
-						sMixf = myFolios.GeneraFolio(false, Folio, PS_VariablesGlobales.Globales.sCadenaDeConexionBD,
+						sFolioDoc = myFolios.GeneraFolio(false, Folio, PS_VariablesGlobales.Globales.sCadenaDeConexionBD,
 							1, false);
-						CtrlAlto = myFolios.RegresaFolioGrl(false, "CCLI", PS_VariablesGlobales.Globales.sCadenaDeConexionBD);
+						FolioGeneral = myFolios.RegresaFolioGrl(false, "CCLI", PS_VariablesGlobales.Globales.sCadenaDeConexionBD);
 					}
 					// After a true round this leaves the count at 1, so the next true round comes
 					// 40 collisions later.
@@ -188,8 +185,8 @@ namespace PS_CargoClientes
 
 			}
 			//Revisa el ultimo folio
-			sMixf = myFolios.GeneraFolio(true, Folio, PS_VariablesGlobales.Globales.sCadenaDeConexionBD, 1, false);
-			sMixf = myFolios.RegresaFolioGrl(true, "CCLI", PS_VariablesGlobales.Globales.sCadenaDeConexionBD);
+			sFolioDoc = myFolios.GeneraFolio(true, Folio, PS_VariablesGlobales.Globales.sCadenaDeConexionBD, 1, false);
+			sFolioDoc = myFolios.RegresaFolioGrl(true, "CCLI", PS_VariablesGlobales.Globales.sCadenaDeConexionBD);
 			sSQL = "UPDATE tblCatClientes SET FEC_UPAG=" + PS_Formatos.Formatos.GenerarFecha(System.DateTime.Now,
 					PS_VariablesGlobales.Globales.bytManejadorBD);
 			// The balance is raised by the total with tax, the same as the header's balance.
@@ -251,10 +248,8 @@ namespace PS_CargoClientes
         /// <returns> Regresa con el Iva agregado al importe </returns>
         internal decimal SumaIva(decimal Importe, decimal iva)
         {
-            decimal Valor;
             // The rate is a percentage. For example, 100 with 16 gives 116.
-            Valor = Importe + (Importe * (iva / 100));
-            return Valor;
+            return Importe + (Importe * (iva / 100));
         }
 
 
