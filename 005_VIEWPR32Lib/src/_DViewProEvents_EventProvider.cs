@@ -17,7 +17,7 @@ namespace VIEWPR32Lib
             // Init from scratch. The interface id bytes must match the component's event interface
             // exactly, or the lookup fails.
             m_ConnectionPointContainer.FindConnectionPoint(ref IID__DViewProEvents, out pIConnectionPoint);
-            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)pIConnectionPoint;
+            m_ConnectionPoint = pIConnectionPoint;
 
             // A fresh list is made each time because teardown sets it to null. The list holds
             // sinks for every event on this provider, not just one.
