@@ -129,8 +129,8 @@ namespace PS_FacturarServicios.Ventanas
 
         private void btnINE_Click(object sender, EventArgs e)
         {
-            frmINE ne = new frmINE();
-            ne.ShowDialog();
+            frmINE ine = new frmINE();
+            ine.ShowDialog();
         }
 
         private void btnLimpia_Click(object sender, EventArgs e)
@@ -223,8 +223,8 @@ namespace PS_FacturarServicios.Ventanas
         /// </summary>
         private void dgvArticulos_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
-            decimal num2;
-            decimal num;
+            decimal dCantidad;
+            decimal dPrecio;
 
             // Mono commits the new-row placeholder only after this event, and until then its cells
             // read as empty: the edit is handled once the row is committed, and the cursor then
@@ -241,14 +241,14 @@ namespace PS_FacturarServicios.Ventanas
             }
             if (this.dgvArticulos.Rows[this.dgvArticulos.CurrentCellAddress.Y].Cells["c1"].Value.ToString() != "")
             {
-                num2 = System.Convert.ToDecimal(this.dgvArticulos.Rows[this.dgvArticulos.CurrentCellAddress.Y].Cells["c1"].Value);
+                dCantidad = System.Convert.ToDecimal(this.dgvArticulos.Rows[this.dgvArticulos.CurrentCellAddress.Y].Cells["c1"].Value);
             } else
             {
-                num2 = 0M;
+                dCantidad = 0M;
             }
-            num = System.Convert.ToDecimal(this.dgvArticulos.Rows[this.dgvArticulos.CurrentCellAddress.Y].Cells["c5"].Value);
-            decimal num3 = num2 * num;
-            this.dgvArticulos.Rows[this.dgvArticulos.CurrentCellAddress.Y].Cells["c6"].Value = num3.ToString("#,##0.00");
+            dPrecio = System.Convert.ToDecimal(this.dgvArticulos.Rows[this.dgvArticulos.CurrentCellAddress.Y].Cells["c5"].Value);
+            decimal dImporte = dCantidad * dPrecio;
+            this.dgvArticulos.Rows[this.dgvArticulos.CurrentCellAddress.Y].Cells["c6"].Value = dImporte.ToString("#,##0.00");
             this.totales();
             // Replays Enter so the column-specific recalculation and reformatting in KeyDown also
             // run after a mouse-driven edit.
@@ -341,10 +341,10 @@ namespace PS_FacturarServicios.Ventanas
             // and that empty string replaces what was typed.
             if (((e.KeyCode == Keys.Return) && (this.dgvArticulos.CurrentCell.ColumnIndex == 1)) && (this.dgvArticulos.Rows[this.dgvArticulos.CurrentCellAddress.Y].Cells["c2"].Value != null))
             {
-                string str = "";
-                str = this.funciones.sVerificaArticulo(this.dgvArticulos.Rows[this.dgvArticulos.CurrentCellAddress.Y].Cells["c2"].Value.ToString());
-                this.dgvArticulos.Rows[this.dgvArticulos.CurrentCellAddress.Y].Cells["c2"].Value = str;
-                if (str != "")
+                string sCodigoArticulo = "";
+                sCodigoArticulo = this.funciones.sVerificaArticulo(this.dgvArticulos.Rows[this.dgvArticulos.CurrentCellAddress.Y].Cells["c2"].Value.ToString());
+                this.dgvArticulos.Rows[this.dgvArticulos.CurrentCellAddress.Y].Cells["c2"].Value = sCodigoArticulo;
+                if (sCodigoArticulo != "")
                 {
                     this.bBandera3 = false;
                     this.f7Despliega();
@@ -444,32 +444,32 @@ namespace PS_FacturarServicios.Ventanas
             {
                 // SelectedIndex is used as a row index into dtImpuestos. This holds only because
                 // both combos were filled from that same table, in the same order, at load.
-                string cod_imp = clsFunciones.dtImpuestos.Rows[this.cmbImpuesto.SelectedIndex]["COD_IMP"].ToString();
-                string cod_imp1 = clsFunciones.dtImpuestos.Rows[this.cmbImpuesto2.SelectedIndex]["COD_IMP"].ToString();
-                decimal por_imp = System.Convert.ToDecimal(clsFunciones.dtImpuestos.Rows[this.cmbImpuesto.SelectedIndex]["POR_IMP"].ToString());
-                decimal num2 = System.Convert.ToDecimal(clsFunciones.dtImpuestos.Rows[this.cmbImpuesto2.SelectedIndex]["POR_IMP"].ToString());
+                string sCodigoImpuesto = clsFunciones.dtImpuestos.Rows[this.cmbImpuesto.SelectedIndex]["COD_IMP"].ToString();
+                string sCodigoImpuesto2 = clsFunciones.dtImpuestos.Rows[this.cmbImpuesto2.SelectedIndex]["COD_IMP"].ToString();
+                decimal dPorcentajeImpuesto = System.Convert.ToDecimal(clsFunciones.dtImpuestos.Rows[this.cmbImpuesto.SelectedIndex]["POR_IMP"].ToString());
+                decimal dPorcentajeImpuesto2 = System.Convert.ToDecimal(clsFunciones.dtImpuestos.Rows[this.cmbImpuesto2.SelectedIndex]["POR_IMP"].ToString());
                 string folio;
                 string usosCfdi = "";
                 string confirmaCfdi = "";
-                bool flag9 = false;
+                bool bCfdiValido = false;
                 // Substring(2) drops the "$ " prefix that totales and InicializarVariables put on
                 // every amount label. Those labels must keep exactly that two-character prefix for
                 // this parse to work.
-                flag9 = this.ValidarLimiteCFDI(System.Convert.ToDouble(this.lblTotal.Text.Substring(2)), out confirmaCfdi);
+                bCfdiValido = this.ValidarLimiteCFDI(System.Convert.ToDouble(this.lblTotal.Text.Substring(2)), out confirmaCfdi);
                 // The usage dialog runs only after the limit check passes, so the user is not
                 // asked for a usage on an invoice that will be refused.
-                if (flag9)
+                if (bCfdiValido)
                 {
-                    flag9 = this.ValidarUsoCFDI(this.txtCliente.Text, out usosCfdi);
+                    bCfdiValido = this.ValidarUsoCFDI(this.txtCliente.Text, out usosCfdi);
                 }
-                string cCadenaCondiciones = "";
+                string sFacturaSustituida = "";
 
                 // Factura saves the invoice and returns the folio. The e-invoice steps below run
                 // only when it succeeds.
-                if (flag9 && this.funciones.Factura(cod_imp, por_imp, iEsCredito, sSucFact, sCodigoUsuario, System.Convert.ToDouble(this.lblTotal.Text.Substring(2)), System.Convert.ToDouble(this.lblImpuesto.Text.Substring(2)), System.Convert.ToDouble(this.lblSubTotal.Text.Substring(2)), this.txtCliente.Text, sSerieFactura, System.Convert.ToInt16(sCodigoEmpresa), false, this.dgvArticulos, System.Convert.ToDouble(this.txtIVA.Text), System.Convert.ToDecimal(this.lblIVA.Text.Substring(2)), System.Convert.ToDouble(this.txtISR.Text), System.Convert.ToDecimal(this.lblISR.Text.Substring(2)), out folio, cod_imp1, System.Convert.ToDouble(this.lblImpuesto2.Text.Substring(2)), num2, usosCfdi, confirmaCfdi, cCadenaCondiciones))
+                if (bCfdiValido && this.funciones.Factura(sCodigoImpuesto, dPorcentajeImpuesto, iEsCredito, sSucFact, sCodigoUsuario, System.Convert.ToDouble(this.lblTotal.Text.Substring(2)), System.Convert.ToDouble(this.lblImpuesto.Text.Substring(2)), System.Convert.ToDouble(this.lblSubTotal.Text.Substring(2)), this.txtCliente.Text, sSerieFactura, System.Convert.ToInt16(sCodigoEmpresa), false, this.dgvArticulos, System.Convert.ToDouble(this.txtIVA.Text), System.Convert.ToDecimal(this.lblIVA.Text.Substring(2)), System.Convert.ToDouble(this.txtISR.Text), System.Convert.ToDecimal(this.lblISR.Text.Substring(2)), out folio, sCodigoImpuesto2, System.Convert.ToDouble(this.lblImpuesto2.Text.Substring(2)), dPorcentajeImpuesto2, usosCfdi, confirmaCfdi, sFacturaSustituida))
                 {
-                    bool flag10 = false;
-                    bool flag11 = false;
+                    bool bGlobal = false;
+                    bool bGenerada = false;
                     string mensajeError = "";
                     // The customer code is quoted the same way before the e-mail lookup.
                     string email = this.bdFunciones.sBusca("SELECT MAIL_CFD FROM tblCatClientes WHERE COD_CLI='" + this.txtCliente.Text.Replace("'", "''") + "'");
@@ -479,11 +479,11 @@ namespace PS_FacturarServicios.Ventanas
                     {
                         // An empty accounting key is sent as 0. A non-numeric value makes
                         // Convert.ToInt32 throw.
-                        flag11 = fe.GeneraINE("v3", folio, email, false, false, Globales.TipoProceso, Globales.TipoComite, Globales.ClaveContabilidad.Length > 0 ? System.Convert.ToInt32(Globales.ClaveContabilidad) : 0, Globales.ClaveEntidad, Globales.Ambito, false, true);
+                        bGenerada = fe.GeneraINE("v3", folio, email, false, false, Globales.TipoProceso, Globales.TipoComite, Globales.ClaveContabilidad.Length > 0 ? System.Convert.ToInt32(Globales.ClaveContabilidad) : 0, Globales.ClaveEntidad, Globales.Ambito, false, true);
                     }
                     else
                     {
-                        flag11 = fe.GeneraFactura("v3", folio, 1, email, false, false, 1, clsFunciones.sFormaPago, clsFunciones.sReferenciaCFDI, flag10, false, true);
+                        bGenerada = fe.GeneraFactura("v3", folio, 1, email, false, false, 1, clsFunciones.sFormaPago, clsFunciones.sReferenciaCFDI, bGlobal, false, true);
                     }
                     mensajeError = fe.strErrorMessage;
                     // strErrorMessage can come back null. Normalising it lets the Length test
@@ -495,7 +495,7 @@ namespace PS_FacturarServicios.Ventanas
                     // If generation fails with a service message, the message is shown and the
                     // saved invoice is kept. If it fails with no message, the pending row is
                     // deleted and the invoice is cancelled for the same total.
-                    if (!flag11)
+                    if (!bGenerada)
                     {
                         if (mensajeError.Length > 0)
                         {
@@ -541,8 +541,8 @@ namespace PS_FacturarServicios.Ventanas
                     this.dgvArticulos.Rows[this.dgvArticulos.CurrentCellAddress.Y].Cells["c2"].Value = this.funciones.sCuadroBusquedaArticulo("");
                     if (this.dgvArticulos.Rows[this.dgvArticulos.CurrentCellAddress.Y].Cells["c2"].Value.ToString() != "")
                     {
-                        string str = this.funciones.sVerificaArticulo(this.dgvArticulos.Rows[this.dgvArticulos.CurrentCellAddress.Y].Cells["c2"].Value.ToString());
-                        if (str != "")
+                        string sCodigoArticulo = this.funciones.sVerificaArticulo(this.dgvArticulos.Rows[this.dgvArticulos.CurrentCellAddress.Y].Cells["c2"].Value.ToString());
+                        if (sCodigoArticulo != "")
                         {
                             this.bBandera3 = false;
                             this.f7Despliega();
@@ -846,7 +846,7 @@ namespace PS_FacturarServicios.Ventanas
 
         private bool ValidarLimiteCFDI(double cTotalFactura, out string ConfirmaCfdi)
         {
-            bool flag = false;
+            bool bValido = false;
             byte tipoFactura = 1;
             ConfirmaCfdi = "";
             if (this.ckbINE.Checked)
@@ -858,8 +858,8 @@ namespace PS_FacturarServicios.Ventanas
             cfdi.AsignarConexiones(Globales.sCadenaDeConexionBD, "");
             // When the total is over the limit, errorMessage tells a hard refusal apart from a
             // case the user may confirm. A null message means the confirmation dialog is offered.
-            flag = cfdi.ValidaTotalCFDI(tipoFactura, cTotalFactura, ref dLimiteCFDI, out string errorMessage);
-            if (!flag)
+            bValido = cfdi.ValidaTotalCFDI(tipoFactura, cTotalFactura, ref dLimiteCFDI, out string errorMessage);
+            if (!bValido)
             {
                 if (errorMessage != null)
                     MessageBox.Show(errorMessage, "Validación de Total CFDI");
@@ -872,26 +872,26 @@ namespace PS_FacturarServicios.Ventanas
                     // long.
                     if (ConfirmaCfdi.Length == 5)
                     {
-                        flag = true;
+                        bValido = true;
                     }
                 }
                 // With the electoral complement checked, a failed limit check still lets the
                 // invoice continue. The confirmation passed on is whatever the global holds.
                 if (ckbINE.Checked == true)
                 {
-                    flag = true;
+                    bValido = true;
                     ConfirmaCfdi = Globales.sConfirmaCfdi;
                 }
             }
             // The limit is published to clsFunciones only when the invoice may proceed.
-            if (flag)
+            if (bValido)
                 clsFunciones.dLimiteCFDI = dLimiteCFDI;
-            return flag;
+            return bValido;
         }
 
         private bool ValidarUsoCFDI(string sCodigoDelCliente, out string UsoCfdi)
         {
-            bool flag = false;
+            bool bValido = false;
             UsoCfdi = "";
             frmCfdiUsos usosCfdi = new frmCfdiUsos();
             usosCfdi.ShowDialog();
@@ -900,9 +900,9 @@ namespace PS_FacturarServicios.Ventanas
             UsoCfdi = Globales.sUsosCfdi;
             if (UsoCfdi.Length > 0)
             {
-                flag = true;
+                bValido = true;
             }
-            return flag;
+            return bValido;
         }
 
         #region Componente de Diseño
