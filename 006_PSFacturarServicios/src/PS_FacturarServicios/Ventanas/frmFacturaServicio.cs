@@ -18,11 +18,11 @@ namespace PS_FacturarServicios.Ventanas
     /// </summary>
     public class frmFacturaServicio : Form
     {
-        private DataGridViewComboBoxCell col;
+        private DataGridViewComboBoxCell celdaUnidad;
         private System.ComponentModel.IContainer components;
-        private bool bBandera;
-        private bool bBandera2;
-        private bool bBandera3;
+        private bool bSoloNumeros;
+        private bool bRegresaAlCodigo;
+        private bool bCodigoInvalido;
         private clsBaseDatos bdFunciones = new clsBaseDatos();
         private Button btnArticulos;
         private Button btnClientes;
@@ -287,7 +287,7 @@ namespace PS_FacturarServicios.Ventanas
 
         /// <summary>
         /// The editing control is reused across columns and keeps its KeyPress handler, so the
-        /// handler is removed before it is added again. The bBandera flag, not the subscription,
+        /// handler is removed before it is added again. The bSoloNumeros flag, not the subscription,
         /// decides whether input is limited to numbers. Column 1, the code, accepts any text.
         /// </summary>
         private void dgvArticulos_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
@@ -296,11 +296,11 @@ namespace PS_FacturarServicios.Ventanas
             {
                 e.Control.KeyPress -= new KeyPressEventHandler(this.SoloNumerosYSignosEnCelda);
                 e.Control.KeyPress += new KeyPressEventHandler(this.SoloNumerosYSignosEnCelda);
-                this.bBandera = true;
+                this.bSoloNumeros = true;
             }
             else
             {
-                this.bBandera = false;
+                this.bSoloNumeros = false;
             }
         }
 
@@ -318,7 +318,7 @@ namespace PS_FacturarServicios.Ventanas
                 }
             }
             // Column 0 is the quantity. An empty quantity counts as 0, and the cell is re-written
-            // as "0.00". bBandera2 tells SelectionChanged to move back to the code column.
+            // as "0.00". bRegresaAlCodigo tells SelectionChanged to move back to the code column.
             if ((e.KeyCode == Keys.Return) && (this.dgvArticulos.CurrentCell.ColumnIndex == 0))
             {
                 if ((this.dgvArticulos.Rows[this.dgvArticulos.CurrentCellAddress.Y].Cells["c1"].Value != null) && (this.dgvArticulos.Rows[this.dgvArticulos.CurrentCellAddress.Y].Cells["c1"].Value.ToString() != ""))
@@ -330,12 +330,12 @@ namespace PS_FacturarServicios.Ventanas
                     this.dgvArticulos.Rows[this.dgvArticulos.CurrentCellAddress.Y].Cells["c6"].Value = (0.0 * System.Convert.ToDouble(this.dgvArticulos.Rows[this.dgvArticulos.CurrentCellAddress.Y].Cells["c5"].Value)).ToString("#,##0.00");
                 }
                 this.totales();
-                this.bBandera2 = true;
+                this.bRegresaAlCodigo = true;
                 this.dgvArticulos.Rows[this.dgvArticulos.CurrentCellAddress.Y].Cells["c1"].Value = System.Convert.ToDouble(this.dgvArticulos.Rows[this.dgvArticulos.CurrentCellAddress.Y].Cells["c1"].Value).ToString("0.00");
             }
             else
             {
-                this.bBandera2 = false;
+                this.bRegresaAlCodigo = false;
             }
             // Column 1 is the code. sVerificaArticulo returns an empty string for an unknown code,
             // and that empty string replaces what was typed.
@@ -346,12 +346,12 @@ namespace PS_FacturarServicios.Ventanas
                 this.dgvArticulos.Rows[this.dgvArticulos.CurrentCellAddress.Y].Cells["c2"].Value = sCodigoArticulo;
                 if (sCodigoArticulo != "")
                 {
-                    this.bBandera3 = false;
+                    this.bCodigoInvalido = false;
                     this.f7Despliega();
                 }
                 else
                 {
-                    this.bBandera3 = true;
+                    this.bCodigoInvalido = true;
                 }
                 this.totales();
             }
@@ -359,7 +359,7 @@ namespace PS_FacturarServicios.Ventanas
 
         private void SoloNumerosYSignosEnCelda(object sender, KeyPressEventArgs e)
         {
-            if (this.bBandera)
+            if (this.bSoloNumeros)
             {
                 this.funciones.SoloNumerosYSignos(e);
             }
@@ -386,12 +386,12 @@ namespace PS_FacturarServicios.Ventanas
         /// After Enter, the grid moves down a row. These blocks pull the selection back to the code
         /// column of the row just edited: Y-1 when a row lies above, otherwise the same row, unless
         /// the cursor is already there (under Mono, setting the current cell again raises this
-        /// event again, without end). The code-column blocks clear bBandera3 while they move, so
+        /// event again, without end). The code-column blocks clear bCodigoInvalido while they move, so
         /// the raised event leaves the cursor on the row just edited.
         /// </summary>
         private void dgvArticulos_SelectionChanged(object sender, EventArgs e)
         {
-            if ((this.dgvArticulos.CurrentCell.ColumnIndex == 0) && this.bBandera2)
+            if ((this.dgvArticulos.CurrentCell.ColumnIndex == 0) && this.bRegresaAlCodigo)
             {
                 if (this.dgvArticulos.CurrentCellAddress.Y > 0)
                 {
@@ -402,28 +402,28 @@ namespace PS_FacturarServicios.Ventanas
                     this.dgvArticulos.CurrentCell = this.dgvArticulos[1, this.dgvArticulos.CurrentCellAddress.Y];
                 }
             }
-            // bBandera3 is true when the typed code did not match an article, so the focus stays
+            // bCodigoInvalido is true when the typed code did not match an article, so the focus stays
             // on the code column until a valid one is entered.
-            if ((this.dgvArticulos.CurrentCell.ColumnIndex == 1) && this.bBandera3)
+            if ((this.dgvArticulos.CurrentCell.ColumnIndex == 1) && this.bCodigoInvalido)
             {
                 if (this.dgvArticulos.CurrentCellAddress.Y > 0)
                 {
-                    this.bBandera3 = false;
+                    this.bCodigoInvalido = false;
                     this.dgvArticulos.CurrentCell = this.dgvArticulos[1, this.dgvArticulos.CurrentCellAddress.Y - 1];
-                    this.bBandera3 = true;
+                    this.bCodigoInvalido = true;
                 }
                 else if (this.dgvArticulos.CurrentCellAddress.X != 1)
                 {
                     this.dgvArticulos.CurrentCell = this.dgvArticulos[1, this.dgvArticulos.CurrentCellAddress.Y];
                 }
             }
-            if ((this.dgvArticulos.CurrentCell.ColumnIndex == 2) && this.bBandera3)
+            if ((this.dgvArticulos.CurrentCell.ColumnIndex == 2) && this.bCodigoInvalido)
             {
                 if (this.dgvArticulos.CurrentCellAddress.Y > 0)
                 {
-                    this.bBandera3 = false;
+                    this.bCodigoInvalido = false;
                     this.dgvArticulos.CurrentCell = this.dgvArticulos[1, this.dgvArticulos.CurrentCellAddress.Y - 1];
-                    this.bBandera3 = true;
+                    this.bCodigoInvalido = true;
                 }
                 else if (this.dgvArticulos.CurrentCellAddress.X != 1)
                 {
@@ -544,12 +544,12 @@ namespace PS_FacturarServicios.Ventanas
                         string sCodigoArticulo = this.funciones.sVerificaArticulo(this.dgvArticulos.Rows[this.dgvArticulos.CurrentCellAddress.Y].Cells["c2"].Value.ToString());
                         if (sCodigoArticulo != "")
                         {
-                            this.bBandera3 = false;
+                            this.bCodigoInvalido = false;
                             this.f7Despliega();
                         }
                         else
                         {
-                            this.bBandera3 = true;
+                            this.bCodigoInvalido = true;
                         }
                     }
                     this.totales();
@@ -578,12 +578,12 @@ namespace PS_FacturarServicios.Ventanas
             this.dgvArticulos.Rows[this.dgvArticulos.CurrentCellAddress.Y].Cells["c5"].Value = preUnitario.ToString("#,##0.00");
             this.dgvArticulos.Rows[this.dgvArticulos.CurrentCellAddress.Y].Cells["c6"].Value = importe.ToString("#,##0.00");
             this.funciones.TablasUnidades(ClaveArticulo);
-            this.col = (DataGridViewComboBoxCell) this.dgvArticulos.Rows[this.dgvArticulos.CurrentCellAddress.Y].Cells["c4"];
+            this.celdaUnidad = (DataGridViewComboBoxCell) this.dgvArticulos.Rows[this.dgvArticulos.CurrentCellAddress.Y].Cells["c4"];
             // The unit cell gets its own item list before its value is set, because a combo cell
             // value must be one of its items.
-            this.col.DataSource = clsFunciones.dtUnidades;
-            this.col.DisplayMember = "COD_UND";
-            this.col.ValueMember = "COD_UND";
+            this.celdaUnidad.DataSource = clsFunciones.dtUnidades;
+            this.celdaUnidad.DisplayMember = "COD_UND";
+            this.celdaUnidad.ValueMember = "COD_UND";
             // The default unit is the one whose equivalence is 1 for this article.
             this.dgvArticulos.Rows[this.dgvArticulos.CurrentCellAddress.Y].Cells["c4"].Value = this.bdFunciones.sBusca("SELECT COD_UND FROM tblUndCosPreArt WHERE EQV_UND=1 AND COD1_ART='" + ClaveArticulo.Replace("'", "''") + "';");
             this.dgvArticulos.Focus();
@@ -694,9 +694,9 @@ namespace PS_FacturarServicios.Ventanas
             this.txtNotas.Visible = false;
             this.lblinstruccion.Visible = false;
             this.txtCliente.Focus();
-            this.bBandera = false;
-            this.bBandera2 = false;
-            this.bBandera3 = false;
+            this.bSoloNumeros = false;
+            this.bRegresaAlCodigo = false;
+            this.bCodigoInvalido = false;
         }
 
         /// <summary>
