@@ -3,7 +3,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using PS_VariablesGlobales;
-using PS_FacturarServicios.Ventanas;
 using PS_FacturarServicios.BaseDatos;
 
 namespace PS_FacturarServicios.Clases
@@ -478,11 +477,9 @@ namespace PS_FacturarServicios.Clases
                 if(sFormaPago.Length > 0 && !int.TryParse(sFormaPago, out iMetPag))
                     iMetPag = 0;
 
-                GrabaFacturaServ(sFolioDos, Convert.ToInt32(COD1_IMP), Convert.ToDecimal(IMP1_ART), Convert.ToDecimal(cImpuesto),
+                GrabaFacturaServ(sFolioDos, Convert.ToInt32(COD1_IMP), IMP1_ART, Convert.ToDecimal(cImpuesto),
                     Convert.ToDecimal(dPorRentIva), dMontRentIva, Convert.ToDecimal(dPorRentIsr), dMontRentIsr, iMetPag, sReferenciaCFDI, Convert.ToInt32(COD2_IMP),
                     Convert.ToDecimal(cImpuesto2), dPorIva2);
-
-                int iEsCr = frmFacturaServicio.iEsCredito;
 
                 sFolioGrabado = sFolioDos;
 
