@@ -131,7 +131,7 @@ namespace PS_FacturarServicios.Clases
                 DataTable dtEquivalencia, dtCliente;
                 string sResultado, sMoneda;
                 double descuento;
-                double iTipoCambioMXN;
+                double dTipoCambioMXN;
                 articulo = sComillas(articulo);
                 dtEquivalencia = bdFunciones.dtBusca("SELECT PRE_UND, COD_UND FROM tblUndCosPreArt WHERE COD1_ART='" + articulo + "' AND EQV_UND=1;");
                 dtCliente = bdFunciones.dtBusca("SELECT POR_DES, COD_LISTA FROM tblCatClientes WHERE COD_CLI='" + sComillas(cliente) + "';");
@@ -142,23 +142,23 @@ namespace PS_FacturarServicios.Clases
                 sMoneda = bdFunciones.sBusca("SELECT TIP_CAM FROM tblMonedas WHERE COD_MON=" + sMoneda + " ;");
 
                 sResultado = "0.00";
-                iTipoCambioMXN = Convert.ToDouble(sMoneda);
+                dTipoCambioMXN = Convert.ToDouble(sMoneda);
 
                 if (dtEquivalencia.Rows[0]["PRE_UND"].ToString().Length > 0)
-                    precio = Convert.ToDouble(dtEquivalencia.Rows[0]["PRE_UND"].ToString()) * iTipoCambioMXN; //APLICA CONVERSION DE MONEDAS
+                    precio = Convert.ToDouble(dtEquivalencia.Rows[0]["PRE_UND"].ToString()) * dTipoCambioMXN; //APLICA CONVERSION DE MONEDAS
                 else
                     precio = 0;
 
                 sResultado = bdFunciones.sBusca("SELECT PRE_ART FROM tblPrecios WHERE COD_LISTA=" + dtCliente.Rows[0]["COD_LISTA"].ToString() + " AND COD1_ART='" + articulo + "' AND COD_UND='" + dtEquivalencia.Rows[0]["COD_UND"].ToString() + "';");
 
                 if (sResultado.Length > 0)
-                    precio = Convert.ToDouble(sResultado) * iTipoCambioMXN; //APLICA CONVERSION DE MONEDAS
+                    precio = Convert.ToDouble(sResultado) * dTipoCambioMXN; //APLICA CONVERSION DE MONEDAS
                 else
                 {
                     sResultado = bdFunciones.sBusca("SELECT PRE_ART FROM tblPrecios WHERE COD_LISTA=1 AND COD1_ART='" + articulo + "'  AND COD_UND='" + dtEquivalencia.Rows[0]["COD_UND"].ToString() + "';");
 
                     if (sResultado.Length > 0)
-                        precio = Convert.ToDouble(sResultado) * iTipoCambioMXN; //APLICA CONVERSION DE MONEDAS
+                        precio = Convert.ToDouble(sResultado) * dTipoCambioMXN; //APLICA CONVERSION DE MONEDAS
                 }
 
                 if (descuento > 0)
@@ -232,7 +232,7 @@ namespace PS_FacturarServicios.Clases
             public void CargoAbonos(string sCodigoCliente, double cTotalCredito, string sFolio, string sUsuReg, string cTotalVenta, int iCodCajCA, string sSucCA)
             {
                 int Correcto, ContErrores, iPlaCre;
-                string sCodigo, sCodigoAbono, sRegistros;
+                string sCodigo, sFolioCargo, sFolioAbono;
                 string sHora, sFecha;
 
                 sCodigo = bdFunciones.sBusca("SELECT PLA_CRE FROM tblCatClientes WHERE COD_CLI='" + sCodigoCliente + "';");
@@ -247,23 +247,23 @@ namespace PS_FacturarServicios.Clases
                 {
                     if (ContErrores >= 20)
                     {
-                        sCodigoAbono = this.sFolioCliente(true, "CCLI");
+                        sFolioCargo = this.sFolioCliente(true, "CCLI");
                         ContErrores = 0;
                     }
                     else
-                        sCodigoAbono = this.sFolioCliente(false, "CCLI");
+                        sFolioCargo = this.sFolioCliente(false, "CCLI");
 
                     sHora = this.sHora();
                     sFecha = this.sFecha();
 
                     sCodigo = "";
-                    sCodigo = bdFunciones.sBusca("SELECT FOL_GRL FROM tblEncCargosAbonos WHERE FOL_GRL='" + sCodigoAbono + "';");
+                    sCodigo = bdFunciones.sBusca("SELECT FOL_GRL FROM tblEncCargosAbonos WHERE FOL_GRL='" + sFolioCargo + "';");
 
                     if (sCodigo.Length == 0)
                     {
                         try
                         {
-                            bdFunciones.Ejecuta("INSERT INTO tblEncCargosAbonos (FOL_DOC,COD_CLI,COD_USU,COD_STS,FEC_DOC,FEC_REG,HORA_DOC,FOL_GRL,COD_CON,CON_GRL,CON_CEP,IMP_DOC,IVA_DOC,POR_IMP,SAL_DOC,PLA_PAG,COD_CAJ,COD_SUCU,CONTAB,NOTA,FOL_LIQ,ENVIADO,CONF_CFDI,FOL_FACT) VALUES ('" + sFolio + "','" + sCodigoCliente + "','" + sUsuReg + "',1," + sFecha + "," + sFecha + "," + sHora + ",'" + sCodigoAbono + "','NCAR','CCLI','NVEN'," + cTotalVenta + ",0,0," + cTotalCredito + "," + iPlaCre + "," + iCodCajCA + ",'" + sSucCA + "',0,'','',0,'" + Globales.sConfirmaCfdi + "','" + sFolio + "');");
+                            bdFunciones.Ejecuta("INSERT INTO tblEncCargosAbonos (FOL_DOC,COD_CLI,COD_USU,COD_STS,FEC_DOC,FEC_REG,HORA_DOC,FOL_GRL,COD_CON,CON_GRL,CON_CEP,IMP_DOC,IVA_DOC,POR_IMP,SAL_DOC,PLA_PAG,COD_CAJ,COD_SUCU,CONTAB,NOTA,FOL_LIQ,ENVIADO,CONF_CFDI,FOL_FACT) VALUES ('" + sFolio + "','" + sCodigoCliente + "','" + sUsuReg + "',1," + sFecha + "," + sFecha + "," + sHora + ",'" + sFolioCargo + "','NCAR','CCLI','NVEN'," + cTotalVenta + ",0,0," + cTotalCredito + "," + iPlaCre + "," + iCodCajCA + ",'" + sSucCA + "',0,'','',0,'" + Globales.sConfirmaCfdi + "','" + sFolio + "');");
 
                             Correcto = 1;
                         }
@@ -279,9 +279,9 @@ namespace PS_FacturarServicios.Clases
 
                 sFolioCliente(true, "CCLI");
 
-                sCodigo = bdFunciones.sBusca("SELECT NUM_MOV FROM tblEncCargosAbonos WHERE FOL_GRL='" + sCodigoAbono + "';");
+                sCodigo = bdFunciones.sBusca("SELECT NUM_MOV FROM tblEncCargosAbonos WHERE FOL_GRL='" + sFolioCargo + "';");
 
-                bdFunciones.Ejecuta("INSERT INTO tblRenCargosAbonos (NUM_MOV,FOL_DOC,FEC_DOC,FOL_GRL,COD_CON,CON_GRL,CON_CEP,IMP_DOC,SAL_DOC,TOT_DOC,COD_CLI,COD_STS,FOL_REF) VALUES (" + sCodigo + ",'" + sFolio + "'," + sFecha + ",'" + sCodigoAbono + "','NCAR','CCLI','FACT'," + cTotalVenta + "," + cTotalCredito + "," + cTotalVenta + ",'" + sCodigoCliente + "',1,'" + sFolio + "');");
+                bdFunciones.Ejecuta("INSERT INTO tblRenCargosAbonos (NUM_MOV,FOL_DOC,FEC_DOC,FOL_GRL,COD_CON,CON_GRL,CON_CEP,IMP_DOC,SAL_DOC,TOT_DOC,COD_CLI,COD_STS,FOL_REF) VALUES (" + sCodigo + ",'" + sFolio + "'," + sFecha + ",'" + sFolioCargo + "','NCAR','CCLI','FACT'," + cTotalVenta + "," + cTotalCredito + "," + cTotalVenta + ",'" + sCodigoCliente + "',1,'" + sFolio + "');");
 
                 if (cTotalCredito.ToString() != cTotalVenta)
                 {
@@ -292,20 +292,20 @@ namespace PS_FacturarServicios.Clases
                     {
                         if (ContErrores >= 20)
                         {
-                            sRegistros = this.sFolioCliente(true, "ACLI");
+                            sFolioAbono = this.sFolioCliente(true, "ACLI");
                             ContErrores = 0;
                         }
                         else
-                            sRegistros = this.sFolioCliente(false, "ACLI");
+                            sFolioAbono = this.sFolioCliente(false, "ACLI");
 
                         sCodigo = "";
-                        sCodigo = bdFunciones.sBusca("SELECT FOL_GRL FROM tblEncCargosAbonos WHERE FOL_GRL='" + sRegistros + "';");
+                        sCodigo = bdFunciones.sBusca("SELECT FOL_GRL FROM tblEncCargosAbonos WHERE FOL_GRL='" + sFolioAbono + "';");
 
                         if (sCodigo.Length == 0)
                         {
                             try
                             {
-                                bdFunciones.Ejecuta("INSERT INTO tblEncCargosAbonos (FOL_DOC,FOL_GRL,COD_CLI,COD_USU,COD_STS,FEC_DOC,FEC_REG,HORA_DOC,COD_CON,CON_GRL,CON_CEP,IMP_DOC,SAL_DOC,IVA_DOC,POR_IMP,PLA_PAG,COD_CAJ,COD_SUCU,CONTAB,NOTA,FOL_LIQ,ENVIADO,CONF_CFDI,FOL_FACT) VALUES ('" + sFolio + "','" + sRegistros + "','" + sCodigoCliente + "','" + sUsuReg + "',1," + sFecha + "," + sFecha + "," + sHora + ",'ACLI','ACLI','FACT'," + (Convert.ToDouble(cTotalVenta) - cTotalCredito) + ",0,0,0,0," + iCodCajCA + ",'" + sSucCA + "',0,'','',0,'','');");
+                                bdFunciones.Ejecuta("INSERT INTO tblEncCargosAbonos (FOL_DOC,FOL_GRL,COD_CLI,COD_USU,COD_STS,FEC_DOC,FEC_REG,HORA_DOC,COD_CON,CON_GRL,CON_CEP,IMP_DOC,SAL_DOC,IVA_DOC,POR_IMP,PLA_PAG,COD_CAJ,COD_SUCU,CONTAB,NOTA,FOL_LIQ,ENVIADO,CONF_CFDI,FOL_FACT) VALUES ('" + sFolio + "','" + sFolioAbono + "','" + sCodigoCliente + "','" + sUsuReg + "',1," + sFecha + "," + sFecha + "," + sHora + ",'ACLI','ACLI','FACT'," + (Convert.ToDouble(cTotalVenta) - cTotalCredito) + ",0,0,0,0," + iCodCajCA + ",'" + sSucCA + "',0,'','',0,'','');");
 
                                 Correcto = 1;
                             }
@@ -321,9 +321,9 @@ namespace PS_FacturarServicios.Clases
 
                     sFolioCliente(true, "ACLI");
 
-                    sCodigo = bdFunciones.sBusca("SELECT NUM_MOV FROM tblEncCargosAbonos WHERE FOL_GRL='" + sRegistros + "';");
+                    sCodigo = bdFunciones.sBusca("SELECT NUM_MOV FROM tblEncCargosAbonos WHERE FOL_GRL='" + sFolioAbono + "';");
 
-                    bdFunciones.Ejecuta("INSERT INTO tblRenCargosAbonos (NUM_MOV,FOL_DOC,FEC_DOC,FOL_GRL,COD_CON,CON_GRL,CON_CEP,IMP_DOC,SAL_DOC,TOT_DOC,COD_CLI,COD_STS,FOL_REF) VALUES (" + sCodigo + ",'" + sFolio + "'," + sFecha + ",'" + sRegistros + "','ACLI','ACLI','NVEN'," + (Convert.ToDouble(cTotalVenta) - cTotalCredito) + "," + cTotalCredito + "," + (Convert.ToDouble(cTotalVenta) - cTotalCredito) + ",'" + sCodigoCliente + "',1,'" + sFolio + "');");
+                    bdFunciones.Ejecuta("INSERT INTO tblRenCargosAbonos (NUM_MOV,FOL_DOC,FEC_DOC,FOL_GRL,COD_CON,CON_GRL,CON_CEP,IMP_DOC,SAL_DOC,TOT_DOC,COD_CLI,COD_STS,FOL_REF) VALUES (" + sCodigo + ",'" + sFolio + "'," + sFecha + ",'" + sFolioAbono + "','ACLI','ACLI','NVEN'," + (Convert.ToDouble(cTotalVenta) - cTotalCredito) + "," + cTotalCredito + "," + (Convert.ToDouble(cTotalVenta) - cTotalCredito) + ",'" + sCodigoCliente + "',1,'" + sFolio + "');");
 
                     bdFunciones.Ejecuta("UPDATE tblCatClientes SET FEC_UVEN=" + sFecha + ",FEC_UPAG=" + sFecha + " WHERE COD_CLI='" + sCodigoCliente + "';");
 
@@ -530,9 +530,9 @@ namespace PS_FacturarServicios.Clases
                         if (dtConsulta.Rows.Count > 0)
                         {
                             sConsulta = "SELECT SAL_CLI FROM tblCatClientes WHERE COD_CLI='" + dtConsulta.Rows[0]["COD_CLI"].ToString() + "';";
-                            decimal _sValorClie = Convert.ToDecimal(bdFunciones.sBusca(sConsulta));
-                            _sValorClie -= Convert.ToDecimal(dtConsulta.Rows[0]["SAL_DOC"].ToString());
-                            sConsulta = "UPDATE tblCatClientes SET SAL_CLI=" + _sValorClie + " WHERE COD_CLI='" + dtConsulta.Rows[0]["COD_CLI"].ToString() + "'";
+                            decimal dSaldoCliente = Convert.ToDecimal(bdFunciones.sBusca(sConsulta));
+                            dSaldoCliente -= Convert.ToDecimal(dtConsulta.Rows[0]["SAL_DOC"].ToString());
+                            sConsulta = "UPDATE tblCatClientes SET SAL_CLI=" + dSaldoCliente + " WHERE COD_CLI='" + dtConsulta.Rows[0]["COD_CLI"].ToString() + "'";
                             bdFunciones.Ejecuta(sConsulta);
                             sConsulta = "UPDATE tblEncCargosAbonos SET COD_STS=2 WHERE FOL_DOC='" + sFolio + "' AND CON_GRL='CCLI';";
                             bdFunciones.Ejecuta(sConsulta);
