@@ -515,25 +515,25 @@ namespace PS_Foliaciones
         private static bool RevisarConsecutivo(string sCadenaDeConexion, byte bytManejadorBD, string sCodConcepto, string sCampoCodigo, string sCampoFolio, string sTabla)
         {
             bool bValido = false;
-            long lPrimeros;
+            long lLongitudFolio;
             string sFolioActual = "";
-            string sCampoFolios = "";
+            string sSentencia = "";
             string sFolio = "";
             DataTable datos;
 
             DbConnection cnxBD = Conexiones.Conexion(sCadenaDeConexion, bytManejadorBD);
 
-            sCampoFolios = "SELECT (" + sCampoCodigo + ") AS COD_FOL,(" + sCampoFolio + ") AS FOL_FOL FROM " + sTabla + " WHERE " + sCampoCodigo + "='" + ValorSql(sCodConcepto) + "';";
-            datos = Conexiones.DevuelveDataTable(cnxBD,sCampoFolios);
+            sSentencia = "SELECT (" + sCampoCodigo + ") AS COD_FOL,(" + sCampoFolio + ") AS FOL_FOL FROM " + sTabla + " WHERE " + sCampoCodigo + "='" + ValorSql(sCodConcepto) + "';";
+            datos = Conexiones.DevuelveDataTable(cnxBD,sSentencia);
 
             foreach (DataRow registro in datos.Rows)
             {
                 sFolioActual = registro["FOL_FOL"].ToString();
-                lPrimeros = sFolioActual.Length;
+                lLongitudFolio = sFolioActual.Length;
                 // Example: "X999" gives "X1000", longer, so false; "X998" gives "X999", same
                 // length, so true.
                 sFolio = SumaFolio(sFolioActual, 1);
-                if (lPrimeros < sFolio.Length)
+                if (lLongitudFolio < sFolio.Length)
                 {
                     bValido = false;
                 }
@@ -561,7 +561,7 @@ namespace PS_Foliaciones
             int iDigitos = 0;
             long lConsecutivo = 0;
             string sNoNumerico = "";
-            string sTemporal = "";
+            string sConsecutivo = "";
             string sMascara = "";
             string sNumeros = "";
             
@@ -576,19 +576,19 @@ namespace PS_Foliaciones
             
             iDigitos = sFolio.Length - iPosicionNumeros;
             sNoNumerico = sFolio.Substring(0, iPosicionNumeros); 
-            sTemporal = sFolio.Substring(iPosicionNumeros);
+            sConsecutivo = sFolio.Substring(iPosicionNumeros);
 
             // More than 18 trailing digits can overflow long and throw.
-            lConsecutivo = long.Parse(sTemporal);
+            lConsecutivo = long.Parse(sConsecutivo);
 
             lConsecutivo = lConsecutivo + iSumar;
             // Builds a custom format of '0's as wide as the numeric part, e.g. "00000" for
             // "PS00042", giving "PS00043".
             sMascara = sMascara.PadLeft(iDigitos, Convert.ToChar("0"));
 
-            sTemporal = lConsecutivo.ToString(sMascara);
+            sConsecutivo = lConsecutivo.ToString(sMascara);
 
-            return sNoNumerico + sTemporal;
+            return sNoNumerico + sConsecutivo;
         }
 
 
@@ -600,8 +600,8 @@ namespace PS_Foliaciones
         /// <returns>Retorna una parte numerica del folio.</returns>
         private static string ParteNumericaDelFolio(string sFolio, ref int iPosicionNumeros) 
 	    {
-            int numero=0;
-            int N;
+            int iDigito=0;
+            int iPosicion;
             string sNumeros ="";
             
             // Stays -1 when the folio has no trailing digit, which the caller checks through the
@@ -609,17 +609,17 @@ namespace PS_Foliaciones
             iPosicionNumeros=-1;
             
             // revisa desde el final de la cadena del folio
-            N = sFolio.Length;
-            for (; N > 0; N--)
+            iPosicion = sFolio.Length;
+            for (; iPosicion > 0; iPosicion--)
             {
                 // Subtracting 48 maps '0'..'9' to 0..9; any other character falls outside that
                 // range and ends the scan.
-                numero = Convert.ToChar(sFolio.Substring(N-1,1)) - 48;
-                if (numero < 0 || numero > 9)
+                iDigito = Convert.ToChar(sFolio.Substring(iPosicion-1,1)) - 48;
+                if (iDigito < 0 || iDigito > 9)
                 {
                     break; 
                 }
-                iPosicionNumeros = N-1; // captura la posición inicial de parte numerica.
+                iPosicionNumeros = iPosicion-1; // captura la posición inicial de parte numerica.
             }
             
             if (iPosicionNumeros >= 0)
