@@ -31,7 +31,7 @@ namespace PS_Costos
             System.Data.Common.DbConnection DbCnn;
             System.Data.DataTable dtbEntCaps, dtbSalCaps, dtbExistencia, dtbEntradasEliminadas;
             dtbEntradasEliminadas = new System.Data.DataTable();
-            Decimal cCantidadEntrada = 0;
+            Decimal cCostoUnitarioEntrada = 0;
             Decimal cAmortizacion = 0;
             Decimal cCostoReferencia = 0;
             String sFechaComoString;
@@ -54,7 +54,7 @@ namespace PS_Costos
                 cExistenciaArticuloComprado = Convert.ToDecimal(drwEntCaps["EXI_ART"].ToString());
                 sReferenciaEntrada = drwEntCaps["REF_MOV"].ToString();
                 cUnidadEquivalenteEntrada = Convert.ToDecimal(drwEntCaps["EQV_UND"].ToString());
-                cCantidadEntrada = Convert.ToDecimal(drwEntCaps["COS_UNI"].ToString());
+                cCostoUnitarioEntrada = Convert.ToDecimal(drwEntCaps["COS_UNI"].ToString());
 
                 cCostoReferencia = 0;
                 cCostoReferencia = Convert.ToDecimal(drwEntCaps["COS_UNI"].ToString());
@@ -80,7 +80,7 @@ namespace PS_Costos
                             cExistenciaArticuloComprado = cExistenciaArticuloComprado - cExistenciaSalidas;
                         }
                     }
-                    cCostoPEPS = cCostoPEPS + (cAmortizacion * (cCantidadEntrada / (cUnidadEquivalenteEntrada == 0 ? 1 : cUnidadEquivalenteEntrada)));
+                    cCostoPEPS = cCostoPEPS + (cAmortizacion * (cCostoUnitarioEntrada / (cUnidadEquivalenteEntrada == 0 ? 1 : cUnidadEquivalenteEntrada)));
 
                     sFechaComoString = Conexiones.DevuelveValorConSentencia(DbCnn,
                                                                             "SELECT FEC_MOV FROM tblGralAlmacen WHERE (REF_MOV='" +
@@ -229,17 +229,17 @@ namespace PS_Costos
 
         public static void AplicarSalidas(string sCadenaDeConexionPS, byte bytManejadorBD, String sCodigoArticulo, String sCodigoAlmacen, Boolean bArticuloCaduca)
         {
-            Boolean lInFIFO = false;
+            Boolean bInFIFO = false;
             Int64 lCodMovSalida = 0, lCodMovEntrada = 0;
             Decimal cCantidadSalida = 0, cCantidadAAplicar = 0, cCostoReferencia = 0;
             System.DateTime dFecha = System.DateTime.Now;
             String sReferenciaSalida = "", sReferenciaEntrada = "", sSentencia = "", sCampoFecha = "", sOrden = "";
             System.Data.Common.DbConnection DbCnn;
-            System.Data.DataTable dtbMovimientos, dtbSalidas, dtbEntradas, dtbMod;
+            System.Data.DataTable dtbMovimientosEliminados, dtbSalidas, dtbEntradas, dtbMod;
             DbCnn = Conexiones.Conexion(sCadenaDeConexionPS, bytManejadorBD);
 
-            dtbMovimientos = new System.Data.DataTable();
-            dtbMovimientos.Columns.Add("NUM_ES", typeof(string));
+            dtbMovimientosEliminados = new System.Data.DataTable();
+            dtbMovimientosEliminados.Columns.Add("NUM_ES", typeof(string));
 
             sSentencia =
                     "SELECT REF_MOV,COD1_ART,CAN_ART,SAL_ART,EXI_ART,NUM_MOV,EQV_UND,NUM_LOT,FEC_CAD FROM tblCostos WHERE ((COD1_ART='" +
@@ -250,11 +250,11 @@ namespace PS_Costos
             }
             sOrden = " ORDER BY " + sCampoFecha + "FEC_MOV,NUM_MOV;";
             sSentencia = sSentencia + sOrden;
-            lInFIFO = true;
+            bInFIFO = true;
             dtbSalidas = Conexiones.DevuelveDataTable(DbCnn, sSentencia);
             foreach (DataRow drwMov in dtbSalidas.Rows)
             {
-                if (lInFIFO == false)
+                if (bInFIFO == false)
                 {
                     break;
                 }
@@ -273,7 +273,7 @@ namespace PS_Costos
 
                 if (dtbEntradas.Rows.Count == 0)
                 {
-                    lInFIFO = false;
+                    bInFIFO = false;
                 }
                 else
                 {
@@ -286,7 +286,7 @@ namespace PS_Costos
                         cExistenciaArticuloComprado = Convert.ToDecimal(drwEnt["EXI_ART"].ToString());
                         if (cExistenciaArticuloComprado <= 0)
                         {
-                            lInFIFO = false;
+                            bInFIFO = false;
                         }
                         else
                         {
@@ -340,7 +340,7 @@ namespace PS_Costos
                             {
                                 if (Convert.ToDecimal(drwMod["EXI_ART"].ToString()) <= 0)
                                 {
-                                    dtbMovimientos.Rows.Add(lCodMovSalida.ToString());
+                                    dtbMovimientosEliminados.Rows.Add(lCodMovSalida.ToString());
                                 }
                             }
                             dtbMod.Clear();
@@ -353,7 +353,7 @@ namespace PS_Costos
                             {
                                 if (Convert.ToDecimal(drwMod["EXI_ART"].ToString()) <= 0)
                                 {
-                                    dtbMovimientos.Rows.Add(lCodMovEntrada.ToString());
+                                    dtbMovimientosEliminados.Rows.Add(lCodMovEntrada.ToString());
                                 }
                             }
                         }
@@ -361,7 +361,7 @@ namespace PS_Costos
                     }
                 }
             }
-                foreach (DataRow drwElim in dtbMovimientos.Rows)
+                foreach (DataRow drwElim in dtbMovimientosEliminados.Rows)
                 {
                     Conexiones.EjecutaSentencia(DbCnn,
                                                 "DELETE FROM tblCostos WHERE (NUM_MOV=" + drwElim["NUM_ES"].ToString() + ");");
