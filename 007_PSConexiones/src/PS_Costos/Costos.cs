@@ -91,8 +91,7 @@ namespace PS_Costos
                         sFechaComoString = dFecha.Date.ToString();
                     }
 
-                    sFechaComoString = Formatos.GenerarFecha(Convert.ToDateTime(sFechaComoString), bytManejadorBD)
-                        .ToString();
+                    sFechaComoString = Formatos.GenerarFecha(Convert.ToDateTime(sFechaComoString), bytManejadorBD);
 
                     Conexiones.EjecutaSentencia(DbCnn,
                                                 "UPDATE tblCostos SET SAL_ART=SAL_ART + " + cAmortizacion.ToString(CultureInfo.InvariantCulture) +
