@@ -45,12 +45,12 @@ namespace PSDefinicionImpuestos
         /// </summary>
         public static DataTable Muestra;
         public DataTable Impuesto = new DataTable();
-        Boolean Bandera;
+        Boolean Encontrado;
         /// <summary>
-        /// x1 and x2 hold the numeric first and second tax codes taken from the selected combo
+        /// CodigoImpuesto1 and CodigoImpuesto2 hold the numeric first and second tax codes taken from the selected combo
         /// rows, and seleccion holds the validation outcome: 1 and 2 are errors, 3 runs the query.
         /// </summary>
-        Int32 ContadorImpuestos, x1, x2, seleccion;
+        Int32 ContadorImpuestos, CodigoImpuesto1, CodigoImpuesto2, seleccion;
         String sentenciaSQL;
         /// <summary>
         /// Static, set from the search dialog's pick and read right after it closes; a dialog
@@ -514,9 +514,9 @@ namespace PSDefinicionImpuestos
             cnn.Close();
             for (int i = 0; Muestra.Rows.Count > i; i++)
             {
-                Bandera = false;
+                Encontrado = false;
                 ContadorImpuestos = 0;
-                while ((Bandera == false) && ContadorImpuestos < Impuesto.Rows.Count)
+                while ((Encontrado == false) && ContadorImpuestos < Impuesto.Rows.Count)
                 {
                     // Codes are compared through ToString, so a numeric column and a text column
                     // with the same digits still match. The scan stops at the first match,
@@ -524,23 +524,23 @@ namespace PSDefinicionImpuestos
                     if (Muestra.Rows[i]["COD_IMP"].ToString() == Impuesto.Rows[ContadorImpuestos]["COD_IMP"].ToString())
                     {
                         Muestra.Rows[i]["DESC1"] = Impuesto.Rows[ContadorImpuestos]["DES_IMP"];
-                        Bandera = true;
+                        Encontrado = true;
                     }
                     else
                     {
                         ContadorImpuestos = ContadorImpuestos + 1;
                     }
                 }
-                Bandera = false;
+                Encontrado = false;
                 ContadorImpuestos = 0;
-                // Bandera and ContadorImpuestos are fields reused for each lookup, so they must be
+                // Encontrado and ContadorImpuestos are fields reused for each lookup, so they must be
                 // reset before the second-tax scan.
-                while ((Bandera == false) && ContadorImpuestos < Impuesto.Rows.Count)
+                while ((Encontrado == false) && ContadorImpuestos < Impuesto.Rows.Count)
                 {
                     if (Muestra.Rows[i]["IMP2_ART"].ToString() == Impuesto.Rows[ContadorImpuestos]["COD_IMP"].ToString())
                     {
                         Muestra.Rows[i]["DESC2"] = Impuesto.Rows[ContadorImpuestos]["DES_IMP"];
-                        Bandera = true;
+                        Encontrado = true;
                     }
                     else
                     {
@@ -594,7 +594,7 @@ namespace PSDefinicionImpuestos
         private void Ejecuta()
         {
             sentenciaSQL = "";
-            String Temp = "";
+            String JoinImptoImporte = "";
             // Doubling single quotes lets a code containing an apostrophe stay inside its SQL
             // literal. The raw text, not the escaped one, is what goes to the report. Tax codes
             // need no escaping because they pass through Convert.ToInt32 first.
@@ -610,7 +610,7 @@ namespace PSDefinicionImpuestos
                 FrmReporte.IncluirImptoImporte = true;
                 // With this join, only articles that have at least one tblUndCosPreArt row with
                 // IMPTO_IMP greater than 0 are listed.
-                Temp = " INNER JOIN tblUndCosPreArt ON tblCatArticulos.COD1_ART=tblUndCosPreArt.COD1_ART AND tblUndCosPreArt.IMPTO_IMP>0 ";
+                JoinImptoImporte = " INNER JOIN tblUndCosPreArt ON tblCatArticulos.COD1_ART=tblUndCosPreArt.COD1_ART AND tblUndCosPreArt.IMPTO_IMP>0 ";
             }
             else
             {
@@ -635,19 +635,19 @@ namespace PSDefinicionImpuestos
                     // Load and LimpiaControles do. Sorting or filtering either one alone would
                     // pick the wrong tax.
                     FrmReporte.porcentaje2 = Impuesto.Rows[cmbImpuesto2.SelectedIndex]["POR_IMP"].ToString();
-                    x2 = Convert.ToInt32(Impuesto.Rows[cmbImpuesto2.SelectedIndex]["COD_IMP"].ToString());
-                    sentenciaSQL = " WHERE IMP2_ART = " + x2 + " ORDER BY tblCatArticulos.COD1_ART";
+                    CodigoImpuesto2 = Convert.ToInt32(Impuesto.Rows[cmbImpuesto2.SelectedIndex]["COD_IMP"].ToString());
+                    sentenciaSQL = " WHERE IMP2_ART = " + CodigoImpuesto2 + " ORDER BY tblCatArticulos.COD1_ART";
                 }
                 else
                     if ((txtDe.Text == "") && (txtA.Text == "") && (chkImpuesto1.Checked == true) && (chkImpuesto2.Checked == false))
                     {
                         FrmReporte.FiltroTitulo = 3;
                         FrmReporte.porcentaje1 = Impuesto.Rows[cmbImpuesto1.SelectedIndex]["POR_IMP"].ToString();
-                        x1 = Convert.ToInt32(Impuesto.Rows[cmbImpuesto1.SelectedIndex]["COD_IMP"].ToString());
+                        CodigoImpuesto1 = Convert.ToInt32(Impuesto.Rows[cmbImpuesto1.SelectedIndex]["COD_IMP"].ToString());
                         // COD_IMP is the article's first tax and IMP2_ART its second. Both are
                         // unqualified, so a join that adds another table with a column of either
                         // name would make them ambiguous.
-                        sentenciaSQL = " WHERE COD_IMP = " + x1 + " ORDER BY tblCatArticulos.COD1_ART";
+                        sentenciaSQL = " WHERE COD_IMP = " + CodigoImpuesto1 + " ORDER BY tblCatArticulos.COD1_ART";
                     }
                     else
                         if ((txtDe.Text == "") && (txtA.Text == "") && (chkImpuesto1.Checked == true) && (chkImpuesto2.Checked == true))
@@ -655,9 +655,9 @@ namespace PSDefinicionImpuestos
                             FrmReporte.FiltroTitulo = 4;
                             FrmReporte.porcentaje1 = Impuesto.Rows[cmbImpuesto1.SelectedIndex]["POR_IMP"].ToString();
                             FrmReporte.porcentaje2 = Impuesto.Rows[cmbImpuesto2.SelectedIndex]["POR_IMP"].ToString();
-                            x1 = Convert.ToInt32(Impuesto.Rows[cmbImpuesto1.SelectedIndex]["COD_IMP"].ToString());
-                            x2 = Convert.ToInt32(Impuesto.Rows[cmbImpuesto2.SelectedIndex]["COD_IMP"].ToString());
-                            sentenciaSQL = " WHERE (COD_IMP = " + x1 + ") AND (IMP2_ART = " + x2 + ") ORDER BY tblCatArticulos.COD1_ART";
+                            CodigoImpuesto1 = Convert.ToInt32(Impuesto.Rows[cmbImpuesto1.SelectedIndex]["COD_IMP"].ToString());
+                            CodigoImpuesto2 = Convert.ToInt32(Impuesto.Rows[cmbImpuesto2.SelectedIndex]["COD_IMP"].ToString());
+                            sentenciaSQL = " WHERE (COD_IMP = " + CodigoImpuesto1 + ") AND (IMP2_ART = " + CodigoImpuesto2 + ") ORDER BY tblCatArticulos.COD1_ART";
 
                         }
                         else
@@ -671,16 +671,16 @@ namespace PSDefinicionImpuestos
                                 {
                                     FrmReporte.FiltroTitulo = 6;
                                     FrmReporte.porcentaje2 = Impuesto.Rows[cmbImpuesto2.SelectedIndex]["POR_IMP"].ToString();
-                                    x2 = Convert.ToInt32(Impuesto.Rows[cmbImpuesto2.SelectedIndex]["COD_IMP"].ToString());
-                                    sentenciaSQL = " WHERE (tblCatArticulos.COD1_ART <= '" + Al + "') AND (IMP2_ART = " + x2 + ") ORDER BY tblCatArticulos.COD1_ART";
+                                    CodigoImpuesto2 = Convert.ToInt32(Impuesto.Rows[cmbImpuesto2.SelectedIndex]["COD_IMP"].ToString());
+                                    sentenciaSQL = " WHERE (tblCatArticulos.COD1_ART <= '" + Al + "') AND (IMP2_ART = " + CodigoImpuesto2 + ") ORDER BY tblCatArticulos.COD1_ART";
                                 }
                                 else
                                     if ((txtDe.Text == "") && (txtA.Text != "") && (chkImpuesto1.Checked == true) && (chkImpuesto2.Checked == false))
                                     {
                                         FrmReporte.FiltroTitulo = 7;
                                         FrmReporte.porcentaje1 = Impuesto.Rows[cmbImpuesto1.SelectedIndex]["POR_IMP"].ToString();
-                                        x1 = Convert.ToInt32(Impuesto.Rows[cmbImpuesto1.SelectedIndex]["COD_IMP"].ToString());
-                                        sentenciaSQL = " WHERE (tblCatArticulos.COD1_ART <= '" + Al + "') AND (COD_IMP = " + x1 + ") ORDER BY tblCatArticulos.COD1_ART";
+                                        CodigoImpuesto1 = Convert.ToInt32(Impuesto.Rows[cmbImpuesto1.SelectedIndex]["COD_IMP"].ToString());
+                                        sentenciaSQL = " WHERE (tblCatArticulos.COD1_ART <= '" + Al + "') AND (COD_IMP = " + CodigoImpuesto1 + ") ORDER BY tblCatArticulos.COD1_ART";
                                     }
                                     else
                                         if ((txtDe.Text == "") && (txtA.Text != "") && (chkImpuesto1.Checked == true) && (chkImpuesto2.Checked == true))
@@ -688,9 +688,9 @@ namespace PSDefinicionImpuestos
                                             FrmReporte.FiltroTitulo = 8;
                                             FrmReporte.porcentaje1 = Impuesto.Rows[cmbImpuesto1.SelectedIndex]["POR_IMP"].ToString();
                                             FrmReporte.porcentaje2 = Impuesto.Rows[cmbImpuesto2.SelectedIndex]["POR_IMP"].ToString();
-                                            x1 = Convert.ToInt32(Impuesto.Rows[cmbImpuesto1.SelectedIndex]["COD_IMP"].ToString());
-                                            x2 = Convert.ToInt32(Impuesto.Rows[cmbImpuesto2.SelectedIndex]["COD_IMP"].ToString());
-                                            sentenciaSQL = " WHERE (tblCatArticulos.COD1_ART <= '" + Al + "') AND (COD_IMP = " + x1 + ") AND (IMP2_ART = " + x2 + ") ORDER BY tblCatArticulos.COD1_ART";
+                                            CodigoImpuesto1 = Convert.ToInt32(Impuesto.Rows[cmbImpuesto1.SelectedIndex]["COD_IMP"].ToString());
+                                            CodigoImpuesto2 = Convert.ToInt32(Impuesto.Rows[cmbImpuesto2.SelectedIndex]["COD_IMP"].ToString());
+                                            sentenciaSQL = " WHERE (tblCatArticulos.COD1_ART <= '" + Al + "') AND (COD_IMP = " + CodigoImpuesto1 + ") AND (IMP2_ART = " + CodigoImpuesto2 + ") ORDER BY tblCatArticulos.COD1_ART";
 
                                         }
                                         else
@@ -704,16 +704,16 @@ namespace PSDefinicionImpuestos
                                                 {
                                                     FrmReporte.FiltroTitulo = 10;
                                                     FrmReporte.porcentaje2 = Impuesto.Rows[cmbImpuesto2.SelectedIndex]["POR_IMP"].ToString();
-                                                    x2 = Convert.ToInt32(Impuesto.Rows[cmbImpuesto2.SelectedIndex]["COD_IMP"].ToString());
-                                                    sentenciaSQL = " WHERE (tblCatArticulos.COD1_ART >= '" + De + "') AND (IMP2_ART = " + x2 + ") ORDER BY tblCatArticulos.COD1_ART";
+                                                    CodigoImpuesto2 = Convert.ToInt32(Impuesto.Rows[cmbImpuesto2.SelectedIndex]["COD_IMP"].ToString());
+                                                    sentenciaSQL = " WHERE (tblCatArticulos.COD1_ART >= '" + De + "') AND (IMP2_ART = " + CodigoImpuesto2 + ") ORDER BY tblCatArticulos.COD1_ART";
                                                 }
                                                 else
                                                     if ((txtDe.Text != "") && (txtA.Text == "") && (chkImpuesto1.Checked == true) && (chkImpuesto2.Checked == false))
                                                     {
                                                         FrmReporte.FiltroTitulo = 11;
                                                         FrmReporte.porcentaje1 = Impuesto.Rows[cmbImpuesto1.SelectedIndex]["POR_IMP"].ToString();
-                                                        x1 = Convert.ToInt32(Impuesto.Rows[cmbImpuesto1.SelectedIndex]["COD_IMP"].ToString());
-                                                        sentenciaSQL = " WHERE (tblCatArticulos.COD1_ART >= '" + De + "') AND (COD_IMP = " + x1 + ") ORDER BY tblCatArticulos.COD1_ART";
+                                                        CodigoImpuesto1 = Convert.ToInt32(Impuesto.Rows[cmbImpuesto1.SelectedIndex]["COD_IMP"].ToString());
+                                                        sentenciaSQL = " WHERE (tblCatArticulos.COD1_ART >= '" + De + "') AND (COD_IMP = " + CodigoImpuesto1 + ") ORDER BY tblCatArticulos.COD1_ART";
                                                     }
                                                     else
                                                         if ((txtDe.Text != "") && (txtA.Text == "") && (chkImpuesto1.Checked == true) && (chkImpuesto2.Checked == true))
@@ -721,9 +721,9 @@ namespace PSDefinicionImpuestos
                                                             FrmReporte.FiltroTitulo = 12;
                                                             FrmReporte.porcentaje1 = Impuesto.Rows[cmbImpuesto1.SelectedIndex]["POR_IMP"].ToString();
                                                             FrmReporte.porcentaje2 = Impuesto.Rows[cmbImpuesto2.SelectedIndex]["POR_IMP"].ToString();
-                                                            x1 = Convert.ToInt32(Impuesto.Rows[cmbImpuesto1.SelectedIndex]["COD_IMP"].ToString());
-                                                            x2 = Convert.ToInt32(Impuesto.Rows[cmbImpuesto2.SelectedIndex]["COD_IMP"].ToString());
-                                                            sentenciaSQL = " WHERE (tblCatArticulos.COD1_ART >= '" + De + "') AND (COD_IMP = " + x1 + ") AND (IMP2_ART = " + x2 + ") ORDER BY tblCatArticulos.COD1_ART";
+                                                            CodigoImpuesto1 = Convert.ToInt32(Impuesto.Rows[cmbImpuesto1.SelectedIndex]["COD_IMP"].ToString());
+                                                            CodigoImpuesto2 = Convert.ToInt32(Impuesto.Rows[cmbImpuesto2.SelectedIndex]["COD_IMP"].ToString());
+                                                            sentenciaSQL = " WHERE (tblCatArticulos.COD1_ART >= '" + De + "') AND (COD_IMP = " + CodigoImpuesto1 + ") AND (IMP2_ART = " + CodigoImpuesto2 + ") ORDER BY tblCatArticulos.COD1_ART";
 
                                                         }
                                                         else
@@ -741,8 +741,8 @@ namespace PSDefinicionImpuestos
                                                                 {
                                                                     FrmReporte.FiltroTitulo = 14;
                                                                     FrmReporte.porcentaje2 = Impuesto.Rows[cmbImpuesto2.SelectedIndex]["POR_IMP"].ToString();
-                                                                    x2 = Convert.ToInt32(Impuesto.Rows[cmbImpuesto2.SelectedIndex]["COD_IMP"].ToString());
-                                                                    sentenciaSQL = " WHERE (tblCatArticulos.COD1_ART BETWEEN '" + De + "' AND '" + Al + "') AND (IMP2_ART = " + x2 + ") ORDER BY tblCatArticulos.COD1_ART";
+                                                                    CodigoImpuesto2 = Convert.ToInt32(Impuesto.Rows[cmbImpuesto2.SelectedIndex]["COD_IMP"].ToString());
+                                                                    sentenciaSQL = " WHERE (tblCatArticulos.COD1_ART BETWEEN '" + De + "' AND '" + Al + "') AND (IMP2_ART = " + CodigoImpuesto2 + ") ORDER BY tblCatArticulos.COD1_ART";
 
                                                                 }
                                                                 else
@@ -750,8 +750,8 @@ namespace PSDefinicionImpuestos
                                                                     {
                                                                         FrmReporte.FiltroTitulo = 15;
                                                                         FrmReporte.porcentaje1 = Impuesto.Rows[cmbImpuesto1.SelectedIndex]["POR_IMP"].ToString();
-                                                                        x1 = Convert.ToInt32(Impuesto.Rows[cmbImpuesto1.SelectedIndex]["COD_IMP"].ToString());
-                                                                        sentenciaSQL = " WHERE (tblCatArticulos.COD1_ART BETWEEN '" + De + "' AND '" + Al + "') AND (COD_IMP = " + x1 + ") ORDER BY tblCatArticulos.COD1_ART";
+                                                                        CodigoImpuesto1 = Convert.ToInt32(Impuesto.Rows[cmbImpuesto1.SelectedIndex]["COD_IMP"].ToString());
+                                                                        sentenciaSQL = " WHERE (tblCatArticulos.COD1_ART BETWEEN '" + De + "' AND '" + Al + "') AND (COD_IMP = " + CodigoImpuesto1 + ") ORDER BY tblCatArticulos.COD1_ART";
 
                                                                     }
                                                                     else
@@ -760,17 +760,17 @@ namespace PSDefinicionImpuestos
                                                                             FrmReporte.FiltroTitulo = 16;
                                                                             FrmReporte.porcentaje1 = Impuesto.Rows[cmbImpuesto1.SelectedIndex]["POR_IMP"].ToString();
                                                                             FrmReporte.porcentaje2 = Impuesto.Rows[cmbImpuesto2.SelectedIndex]["POR_IMP"].ToString();
-                                                                            x1 = Convert.ToInt32(Impuesto.Rows[cmbImpuesto1.SelectedIndex]["COD_IMP"].ToString());
-                                                                            x2 = Convert.ToInt32(Impuesto.Rows[cmbImpuesto2.SelectedIndex]["COD_IMP"].ToString());
-                                                                            sentenciaSQL = " WHERE (tblCatArticulos.COD1_ART BETWEEN '" + De + "' AND '" + Al + "') AND (COD_IMP = " + x1 + ") AND (IMP2_ART = " + x2 + ") ORDER BY tblCatArticulos.COD1_ART";
+                                                                            CodigoImpuesto1 = Convert.ToInt32(Impuesto.Rows[cmbImpuesto1.SelectedIndex]["COD_IMP"].ToString());
+                                                                            CodigoImpuesto2 = Convert.ToInt32(Impuesto.Rows[cmbImpuesto2.SelectedIndex]["COD_IMP"].ToString());
+                                                                            sentenciaSQL = " WHERE (tblCatArticulos.COD1_ART BETWEEN '" + De + "' AND '" + Al + "') AND (COD_IMP = " + CodigoImpuesto1 + ") AND (IMP2_ART = " + CodigoImpuesto2 + ") ORDER BY tblCatArticulos.COD1_ART";
 
                                                                         }
             // DES2_ART is selected twice only to create the DESC1 and DESC2 columns, which
             // Busqueda then overwrites with tax descriptions. DISTINCT is needed because the
             // optional join can match several tblUndCosPreArt rows for one article, and each
-            // article should appear once. Temp must sit between the FROM table and the WHERE/ORDER
+            // article should appear once. JoinImptoImporte must sit between the FROM table and the WHERE/ORDER
             // BY tail built above.
-            sentenciaSQL = "SELECT DISTINCT tblCatArticulos.COD1_ART, DES1_ART, DES2_ART AS DESC1, DES2_ART AS DESC2, COD_IMP, IMP2_ART FROM tblCatArticulos" + Temp + sentenciaSQL;
+            sentenciaSQL = "SELECT DISTINCT tblCatArticulos.COD1_ART, DES1_ART, DES2_ART AS DESC1, DES2_ART AS DESC2, COD_IMP, IMP2_ART FROM tblCatArticulos" + JoinImptoImporte + sentenciaSQL;
             Busqueda(sentenciaSQL);
         }
 
