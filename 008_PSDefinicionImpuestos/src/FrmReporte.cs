@@ -26,7 +26,7 @@ namespace PSDefinicionImpuestos
         private Button btnImprimir;
         private AxVIEWPR32Lib.AxViewPro axViewPro1;
         private Label lblNumeroPagina;
-        public int NumeroPaginas;
+        public int PaginaActual;
         public int iRenglon;
         public int TotalArticulos;
 
@@ -219,7 +219,7 @@ namespace PSDefinicionImpuestos
             // With KeyPreview on, Esc reaches the form even when a button has focus.
             KeyPreview = true;
 
-            NumeroPaginas = 1;
+            PaginaActual = 1;
             cmbZoom.Items.Add( "30%" );
             cmbZoom.Items.Add( "50%" );
             cmbZoom.Items.Add( "70%" );
@@ -258,7 +258,7 @@ namespace PSDefinicionImpuestos
 
         private void btnPaginaInicial_Click( object sender, EventArgs e )
         {
-            NumeroPaginas = 1;
+            PaginaActual = 1;
             axViewPro1.CurrentPage = 1;
             axViewPro1.Preview();
             lblNumeroPagina.Text = "Página: 1/" + axViewPro1.TotalPages;
@@ -268,26 +268,26 @@ namespace PSDefinicionImpuestos
         {
             // Previous does nothing on page 1, and the counter never goes past the control's page
             // count.
-            if( NumeroPaginas > 1 && axViewPro1.TotalPages >= NumeroPaginas )
+            if( PaginaActual > 1 && axViewPro1.TotalPages >= PaginaActual )
             {
-                NumeroPaginas--;
+                PaginaActual--;
                 // Convert.ToInt16 throws an exception if the page number goes above 32767.
-                axViewPro1.CurrentPage = Convert.ToInt16( NumeroPaginas );
+                axViewPro1.CurrentPage = Convert.ToInt16( PaginaActual );
                 axViewPro1.Preview();
             }
-            lblNumeroPagina.Text = "Página: " + NumeroPaginas + "/" + axViewPro1.TotalPages;
+            lblNumeroPagina.Text = "Página: " + PaginaActual + "/" + axViewPro1.TotalPages;
         }
 
         private void btnPáginaSiguiente_Click( object sender, EventArgs e )
         {
             // Next stops at the last page, but the label is still refreshed.
-            if( axViewPro1.TotalPages > NumeroPaginas )
+            if( axViewPro1.TotalPages > PaginaActual )
             {
-                NumeroPaginas++;
-                axViewPro1.CurrentPage = Convert.ToInt16( NumeroPaginas );
+                PaginaActual++;
+                axViewPro1.CurrentPage = Convert.ToInt16( PaginaActual );
                 axViewPro1.Preview();
             }
-            lblNumeroPagina.Text = "Página: " + NumeroPaginas + "/" + axViewPro1.TotalPages;
+            lblNumeroPagina.Text = "Página: " + PaginaActual + "/" + axViewPro1.TotalPages;
         }
 
         private void btnPaginaFinal_Click( object sender, EventArgs e )
@@ -298,15 +298,15 @@ namespace PSDefinicionImpuestos
 
         private void btnGuardar_Click( object sender, EventArgs e )
         {
-            string cadena = CuadroDeNombre();
+            string nombreArchivo = CuadroDeNombre();
             // A null or empty name is returned when the dialog gives no name. In that case nothing
             // is exported.
-            if( cadena != "" && cadena != null )
+            if( nombreArchivo != "" && nombreArchivo != null )
             {
                 // Only the page currently shown is written, as an .emf file in the TEMP folder
                 // under the application folder.
-                axViewPro1.ExportPage( Application.StartupPath + @"\TEMP\" + cadena + ".emf", axViewPro1.CurrentPage );
-                MessageBox.Show( "Se grabó la página: " + axViewPro1.CurrentPage + Environment.NewLine + "En " + Application.StartupPath + @"\TEMP\" + cadena + ".emf", "Información", MessageBoxButtons.OK, MessageBoxIcon.Information );
+                axViewPro1.ExportPage( Application.StartupPath + @"\TEMP\" + nombreArchivo + ".emf", axViewPro1.CurrentPage );
+                MessageBox.Show( "Se grabó la página: " + axViewPro1.CurrentPage + Environment.NewLine + "En " + Application.StartupPath + @"\TEMP\" + nombreArchivo + ".emf", "Información", MessageBoxButtons.OK, MessageBoxIcon.Information );
             }
         }
 
@@ -321,7 +321,7 @@ namespace PSDefinicionImpuestos
         /// </summary>
         private void numerodepagina( )
         {
-            NumeroPaginas = axViewPro1.TotalPages;
+            PaginaActual = axViewPro1.TotalPages;
             axViewPro1.Preview();
             lblNumeroPagina.Text = "Página: " + axViewPro1.CurrentPage + "/" + axViewPro1.TotalPages;
         }
@@ -398,7 +398,7 @@ namespace PSDefinicionImpuestos
             Cuerpo();
             axViewPro1.EndDoc();// End the multi-page output document.
             axViewPro1.Action = enumAction.Reset;
-            NumeroPaginas = 1;
+            PaginaActual = 1;
             axViewPro1.CurrentPage = 1;
             axViewPro1.Preview();
             lblNumeroPagina.Text = "Página: 1/" + axViewPro1.TotalPages;
@@ -590,17 +590,17 @@ namespace PSDefinicionImpuestos
             axViewPro1.FontName = enumFontName.LetterGothic;
             axViewPro1.ForeColor = Color.Black;
 
-            string cadena = Muestra.Rows[x]["DES1_ART"].ToString();
-            int i = cadena.Length;
+            string descripcion = Muestra.Rows[x]["DES1_ART"].ToString();
+            int i = descripcion.Length;
             // Descriptions are cut to 55 characters so the text stays inside the column that runs
             // from 2500 to 7250.
             if( i > 55 )
             {
-                cadena = cadena.Substring( 0, 55 );
+                descripcion = descripcion.Substring( 0, 55 );
             }
 
             axViewPro1.DrawText( 50, iRenglon + 50, Muestra.Rows[x]["COD1_ART"].ToString() );
-            axViewPro1.DrawText( 2550, iRenglon + 50, cadena );
+            axViewPro1.DrawText( 2550, iRenglon + 50, descripcion );
             axViewPro1.DrawText( 7800, iRenglon + 50, Muestra.Rows[x]["DESC1"].ToString() );
             axViewPro1.DrawText( 9425, iRenglon + 50, Muestra.Rows[x]["DESC2"].ToString() );
 
@@ -636,7 +636,7 @@ namespace PSDefinicionImpuestos
                 // every page holds at most 65 rows.
                 if( x == limite + 65 )
                 {
-                    saltoRenglon();
+                    saltoPagina();
                     limite += 65;
                     RenglonCuadro( x );
                 }
@@ -659,7 +659,7 @@ namespace PSDefinicionImpuestos
             axViewPro1.RestoreAttributes();
         }
 
-        public void saltoRenglon( )
+        public void saltoPagina( )
         {
             // The next page starts at the top, and the header is drawn again before any more rows.
             iRenglon = 0;
