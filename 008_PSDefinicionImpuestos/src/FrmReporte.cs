@@ -380,13 +380,11 @@ namespace PSDefinicionImpuestos
 
         private string CuadroDeNombre( )
         {
-            string cadena;
             FrmCuadroNombre form = new FrmCuadroNombre();
             form.ShowDialog();
             form.Dispose();
             // The name is read from a static field on the dialog after the dialog closes.
-            cadena = FrmCuadroNombre.nombre;
-            return cadena;
+            return FrmCuadroNombre.nombre;
         }
 
         private void Reportes( )
@@ -591,10 +589,9 @@ namespace PSDefinicionImpuestos
             axViewPro1.ForeColor = Color.Black;
 
             string descripcion = Muestra.Rows[x]["DES1_ART"].ToString();
-            int i = descripcion.Length;
             // Descriptions are cut to 55 characters so the text stays inside the column that runs
             // from 2500 to 7250.
-            if( i > 55 )
+            if( descripcion.Length > 55 )
             {
                 descripcion = descripcion.Substring( 0, 55 );
             }
