@@ -376,25 +376,25 @@ namespace TordaVo
                     // Column 3 (list code) goes into LISTA, column 2 into COSTO_ADI, column 4 into
                     // CANT_MAX and column 5 into ORDEN_MOD. Empty cells become 0 before the
                     // numeric check.
-                    string s5 = dtblModificadores.Rows[I][3].ToString();
-                    if (s5 == "") s5 = "0";
-                    string s3 = dtblModificadores.Rows[I][1].ToString();
-                    string s1 = dtblModificadores.Rows[I][2].ToString();
-                    string s4 = dtblModificadores.Rows[I][4].ToString();
-                    string s6 = dtblModificadores.Rows[I][5].ToString();
-                    if (s3 == "") s3 = "0";
-                    if (s1 == "") s1 = "0";
-                    if (s4 == "") s4 = "0";
-                    if (s6 == "") s6 = "0";
+                    string strLista = dtblModificadores.Rows[I][3].ToString();
+                    if (strLista == "") strLista = "0";
+                    string strTipoMod = dtblModificadores.Rows[I][1].ToString();
+                    string strCostoAdi = dtblModificadores.Rows[I][2].ToString();
+                    string strCantMax = dtblModificadores.Rows[I][4].ToString();
+                    string strOrdenMod = dtblModificadores.Rows[I][5].ToString();
+                    if (strTipoMod == "") strTipoMod = "0";
+                    if (strCostoAdi == "") strCostoAdi = "0";
+                    if (strCantMax == "") strCantMax = "0";
+                    if (strOrdenMod == "") strOrdenMod = "0";
                     // These values are placed in the SQL without quotes, so each must be a plain
                     // number or True/False; they were already checked for every row before the
                     // delete above.
-                    if (!EsNumeroSql(s3) || !EsNumeroSql(s1) || !EsNumeroSql(s5) || !EsNumeroSql(s4) || !EsNumeroSql(s6))
+                    if (!EsNumeroSql(strTipoMod) || !EsNumeroSql(strCostoAdi) || !EsNumeroSql(strLista) || !EsNumeroSql(strCantMax) || !EsNumeroSql(strOrdenMod))
                     {
                         return false;
                     }
                     strSql = "INSERT INTO tblModificadores (COD_PAQ, COD_ART, TIPO_MOD, COSTO_ADI, LISTA, CANT_MAX, ORDEN_MOD) " +
-                             "VALUES('" + TextoSql(strCodPaq) + "','" + TextoSql(strSql) + "'," + s3 + "," + s1 + "," + s5 + "," + s4 + "," + s6 + ")";
+                             "VALUES('" + TextoSql(strCodPaq) + "','" + TextoSql(strSql) + "'," + strTipoMod + "," + strCostoAdi + "," + strLista + "," + strCantMax + "," + strOrdenMod + ")";
                     if (strSql != "")
                     {
                         if (!ExecuteUpdate(strSql))
