@@ -181,10 +181,9 @@ namespace TordaVo
                 dgvIngredientes.CurrentCell =
                     dgvIngredientes.Rows[dgvIngredientes.CurrentRow.Index].Cells[1];
             }
-            bool boolv = false;
-            boolv = GuardaModificadoresActuales();
+            bool boolGuardado = GuardaModificadoresActuales();
             ActivaToolTips();
-            if (boolv) { txtCodigo.Focus(); }
+            if (boolGuardado) { txtCodigo.Focus(); }
         }
 
         private void cmdAyuda_Click(object sender, EventArgs e)
@@ -231,8 +230,8 @@ namespace TordaVo
             // The Enter events of the two grids set this tag, so Delete and F3 act on whichever
             // grid last had focus. Before either grid has had focus the tag is null and they act
             // on the ingredients grid.
-            string strResult = Convert.ToString(cmdBorrar.Tag);
-            switch (strResult)
+            string strGrid = Convert.ToString(cmdBorrar.Tag);
+            switch (strGrid)
             {
                 case "BORRAR EN GRID SELECCIONES":
                     if(EliminaIngredienteActualDeSeleccion())
@@ -256,7 +255,7 @@ namespace TordaVo
 
         private bool EliminaIngredienteActualDeSeleccion()
         {
-            bool boolv = false;
+            bool boolQuitado = false;
             FrmMessageBox frmMB = new FrmMessageBox("¿Está seguro de quitar el","ingrediente intercambiable?");
             frmMB.ShowDialog();
             if (frmMB.bMessageResponse)
@@ -275,9 +274,9 @@ namespace TordaVo
                 // "(-)" for a removal. This "(-)" record has only six fields (no unit), so readers
                 // must use indexes 0 to 3 only for removals.
                 cmdNuevo.Tag += (cmdNuevo.Tag.ToString().Length > 0 ? "|" : "") + strRecord;
-                boolv = true;
+                boolQuitado = true;
             }
-            return boolv;   
+            return boolQuitado;   
         }
 
         private void BuscaProductos()
@@ -378,14 +377,14 @@ namespace TordaVo
                     }
                 }
                 // Columns 5 and 6 are cleared to "" for types that do not use them. In that case
-                // no list name matches, and strListName stays "".
-                string strListName = "";
+                // no list name matches, and strCodLista stays "".
+                string strCodLista = "";
                 for (int intLista = 0; intLista < arrLista.Length; intLista++)
                 {
                     if (arrLista[intLista].Name ==
                         this.dgvIngredientes.Rows[intRow].Cells[5].Value.ToString())
                     {
-                        strListName = arrLista[intLista].ID;
+                        strCodLista = arrLista[intLista].ID;
                         break;
                     }
                 }
@@ -408,8 +407,8 @@ namespace TordaVo
                     // and 6.
                     if (cmdNuevo.Tag.ToString() != "")
                     {
-                        string strResult = cmdNuevo.Tag.ToString();
-                        string[] strLines = strResult.Split('|');
+                        string strBitacora = cmdNuevo.Tag.ToString();
+                        string[] strLines = strBitacora.Split('|');
                         string[] strFields;
                         foreach (string record in strLines)
                         {
@@ -450,7 +449,7 @@ namespace TordaVo
                         this.dgvIngredientes.Rows[intRow].Cells[0].Value.ToString(),
                         (dgvIngredientes.Rows[intRow].Cells[2].Value == null ? "Ninguno" : dgvIngredientes.Rows[intRow].Cells[2].Value.ToString()),
                         (Convert.ToString(dgvIngredientes.Rows[intRow].Cells[2].Value) == "Intercambiable" ? "0" : dgvIngredientes.Rows[intRow].Cells[3].Value.ToString()),
-                        strListName,
+                        strCodLista,
                         this.dgvIngredientes.Rows[intRow].Cells[6].Value.ToString(),
                         this.dgvIngredientes.Rows[intRow].Cells[7].Value.ToString() }
                 );
@@ -581,9 +580,9 @@ namespace TordaVo
                             // A code that GetIngredienteParaAgregarLista does not return is
                             // ignored with no message.
                             if (dtblVerifyInter.Rows.Count == 0) { return; }
-                            for (int intCantRegs = 0; intCantRegs < this.dgvSelecciones.Rows.Count; intCantRegs++)
+                            for (int intRow = 0; intRow < this.dgvSelecciones.Rows.Count; intRow++)
                             {
-                                if (this.dgvSelecciones.Rows[intCantRegs].Cells[0].Value.ToString() == strCodInter)
+                                if (this.dgvSelecciones.Rows[intRow].Cells[0].Value.ToString() == strCodInter)
                                 {
                                     FrmMessageBox frmMB = new FrmMessageBox("El ingrediente ya existe.", "No es posible agregarlo.",true);
                                     frmMB.ShowDialog();
@@ -724,7 +723,6 @@ namespace TordaVo
         {
             ComboBox cb = (ComboBox)sender;
             string strSelectedValue = cb.Text;
-            int intSelectedIndex = cb.SelectedIndex;
 
             switch (strSelectedValue)
             {
@@ -826,22 +824,22 @@ namespace TordaVo
         {
             try
             {
-                DataTable dtblVerifyFields = new DataTable();
-                dtblVerifyFields = GetModificadores(strCodPaq);
+                DataTable dtblModificadores = new DataTable();
+                dtblModificadores = GetModificadores(strCodPaq);
                 dgvIngredientes.Rows.Clear();
-                for (int intcol = 0; intcol < dtblVerifyFields.Rows.Count; intcol++)
+                for (int intRow = 0; intRow < dtblModificadores.Rows.Count; intRow++)
                 {
                     dgvIngredientes.Rows.Add(
                         new object[] {
-                    dtblVerifyFields.Rows[intcol][0].ToString(),
-                    dtblVerifyFields.Rows[intcol][1].ToString(),
-                    dtblVerifyFields.Rows[intcol][2].ToString(),
-                    dtblVerifyFields.Rows[intcol][3].ToString(),
+                    dtblModificadores.Rows[intRow][0].ToString(),
+                    dtblModificadores.Rows[intRow][1].ToString(),
+                    dtblModificadores.Rows[intRow][2].ToString(),
+                    dtblModificadores.Rows[intRow][3].ToString(),
                     "",
-                    dtblVerifyFields.Rows[intcol][4].ToString(),
-                    dtblVerifyFields.Rows[intcol][5].ToString(),
-                    dtblVerifyFields.Rows[intcol][7].ToString() });
-                    HabilitaCeldasGridIngredientes(intcol);
+                    dtblModificadores.Rows[intRow][4].ToString(),
+                    dtblModificadores.Rows[intRow][5].ToString(),
+                    dtblModificadores.Rows[intRow][7].ToString() });
+                    HabilitaCeldasGridIngredientes(intRow);
                 }
             }
             catch (Exception) { }
@@ -945,8 +943,8 @@ namespace TordaVo
             {
                 string[] strLines;
                 string[] strFields;
-                string strResult = cmdNuevo.Tag.ToString();
-                strLines = strResult.Split('|');
+                string strBitacora = cmdNuevo.Tag.ToString();
+                strLines = strBitacora.Split('|');
                 foreach (string record in strLines) 
                 {
                     strFields = record.Split(';');
@@ -998,12 +996,12 @@ namespace TordaVo
                 dtblUnidades.Clear();
                 dtblUnidades = clsBLL.ExecuteSearchQuery(
                     "SELECT COD_UND FROM tblUndCosPreArt WHERE COD1_ART = '" + dtblListaIntercambiables.Rows[intRow][0].ToString().Replace("'", "''") + "'");
-                for (int intRow2 = 0; intRow2 < dtblUnidades.Rows.Count; intRow2++)
+                for (int intRowUnidad = 0; intRowUnidad < dtblUnidades.Rows.Count; intRowUnidad++)
                 {
                     // Skips the unit already added, so it is not listed twice. Sorted = true
                     // orders the combo items.
-                    if (dtblUnidades.Rows[intRow2][0].ToString() != dtblListaIntercambiables.Rows[intRow][3].ToString())
-                    { celUnidades.Items.Add(dtblUnidades.Rows[intRow2][0].ToString()); }
+                    if (dtblUnidades.Rows[intRowUnidad][0].ToString() != dtblListaIntercambiables.Rows[intRow][3].ToString())
+                    { celUnidades.Items.Add(dtblUnidades.Rows[intRowUnidad][0].ToString()); }
                 }      
             }
             boolMoveOnce = false;
@@ -1129,31 +1127,31 @@ namespace TordaVo
         /// </summary>
         private void dgvIngredientes_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            string strScrpted = "";
+            string strTecleado = "";
             // Un encabezado o una celda bloqueada (gris) no abren el teclado.
             if (e.RowIndex < 0 || e.ColumnIndex < 0 || dgvIngredientes.Rows[e.RowIndex].Cells[e.ColumnIndex].ReadOnly) { return; }
             switch (e.ColumnIndex)
             {
                 case 3:
-                    strScrpted = PS_ComponentesNET.Teclados.LlamaTeclado(true, false,
+                    strTecleado = PS_ComponentesNET.Teclados.LlamaTeclado(true, false,
                         true, 10, 0, 0);
                     break;
                 case 4:
-                    strScrpted = PS_ComponentesNET.Teclados.LlamaTeclado(false, false,
+                    strTecleado = PS_ComponentesNET.Teclados.LlamaTeclado(false, false,
                         false, 10, 0, 0);
                     break;
                 case 6:
-                    strScrpted = PS_ComponentesNET.Teclados.LlamaTeclado(true, false,
+                    strTecleado = PS_ComponentesNET.Teclados.LlamaTeclado(true, false,
                         false, 5, 0, 0);
                     break;
                 case 7:
-                    strScrpted = PS_ComponentesNET.Teclados.LlamaTeclado(true, false,
+                    strTecleado = PS_ComponentesNET.Teclados.LlamaTeclado(true, false,
                         false, 2, 0, 0);
                 break;
             }
-            if (strScrpted.Length > 0)
+            if (strTecleado.Length > 0)
             {
-                dgvIngredientes.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = strScrpted;
+                dgvIngredientes.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = strTecleado;
                 // Ends the edit so the CellValueChanged rules run on the typed value.
                 dgvIngredientes.EndEdit();
             }
