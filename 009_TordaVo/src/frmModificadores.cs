@@ -77,31 +77,31 @@ namespace TordaVo
         {
             switch (e.KeyValue)
             {
-                case 113:       //KEY : F2
+                case (int)Keys.F2:
                     LimpiaPantalla();
                     break;
-                case 114:       //KEY : F3
+                case (int)Keys.F3:
                     EliminaIngredienteActual();
                     break;
-                case 118:       //KEY : F7
+                case (int)Keys.F7:
                     BuscaProductos();
                     break;
-                case 120:       //KEY : F9
+                case (int)Keys.F9:
                     BuscaRecetas();
                     break;
-                case 121:       //KEY : F10
+                case (int)Keys.F10:
                     GuardaModificadoresActuales();
                     break;
-                case 112:       //KEY : F1
+                case (int)Keys.F1:
                     MostrarAyuda();
                     break;
-                case 27:        //KEY : ESC
+                case (int)Keys.Escape:
                     closeForm();                        
                     break;
-                case 115:				 //KEY : F4
-                case 116:           //KEY : F5
-                case 117:           //KEY : F6
-                case 119:           //KEY : F8
+                case (int)Keys.F4:
+                case (int)Keys.F5:
+                case (int)Keys.F6:
+                case (int)Keys.F8:
                 default:
                     break;
             }
@@ -115,7 +115,7 @@ namespace TordaVo
 
         private void txtCodigo_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)         
+            if (e.KeyValue == (int)Keys.Enter)
             { MostrarPaqueteInformacion(txtCodigo.Text); }
         }
 
