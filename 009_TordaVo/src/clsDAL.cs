@@ -486,8 +486,7 @@ namespace TordaVo
 
         public static string GetIngredienteMaxCodLista()
         {
-            string strSql = "";
-            strSql = "SELECT MAX(COD_LISTA) FROM tblListasSeleccNombre";
+            string strSql = "SELECT MAX(COD_LISTA) FROM tblListasSeleccNombre";
             DataTable dtblResultado = ExecuteSelect(strSql);
             // Prefixing "0" turns an empty result (no lists yet, MAX is NULL) into "0", so the
             // first code is "1"; with MAX 7 the next is "8". A non-integer code throws here, since
@@ -515,10 +514,9 @@ namespace TordaVo
 
         public static bool SetIngredientesAgregadosLista(string strCodLista, string strNomLista, DataTable dtblIngredientes)
         {
-            string strSql = "";
             // The list is saved by deleting its name and all its items and inserting them again. A
             // failure between steps can leave a name with no items, or items with no name.
-            strSql = "DELETE FROM tblListasSeleccNombre WHERE COD_LISTA = '" + TextoSql(strCodLista) + "'";
+            string strSql = "DELETE FROM tblListasSeleccNombre WHERE COD_LISTA = '" + TextoSql(strCodLista) + "'";
             if (!ExecuteDelete(strSql))
             {
                 return false;
@@ -551,8 +549,7 @@ namespace TordaVo
 
         public static bool DelTblListasSeleccionables(string strCodLista)
         {
-            string strSql = "";
-            strSql = "DELETE FROM tblListasSeleccNombre WHERE COD_LISTA = '" + TextoSql(strCodLista) + "'";
+            string strSql = "DELETE FROM tblListasSeleccNombre WHERE COD_LISTA = '" + TextoSql(strCodLista) + "'";
             if (!ExecuteDelete(strSql))
             {
                 return false;

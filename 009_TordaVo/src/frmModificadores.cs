@@ -260,8 +260,7 @@ namespace TordaVo
             frmMB.ShowDialog();
             if (frmMB.bMessageResponse)
             {
-                string strRecord = "";
-                strRecord =
+                string strRecord =
                     txtCodigo.Text + ";" +
                     dgvIngredientes.Rows[dgvIngredientes.CurrentRow.Index].Cells[0].Value.ToString() + ";" +
                     "(-)" + ";" +
@@ -413,7 +412,7 @@ namespace TordaVo
                         foreach (string record in strLines)
                         {
                             strFields = record.Split(';');
-                            if (strCodPaq == strFields[0] && strCodArt == strFields[1].ToString())
+                            if (strCodPaq == strFields[0] && strCodArt == strFields[1])
                             {
                                 if (strFields[2] == "(-)")
                                 {
@@ -593,8 +592,7 @@ namespace TordaVo
                             // tblCatArticulos. The cost is taken from the ingredient's own column
                             // 3. The unit is the one with EQV_UND = 1. Both lookups read Rows[0],
                             // so each must return a row.
-                            string strRecord = "";
-                            strRecord =
+                            string strRecord =
                                 txtCodigo.Text + ";" +
                                 this.dgvIngredientes.Rows[this.dgvIngredientes.CurrentRow.Index].Cells[0].Value.ToString() + ";" +
                                 "(+)" + ";" +
@@ -824,8 +822,7 @@ namespace TordaVo
         {
             try
             {
-                DataTable dtblModificadores = new DataTable();
-                dtblModificadores = GetModificadores(strCodPaq);
+                DataTable dtblModificadores = GetModificadores(strCodPaq);
                 dgvIngredientes.Rows.Clear();
                 for (int intRow = 0; intRow < dtblModificadores.Rows.Count; intRow++)
                 {
@@ -992,9 +989,7 @@ namespace TordaVo
                 celUnidades.Items.Add(dtblListaIntercambiables.Rows[intRow][3].ToString());
                 celUnidades.Value = dtblListaIntercambiables.Rows[intRow][3].ToString();
 
-                DataTable dtblUnidades = new DataTable();
-                dtblUnidades.Clear();
-                dtblUnidades = clsBLL.ExecuteSearchQuery(
+                DataTable dtblUnidades = clsBLL.ExecuteSearchQuery(
                     "SELECT COD_UND FROM tblUndCosPreArt WHERE COD1_ART = '" + dtblListaIntercambiables.Rows[intRow][0].ToString().Replace("'", "''") + "'");
                 for (int intRowUnidad = 0; intRowUnidad < dtblUnidades.Rows.Count; intRowUnidad++)
                 {
