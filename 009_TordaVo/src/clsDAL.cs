@@ -374,8 +374,7 @@ namespace TordaVo
                     if (dtblModificadores.Rows[I][4].ToString() == "") dtblModificadores.Rows[I][4] = "0";
                     strSql = dtblModificadores.Rows[I][0].ToString();
                     // Column 3 (list code) goes into LISTA, column 2 into COSTO_ADI, column 4 into
-                    // CANT_MAX and column 5 into ORDEN_MOD. Empty cells become 0 before the
-                    // numeric check.
+                    // CANT_MAX and column 5 into ORDEN_MOD. Empty cells become 0.
                     string strLista = dtblModificadores.Rows[I][3].ToString();
                     if (strLista == "") strLista = "0";
                     string strTipoMod = dtblModificadores.Rows[I][1].ToString();
@@ -386,13 +385,8 @@ namespace TordaVo
                     if (strCostoAdi == "") strCostoAdi = "0";
                     if (strCantMax == "") strCantMax = "0";
                     if (strOrdenMod == "") strOrdenMod = "0";
-                    // These values are placed in the SQL without quotes, so each must be a plain
-                    // number or True/False; they were already checked for every row before the
-                    // delete above.
-                    if (!EsNumeroSql(strTipoMod) || !EsNumeroSql(strCostoAdi) || !EsNumeroSql(strLista) || !EsNumeroSql(strCantMax) || !EsNumeroSql(strOrdenMod))
-                    {
-                        return false;
-                    }
+                    // These values are placed in the SQL without quotes; the check at the top of
+                    // this method already made sure each is a plain number or True/False.
                     strSql = "INSERT INTO tblModificadores (COD_PAQ, COD_ART, TIPO_MOD, COSTO_ADI, LISTA, CANT_MAX, ORDEN_MOD) " +
                              "VALUES('" + TextoSql(strCodPaq) + "','" + TextoSql(strSql) + "'," + strTipoMod + "," + strCostoAdi + "," + strLista + "," + strCantMax + "," + strOrdenMod + ")";
                     if (strSql != "")
